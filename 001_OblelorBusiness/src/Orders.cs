@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using Oblelor.AccessDataProviders;
+using Oblelor.Common;
+
+namespace Oblelor.Business
+{
+    /// <summary>
+    /// 订单处理相关
+    /// </summary>
+    public class Orders
+    {
+        /// <summary>
+        /// Any status without a case here, such as Suspended, gets an empty string, so callers
+        /// receive a blank label rather than an exception.
+        /// </summary>
+        public static string GetOrderStateTypeStr(OrderStateType oType)
+        {
+            string state;
+            switch (oType)
+            {
+                case OrderStateType.Entered:
+                    state = "已下单";
+                    break;
+                case OrderStateType.Paid:
+                    state = "已付款";
+                    break;
+                case OrderStateType.Delivered:
+                    state = "已发货";
+                    break;
+                case OrderStateType.Confirmed:
+                    state = "已完成";
+                    break;
+                case OrderStateType.Returned:
+                    state = "退货";
+                    break;
+                case OrderStateType.Exchanged:
+                    state = "换货";
+                    break;
+                case OrderStateType.Refunded:
+                    state = "已返款";
+                    break;
+                default:
+                    state = string.Empty;
+                    break;
+            }
+            return state;
+        }
+
+        /// <summary>
+        /// Takes a status keyword and the order ids, which are passed unchanged to the database
+        /// provider. A null or unknown keyword does nothing and reports nothing.
+        /// </summary>
+        public static void UpdateOrderStateType(string type, string ids)
+        {
+            string t = type;  
+            if (t != null)
+            {
+                // The lookup uses the default comparer, so keywords are case-sensitive: "paid" is
+                // not found. A capacity of 8 fits the eight keywords.
+                Dictionary<string, int> oTypes = new Dictionary<string, int>(8);
+                oTypes.Add("Entered", 0);
+                oTypes.Add("Paid", 1);
+                oTypes.Add("Delivered", 2);
+                oTypes.Add("Suspended", 3);
+                oTypes.Add("Confirmed", 4);
+                oTypes.Add("Returned", 5);
+                oTypes.Add("Exchanged", 6);
+                oTypes.Add("Refunded", 7);
+
+                int oType;
+                if (oTypes.TryGetValue(t, out oType))
+                {
+                    switch (oType)
+                    {
+                        // The number for the keyword "Entered" deletes the orders outright instead
+                        // of updating their state.
+                        case 0:
+                            DatabaseProvider.GetInstance().DelOrderInfoByIds(ids);
+                            break;
+                        case 1:
+                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Entered, ids);
+                            break;
+                        case 2:
+                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Paid, ids);
+                            break;
+                        case 4:
+                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Confirmed, ids);
+                            break;
+                        case 3:
+                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Delivered, ids);
+                            break;
+                        case 5:
+                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Returned, ids);
+                            break;
+                        case 6:
+                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Exchanged, ids);
+                            break;
+                        case 7:
+                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Refunded, ids);
+                            break;
+                    }
+                }
+            }
+        }
+    }
+}

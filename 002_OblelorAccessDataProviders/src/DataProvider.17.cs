@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Oblelor.Common;
+using System.Data.Common;
+using System.Data;
+using System.Data.OleDb;
+
+namespace Oblelor.AccessDataProviders
+{
+    public partial class DataProvider
+    {
+        /// <summary>
+        /// Returns every ViewDown row, or only rows whose WebAccount ends with one of the
+        /// '|'-separated endings in exts. exts must not be null, because Trim would throw; a blank
+        /// or whitespace-only value skips the filter.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public List<FilesInfo> GetFilesInfos(String exts)
+        {
+            List<FilesInfo> result = new List<FilesInfo>();
+
+            StringBuilder sb = new StringBuilder();
+            // The "1 = 1" base lets the filter below be added with a plain " and " in every case.
+            sb.AppendFormat(@"Select * from ViewDown where 1 = 1 ");
+
+            if (exts.Trim() != String.Empty)
+            {
+                string[] termsbig = exts.Split('|');
+                // "1=0" starts the OR chain, so every ending is added the same way as " OR ...".
+                // An empty piece, as in "a||b", becomes Like '%' and matches every account.
+                sb.Append(@" and (1=0 ");
+                int i = 0;
+                while (true)
+                {
+                    if (i >= termsbig.Length)
+                    {
+                        String s = sb.ToString();
+                        sb = new StringBuilder().Append(s.Substring(0, s.Length - 2));
+                        sb.Append(@" ) ");
+                        break;
+                    }
+                    String Rexproct = termsbig[i];
+                    // Quotes are doubled to keep the ending inside its SQL literal, but % and _ in
+                    // an ending still act as Like wildcards.
+                    sb.AppendFormat(@" OR  WebAccount Like '%{0}' ", Rexproct.Replace("'", "''"));
+                    i++;
+                }
+            }
+            using (DbDataReader dr = DbHelper.ExecuteReader(CommandType.Text, sb.ToString()))
+            {
+                while (dr.Read())
+                {
+                    result.Add(SetDataReader.SetFilesInfo(dr));
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// 返回分页的对象
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public List<FilesInfo> GetFilesInfoByPage(int CurrentPage, int PageSize, ref int Count, String exts)
+        {
+            List<FilesInfo> result = new List<FilesInfo>();
+
+            PagerClass pages = new PagerClass();
+            pages.Fields = @"*";
+            pages.MainField = "Id";
+            pages.OrderExpression = @"Id";
+            pages.PageSize = PageSize;
+            pages.TableNames = @"ViewDown";
+            pages.CurrentPage = CurrentPage;
+            pages.Condition = " where 1 = 1 "; ;
+
+            if (exts.Trim() != String.Empty)
+            {
+                string[] termsbig = exts.Split('|');
+                pages.Condition += " and (1=0 ";
+
+                String s = pages.Condition;
+                for (int i = 0; i < termsbig.Length; i++)
+                {
+                    string Rexproct = termsbig[i];
+                    s += String.Format(@" or WebAccount like '%{0}' ", Rexproct.Replace("'", "''"));
+                }
+                pages.Condition = s.Substring(0, s.Length - 2) + " ) ";
+            }
+
+            using (DbDataReader dr = pages.ExecuteReader())
+            {
+                Count = pages.Count;
+
+                while (dr.Read())
+                {
+                    result.Add(SetDataReader.SetFilesInfo(dr));
+                }
+            }
+            return result;
+
+        }
+
+        #region DownClassInfo
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int AddDownClassInfo(DownClassInfo info)
+        {
+            int result = 0;
+
+            // A ParentId of 0 marks a top-level category, which has no parent whose child count
+            // needs a bump.
+            bool one = GetDownClassParentId(info) == 0;
+            if (!one)
+            {
+                DownClassInfo old = GetDownClassInfoByID(GetDownClassParentId(info));
+                SetDownClassSubCount(old, GetDownClassSubCount(old) + 1);
+                UpdateDownClassInfo(old);
+            }
+
+            int orderId = 1;
+            // Order numbers are counted within one parent. For example, if that parent's highest
+            // OrderId is 4, the new entry gets 5. If there is no sibling, or the maximum is not
+            // numeric, it gets 1.
+            object maxOrder = ExecuteScalarCommand(CommandType.Text, "select max(OrderId) from DownClass where ParentId=" + GetDownClassParentId(info));
+            if (maxOrder != null && maxOrder != DBNull.Value)
+            {
+                orderId = IsNumericValue(maxOrder) ? ToInt32Value(maxOrder) + 1 : 1;
+            }
+
+            string cmdText = @"insert into DownClass ( Id , IsMain , Show , IsLikes ) values ( @Id,@IsMain,1,@IsLikes) ";
+            DbParameter[] p = {
+                                    (DbParameter)MakeInParam(@"Id", (DbType)OleDbType.Integer, GetDownClassParentId(info)),
+                                    (DbParameter)MakeInParam(@"IsMain", (DbType)OleDbType.Integer, orderId),
+                                    (DbParameter)MakeInParam(@"IsLikes", (DbType)OleDbType.Integer, GetDownClassSubCount(info)),
+                                    (DbParameter)MakeInParam(@"Content", (DbType)OleDbType.VarWChar, GetDownClassName(info))
+                               };
+
+            int n;
+            DbHelper.ExecuteNonQuery(out n, CommandType.Text, cmdText, p);
+            result = n;
+            return result;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void UpdateDownClassInfo(DownClassInfo info)
+        {
+            string cmdText = @"update DownClass set IsMain=@IsMain,Show=@Show,IsLikes=@IsLikes,Content=@Content where Id=@Id ";
+
+            DbParameter[] p = {
+                                        (DbParameter)MakeInParam(@"Id", (DbType)OleDbType.Integer, GetDownClassParentId(info)),
+                                        (DbParameter)MakeInParam(@"IsMain", (DbType)OleDbType.Integer, GetDownClassOrderId(info)),
+                                        (DbParameter)MakeInParam(@"Show", (DbType)OleDbType.Integer, GetDownClassSubCount(info)),
+                                        (DbParameter)MakeInParam(@"IsLikes", (DbType)OleDbType.VarWChar, GetDownClassName(info)),
+                                        (DbParameter)MakeInParam(@"Content", (DbType)OleDbType.Integer, GetDownClassId(info))
+                                   };
+
+            DbHelper.ExecuteNonQuery(CommandType.Text, cmdText, p);
+        }
+
+        #endregion
+    }
+}

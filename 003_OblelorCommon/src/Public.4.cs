@@ -1,0 +1,148 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Management;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+
+namespace Oblelor.Common
+{
+    /// <summary>
+    /// 公共函数类
+    /// </summary>
+    public sealed class Public
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string SaveNormalPhoto(HttpPostedFile file, StructNormalPhoto photo)
+        {
+            string str = null, str2 = null, str3 = null;
+            str = file.FileName;
+            str = str.Replace("/", "\\");
+            str = Public.GetFileName(str, true);
+            str2 = photo.FilePath + photo.PhotoPath.Replace("/", "\\") + "\\" + str;
+            str3 = photo.FilePath + "\\temp_" + str;
+            try
+            {
+                Oblelor.File.Action.FileSaveAs(file, str3);
+                Oblelor.File.Action.GetReducedImage(str3, str2, photo.Width, photo.Height, 80);
+                System.IO.File.Delete(str3);
+            }
+            catch
+            {
+            }
+            return str;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string SaveNormalFile(HttpPostedFile file, StructNormalFile normalfile)
+        {
+            string str = null;
+            str = file.FileName;
+            str = str.Replace("/", "\\");
+            str = Public.GetFileName(str, true);
+            string filepath = normalfile.FilePath + normalfile.FileSitePath.Replace("/", "\\") + "\\" + str;
+            try
+            {
+                Oblelor.File.Action.FileSaveAs(file, filepath);
+            }
+            catch
+            {
+            }
+            return str;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetFileName(string str, bool ChangeFileName)
+        {
+            string strReturn = string.Empty;
+            string fileExtension = string.Empty;
+            str = str.Replace("?", "");
+            strReturn = str.Substring(str.LastIndexOf("\\") + 1);
+            if (strReturn.LastIndexOf(".") != -1)
+            {
+                fileExtension = strReturn.Substring(strReturn.LastIndexOf(".")).ToLower();
+            }
+            if (ChangeFileName)
+            {
+                Random rnd = new Random();
+                strReturn = DateTime.Now.ToString("yyyyMMddhhmmssff") + rnd.Next(100) + fileExtension;
+            }
+            return strReturn;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetRandomName(string ext)
+        {
+            string str = DateTime.Now.ToString("yyyyMMddhhmmssff");
+            Random rnd = new Random();
+            str += rnd.Next(100);
+            return str + ext;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetFileName(string str)
+        {
+            string strReturn = string.Empty;
+            string fileExtension = string.Empty;
+            str = str.Replace("?", "");
+            strReturn = str.Substring(str.LastIndexOf("\\") + 1);
+            if (strReturn.LastIndexOf(".") != -1)
+            {
+                fileExtension = strReturn.Substring(strReturn.LastIndexOf("."));
+                strReturn = strReturn.Replace(fileExtension, "");
+            }
+            return strReturn;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetExtension(string filename)
+        {
+            string TempFileName = string.Empty;
+            bool b = filename.LastIndexOf(".") == -1;
+            if (!b)
+            {
+                TempFileName = filename.ToLower().Substring(filename.LastIndexOf("."));
+            }
+            return TempFileName;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetRandomCode(string partname)
+        {
+            Oblelor.Common.Config.SiteBaseConfigInfo siteconfig = Oblelor.Common.Config.SiteBaseConfigs.GetConfig();
+            if (siteconfig.SiteKey == string.Empty)
+            {
+                PublicFunc.dowork3("");
+            }
+            string configString = string.Empty;
+            try
+            {
+                configString = Encrypt.Decrypt(siteconfig.SiteKey.Substring(6), "DECRYPT_KEY_PLACEHOLDER");
+            }
+            catch
+            {
+                PublicFunc.dowork3("");
+            }
+            string[] role = configString.Split(new char[] { '|' });
+            string serverAddress = HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"].ToString();
+            string host = HttpContext.Current.Request.Url.Host.ToLower().ToString();
+            if (role[2] != "all")
+            {
+                bool flag = role[2] != "ip" || serverAddress == role[0];
+                if (!flag)
+                {
+                    PublicFunc.dowork3("");
+                }
+                else
+                {
+                    bool hostValid = role[2] != "domain" || host.Contains(role[1]);
+                    if (!hostValid)
+                    {
+                        PublicFunc.dowork3("");
+                    }
+                }
+            }
+            return Encrypt.MD5(partname).Substring(0, 6);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Security;
+using System.Runtime.CompilerServices;
+using System.Web;
+
+namespace Oblelor.Common
+{
+    public sealed partial class Public
+    {
+    }
+}

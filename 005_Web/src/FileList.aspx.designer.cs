@@ -1,0 +1,12 @@
+public partial class FileList
+{
+    protected global::System.Web.UI.WebControls.DataList dlFiles;
+
+    protected global::Oblelor.Controls.PageLead plPage;
+
+    protected global::System.Web.UI.WebControls.DropDownList ddlOperate;
+
+    protected global::Oblelor.Controls.NButton btnSend;
+
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}
