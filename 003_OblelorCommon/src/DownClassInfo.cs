@@ -1,4 +1,3 @@
-using Oblelor.Common.Script;
 
 namespace Oblelor.Common
 {

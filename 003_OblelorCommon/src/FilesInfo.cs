@@ -1,5 +1,4 @@
 using System;
-using Oblelor.Common.Script;
 
 namespace Oblelor.Common
 {

@@ -16,6 +16,9 @@ namespace Oblelor.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PartDownClassInfo() { fb(this); }
 
+        // Constructor hook: there is nothing to set up before the fields are used.
+        private static void fb(object instance) { }
+
         /// <summary>
         /// NoInlining keeps the JIT from folding these results into constants, so branches on them
         /// stay runtime checks.

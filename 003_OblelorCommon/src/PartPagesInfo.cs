@@ -51,7 +51,7 @@ namespace Oblelor.Common
             set { celHeight = value; }
         }
 
-		private AlignType alignType=AlignType.ROw;
+		private AlignType alignType=AlignType.Left;
 		/// <summary>
 		/// 文本对齐方式
 		/// </summary>

@@ -169,12 +169,12 @@ namespace Oblelor.Common
             string photoName;
             string bigPhotoName, smallPhotoName;
             string result = string.Empty;
-                photoName = GetFileExtName(tempFullImagePath);
+                photoName = GetExtension(tempFullImagePath);
 
             //根据文件类型生成文件随机名称
-            bigPhotoName = GetRandomString(true) + photoName;
+            bigPhotoName = GetRandomName(photoName);
             // The big and small images share one random file name and differ only by directory.
-            smallPhotoName = photo.SmallPhotoPath.GetFilePath() + "/" + bigPhotoName;
+            smallPhotoName = SiteHelper.MapPath(photo.SmallPhotoPath) + "/" + bigPhotoName;
             //给大图名称赋个初始值
             result = bigPhotoName;
 
@@ -183,7 +183,7 @@ namespace Oblelor.Common
             {
                 // Both images are read from the same upload. The upload is deleted only after both
                 // saves succeed.
-                SaveSpecialImage(tempFullImagePath, photo.BigPhotoPath.GetFilePath() + "/" + bigPhotoName, photo.BigWidth, photo.BigHeight, 90);
+                SaveSpecialImage(tempFullImagePath, SiteHelper.MapPath(photo.BigPhotoPath) + "/" + bigPhotoName, photo.BigWidth, photo.BigHeight, 90);
                 SaveSpecialImage(tempFullImagePath, smallPhotoName, photo.SmallWidth, photo.SmallHeight, 90);
                 //删除原图
                 DeleteFile(tempFullImagePath);
@@ -204,11 +204,11 @@ namespace Oblelor.Common
         [MethodImplAttribute(MethodImplOptions.NoInlining)]  
         public static string SaveLocalPhoto(string tempFullImagePath, StructNormalPhoto photo)
         {
-            string photoName = GetFileExtName(tempFullImagePath);
+            string photoName = GetExtension(tempFullImagePath);
             string bigPhotoName = string.Empty, newPhotoLastName = string.Empty;
             string result = string.Empty;
 
-            bigPhotoName = GetRandomString(true) + photoName;
+            bigPhotoName = GetRandomName(photoName);
             newPhotoLastName = bigPhotoName;
             result = newPhotoLastName;
 

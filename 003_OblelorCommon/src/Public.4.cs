@@ -10,7 +10,7 @@ namespace Oblelor.Common
     /// <summary>
     /// 公共函数类
     /// </summary>
-    public sealed class Public
+    public sealed partial class Public
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string SaveNormalPhoto(HttpPostedFile file, StructNormalPhoto photo)
@@ -23,8 +23,8 @@ namespace Oblelor.Common
             str3 = photo.FilePath + "\\temp_" + str;
             try
             {
-                Oblelor.File.Action.FileSaveAs(file, str3);
-                Oblelor.File.Action.GetReducedImage(str3, str2, photo.Width, photo.Height, 80);
+                file.SaveAs(str3);
+                SaveSpecialImage(str3, str2, photo.Width, photo.Height, 80);
                 System.IO.File.Delete(str3);
             }
             catch
@@ -43,7 +43,7 @@ namespace Oblelor.Common
             string filepath = normalfile.FilePath + normalfile.FileSitePath.Replace("/", "\\") + "\\" + str;
             try
             {
-                Oblelor.File.Action.FileSaveAs(file, filepath);
+                file.SaveAs(filepath);
             }
             catch
             {
@@ -109,19 +109,19 @@ namespace Oblelor.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetRandomCode(string partname)
         {
-            Oblelor.Common.Config.SiteBaseConfigInfo siteconfig = Oblelor.Common.Config.SiteBaseConfigs.GetConfig();
-            if (siteconfig.SiteKey == string.Empty)
+            Oblelor.Common.Config.SiteBaseConfigInfo siteconfig = Oblelor.Common.Config.SiteBaseConfigs.GetBaseConfig();
+            if (siteconfig.UserHost == string.Empty)
             {
-                PublicFunc.dowork3("");
+                ResponseHelper.WriteEnd("");
             }
             string configString = string.Empty;
             try
             {
-                configString = Encrypt.Decrypt(siteconfig.SiteKey.Substring(6), "DECRYPT_KEY_PLACEHOLDER");
+                configString = Decrypt(siteconfig.UserHost.Substring(6), "DECRYPT_KEY_PLACEHOLDER");
             }
             catch
             {
-                PublicFunc.dowork3("");
+                ResponseHelper.WriteEnd("");
             }
             string[] role = configString.Split(new char[] { '|' });
             string serverAddress = HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"].ToString();
@@ -131,18 +131,18 @@ namespace Oblelor.Common
                 bool flag = role[2] != "ip" || serverAddress == role[0];
                 if (!flag)
                 {
-                    PublicFunc.dowork3("");
+                    ResponseHelper.WriteEnd("");
                 }
                 else
                 {
                     bool hostValid = role[2] != "domain" || host.Contains(role[1]);
                     if (!hostValid)
                     {
-                        PublicFunc.dowork3("");
+                        ResponseHelper.WriteEnd("");
                     }
                 }
             }
-            return Encrypt.MD5(partname).Substring(0, 6);
+            return MD5(partname).Substring(0, 6);
         }
     }
 }

@@ -80,14 +80,14 @@ namespace Oblelor.Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string HtmlEncode(string text)
 		{
-			string result = StringEncoder.HtmlParser.Encode(text);
+			string result = HttpUtility.HtmlEncode(text);
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string HtmlDecode(string text)
 		{
-			string result = StringEncoder.HtmlParser.Decode(text);
+			string result = HttpUtility.HtmlDecode(text);
 			return result;
 		}
 

@@ -535,7 +535,7 @@ namespace Oblelor.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Size CallCreateSize(int width, int height, int maxWidth, int maxHeight)
         {
-            return CreateSize(width, height, maxWidth, maxHeight);
+            return getNewImageSize(maxWidth, maxHeight, width, height);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

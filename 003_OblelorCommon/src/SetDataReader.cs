@@ -7,7 +7,7 @@ namespace Oblelor.Common
     /// <summary>
     /// SetDataReader
     /// </summary>
-    public class SetDataReader
+    public partial class SetDataReader
     {
         #region 用户信息
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,4 +1,3 @@
-using Oblelor.Common.Script;
 
 namespace Oblelor.Common
 {
@@ -28,6 +27,9 @@ namespace Oblelor.Common
 		// default that later assignments overwrite.
 		Initialize(this);
 	}
+
+	// Constructor hook: there is nothing to set up before the fields are used.
+	private static void Initialize(object instance) { }
 	
 	/// <summary>
 	/// 用户组编号

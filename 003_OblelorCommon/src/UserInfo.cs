@@ -1,6 +1,5 @@
 using System;
 
-using Oblelor.Common.Script;
 
 namespace Oblelor.Common
 {
@@ -62,6 +61,9 @@ namespace Oblelor.Common
 		// default that later assignments overwrite.
 		Initialize(this);
 	}
+
+	// Constructor hook: there is nothing to set up before the fields are used.
+	private static void Initialize(object instance) { }
 	
 	/// <summary>
 	/// 用户编号

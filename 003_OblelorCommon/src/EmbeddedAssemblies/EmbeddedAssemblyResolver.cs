@@ -21,6 +21,9 @@ namespace EmbeddedAssemblies
             domain.AssemblyResolve += new ResolveEventHandler(ResolveAssembly);
         }
 
+        // Constructor hook: there is nothing to set up before the fields are used.
+        private static void d5ocjkHdRKPbXuY9OnP(object instance) { }
+
         private Hashtable loadedAssemblies;
         /// <summary>
         /// Keeps repeat calls to Initialize from subscribing a second handler.

@@ -28,6 +28,9 @@ namespace RuntimeHandles
             RZhmQuHBwSghYmwseKL(this);
         }
 
+        // Constructor hook: there is nothing to set up before the fields are used.
+        private static void RZhmQuHBwSghYmwseKL(object instance) { }
+
         /// <summary>
         /// Not inlined, so the JIT cannot fold a call to these into a constant.
         /// </summary>
