@@ -6,10 +6,8 @@ using System.Collections.Generic;
 using System.Text;
 using Oblelor.Common;
 
-using Oblelor.DBUtility;
 using System.Data.Common;
 using System.Web;
-using Oblelor.HelperClass;
 
 namespace Oblelor.AccessDataProviders
 {

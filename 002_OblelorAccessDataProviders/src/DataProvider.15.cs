@@ -11,7 +11,7 @@ namespace Oblelor.AccessDataProviders
     ///<summary>
     ///数据提供类。
     ///<summary>
-    public class DataProvider
+    public partial class DataProvider
     {
         #region 产品楼层
         /// <summary>
@@ -219,24 +219,6 @@ namespace Oblelor.AccessDataProviders
             return proList;
         }
 
-        /// <summary>
-        /// 只保留ID列表中的数字、逗号和负号
-        /// </summary>
-        private static string ToSafeIdList(string ids)
-        {
-            // Null or empty input is returned as it is.
-            if (string.IsNullOrEmpty(ids))
-                return ids;
-            StringBuilder sb = new StringBuilder();
-            foreach (char c in ids)
-            {
-                // Only digits, commas and minus signs are kept. For example, "12, 7x" becomes
-                // "12,7". Separators other than commas are dropped, so "1;2" joins into "12".
-                if ((c >= '0' && c <= '9') || c == ',' || c == '-')
-                    sb.Append(c);
-            }
-            return sb.ToString();
-        }
         #endregion
     }
 }

@@ -123,28 +123,6 @@ namespace Oblelor.AccessDataProviders
             return result;
         }
 
-        /// <summary>
-        /// Keeps only the parts that parse as integers and re-joins them, so "1, 2,x,3" becomes
-        /// "1,2,3". Null or empty input is returned unchanged. If no part parses, the result is an
-        /// empty string.
-        /// </summary>
-        private static string ToSafeIdList(string ids)
-        {
-            if (string.IsNullOrEmpty(ids))
-            {
-                return ids;
-            }
-            var safeIds = new List<string>();
-            foreach (string part in ids.Split(','))
-            {
-                int id;
-                if (int.TryParse(part.Trim(), out id))
-                {
-                    safeIds.Add(id.ToString());
-                }
-            }
-            return string.Join(",", safeIds.ToArray());
-        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddDownShowInfo(DownShowInfo info)

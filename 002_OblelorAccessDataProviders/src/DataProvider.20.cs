@@ -11,7 +11,7 @@ namespace Oblelor.AccessDataProviders
     /// Reads DownShowInfo rows; results come newest downid first, except the id-list page, which
     /// ranks rows by a hits-weighted expression.
     /// </summary>
-    public class DataProvider
+    public partial class DataProvider
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DownShowInfo GetDownShowInfoByTop()

@@ -36,11 +36,11 @@ namespace Oblelor.AccessDataProviders
 		{
 			try
 			{
-				// DbType "SqlServer" gives
-				// "Oblelor.SqlServerDataProviders.SqlServerDataProvider", matched ignoring case.
+				// DbType "Access" gives "Oblelor.AccessDataProviders.DataProvider", matched ignoring
+				// case.
 				// An unknown type gives null, which CreateInstance rejects, surfacing as the
 				// exception below.
-				_provider = (DataProvider)Activator.CreateInstance(Type.GetType(string.Format("Oblelor.{0}DataProviders.{0}DataProvider", (string) SiteDataConfigs.GetDbType), false, true));
+				_provider = (DataProvider)Activator.CreateInstance(Type.GetType(string.Format("Oblelor.{0}DataProviders.DataProvider", (string) SiteDataConfigs.GetDbType), false, true));
 			}
 			catch
 			{

@@ -130,7 +130,7 @@ namespace Oblelor.AccessDataProviders
             {
                 // Parameters are discovered from the procedure over the transaction's connection,
                 // and values are assigned to them in order.
-                DbParameter[] commandParameters = DbHelperFactory.GetParameters(transaction.Connection, spName);
+                DbParameter[] commandParameters = GetSpParameterSet(transaction.Connection, spName);
                 DbHelper.AssignParameterValues(commandParameters, parameterValues);
                 val = DbHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, spName, commandParameters);
             }

@@ -175,7 +175,7 @@ namespace Oblelor.AccessDataProviders
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetProvider()
+        internal static AccessProvider GetProvider()
         {
             return Provider;
         }

@@ -237,7 +237,7 @@ namespace Oblelor.AccessDataProviders
 			}
 			else
 			{
-				DbParameter[] commandParameters = GetSpParamSet(connection, spName);
+				DbParameter[] commandParameters = GetSpParameterSet(connection, spName);
 				AssignParameterValues(commandParameters, parameterValues);
 				returnValue = ExecuteNonQuery(connection, CommandType.StoredProcedure, spName, commandParameters);
 			}

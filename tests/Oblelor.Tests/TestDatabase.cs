@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using Oblelor.AccessDataProviders;
+
+namespace Oblelor.Tests
+{
+    /// <summary>
+    /// The site's data provider on a fresh database made from the schema (once per test run).
+    /// </summary>
+    public static class TestDatabase
+    {
+        static readonly object sync = new object();
+        static bool fresh;
+
+        public static DataProvider Provider
+        {
+            get
+            {
+                lock (sync)
+                {
+                    if (!fresh)
+                    {
+                        string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "test.db");
+                        if (File.Exists(file)) File.Delete(file);
+                        fresh = true;
+                    }
+                }
+                return DatabaseProvider.GetInstance();
+            }
+        }
+    }
+}
