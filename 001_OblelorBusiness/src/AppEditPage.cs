@@ -29,7 +29,7 @@ namespace Oblelor.Business
 				ResponseHelper.Redirect(modelurl, true);
 			}
 
-			if(pageInfo.PageType != PageType.Independent)
+			if(pageInfo.PageType != PageType.Public)
 			{
 				PageInfo headInfo=DatabaseProvider.GetInstance().GetPageInfoByID(pageInfo.PageHeadID);
 				if(headInfo != null)

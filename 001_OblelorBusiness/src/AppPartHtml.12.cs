@@ -35,11 +35,11 @@ namespace Oblelor.Business
             // always change together.
             if (MsgListShowLoginMsg(pmInfo))
             {
-                gt = GuestType.Supply;
+                gt = GuestType.UserName;
             }
             else
             {
-                gt = GuestType.QiuGou;
+                gt = GuestType.Guest;
             }
 
             // The provider fills recordCount by ref. The pager needs it to work out the number of
@@ -73,7 +73,7 @@ namespace Oblelor.Business
                 string pubUser;
                 // The author prefix depends on each message's own guest type, not on the type used
                 // for the query.
-                if (UserMsgGuestType(ms) == GuestType.Supply)
+                if (UserMsgGuestType(ms) == GuestType.UserName)
                 {
                     pubUser = (string) ConcatStrings(
                         InternString(GetIndexedValue(ProcessMemory.LoadResourceString(189912), 1812943615)),

@@ -97,7 +97,7 @@ namespace Oblelor.Business
                     // Both input rows share the same height and textbox width styles.
                     AppendFormattedPair( result, InternString( GetIndexedValue( ProcessMemory.LoadResourceString( 204608 ), 1235204848 ) ), heightStyle, textboxWidthStyle );
                     AppendFormattedPair( result, InternString( GetIndexedValue( ProcessMemory.LoadResourceString( 203540 ), 2115269149 ) ), heightStyle, textboxWidthStyle );
-                    AppendFormattedOne( result, InternString( GetIndexedValue( ProcessMemory.LoadResourceString( 201696 ), 1627598513 ) ), ShowPageByType2( LoadSiteUrls(), PageType.Login ) );
+                    AppendFormattedOne( result, InternString( GetIndexedValue( ProcessMemory.LoadResourceString( 201696 ), 1627598513 ) ), ShowPageByType2( LoadSiteUrls(), PageType.UserLogin ) );
                 }
                 else
                 {
@@ -106,7 +106,7 @@ namespace Oblelor.Business
                         AppendFormattedPair( result, InternString( GetIndexedValue( ProcessMemory.LoadResourceString( 201124 ), 101829685 ) ), titleBgStyle, heightStyle );
                     }
 
-                    AppendFormattedThree( result, InternString( GetIndexedValue( ProcessMemory.LoadResourceString( 197528 ), 1404027642 ) ), heightStyle, textboxWidthStyle, ShowPageByType2( LoadSiteUrls(), PageType.Login ) );
+                    AppendFormattedThree( result, InternString( GetIndexedValue( ProcessMemory.LoadResourceString( 197528 ), 1404027642 ) ), heightStyle, textboxWidthStyle, ShowPageByType2( LoadSiteUrls(), PageType.UserLogin ) );
                 }
 
                 AppendText( result, InternString( GetIndexedValue( ProcessMemory.LoadResourceString( 197404 ), 2031181332 ) ) );

@@ -17,7 +17,7 @@ namespace Oblelor.Business
 		{
 			StringBuilder sb = new StringBuilder();
 
-			sb.AppendFormat((string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(213428), 1129861882)), ShowPageByType2(LoadSiteUrls(), PageType.Search));
+			sb.AppendFormat((string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(213428), 1129861882)), ShowPageByType2(LoadSiteUrls(), PageType.SearchResult));
 
 			string borderStyle = (string)BuildBorderStyle(SearchTableBorderColor(psInfo));
 			string widthStyle = (string)BuildWidthStyle(SearchTableWidth(psInfo));

@@ -37,7 +37,7 @@ namespace Oblelor.Business
                 string linkUrl;
                 // News pages link to their own URL, and other pages link to the site URL found by
                 // page id.
-                if (GetPageType(pInfo) != PageType.News)
+                if (GetPageType(pInfo) != PageType.LinkPage)
                 {
                     linkUrl = (string)ListPagesByPageId(LoadSiteUrls(), GetPageId(pInfo));
                 }

@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using Oblelor.Common;
 using Oblelor.Business;
 using Oblelor.Support;
-using AccessLayer;
 
 namespace Oblelor.Business
 {

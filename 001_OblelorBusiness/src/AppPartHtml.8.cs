@@ -12,7 +12,7 @@ namespace Oblelor.Business
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void GetPartProductClassHtml(string partName, PartProductClassInfo ppInfo, out string html, out string style)
         {
-            List<ProductClassInfo> productClassInfosByIds = DataProvider.Instance().GetProductClassInfosByIds(ppInfo.ProductClassIds);
+            List<ProductClassInfo> productClassInfosByIds = DatabaseProvider.GetInstance().GetProductClassInfosByIds(ppInfo.ClassIds);
             int a = CountProductClasses(productClassInfosByIds);
             // A column count of zero is treated as 100 columns, so up to 100 items stay on one
             // row.
@@ -66,7 +66,7 @@ namespace Oblelor.Business
             string code = (string)GenerateRandomCode(partName);
             html = string.Format((string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(142076), 667150722)), new object[] { code, html, GetProductClassTextStyleId(ppInfo), partName, InternString(GetIndexedValue(ProcessMemory.LoadResourceString(142744), 1061887841)) });
             // The style comes from the same text style id that is written into the markup above.
-            TextStyleInfo textStyleInfo = (TextStyleInfo)LoadTextStyleInfo(DataProvider.Instance(), GetProductClassTextStyleId(ppInfo));
+            TextStyleInfo textStyleInfo = (TextStyleInfo)LoadTextStyleInfo(DatabaseProvider.GetInstance(), GetProductClassTextStyleId(ppInfo));
             style = (string)GetTextStyleForPart(textStyleInfo);
         }
     }

@@ -18,9 +18,9 @@ namespace Oblelor.Business {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void GetPartProductListHtml(string partName, PartProductListInfo ppInfo, out string html, out string style) {
             // An unset flag maps to All, so that criterion does not filter the query at all.
-            RecommendType recommendType = IsProductListRecommended(ppInfo) ? RecommendType.Yes : RecommendType.All;
-            GoodType goodType = IsGoodItem(ppInfo) ? GoodType.Yes : GoodType.All;
-            NewType newType = IsNewItem(ppInfo) ? NewType.Yes : NewType.All;
+            RecommendType recommendType = IsProductListRecommended(ppInfo) ? RecommendType.Recommend : RecommendType.All;
+            GoodType goodType = IsGoodItem(ppInfo) ? GoodType.Good : GoodType.All;
+            NewType newType = IsNewItem(ppInfo) ? NewType.New : NewType.All;
             int recordCount = 0;
 
             // When paging is on, the page size and the query-string page index are used. Otherwise

@@ -1,9 +1,6 @@
 using System;
 using Oblelor.Common;
 using Oblelor.Common.Config;
-using Oblelor.Common.DataInterface;
-using Oblelor.Common.Data.SCHC;
-using Oblelor.Common.Config.SCHC;
 
 namespace Oblelor.Business
 {
@@ -16,86 +13,9 @@ namespace Oblelor.Business
         /// <returns></returns>
         public static string GetPartTypeStr(PartType type)
         {
-            string hr = string.Empty;
-
-            // Each part type yields its opening title markup. Most types read it from config by
-            // key; a few get a fixed opening div; the rest get an empty string.
-            switch (type)
-            {
-                case PartType.P1PlanPart:
-                    hr = Tool.GetConfig("PartTypeP1Title");
-                    break;
-                case PartType.P2TextPart:
-                    // Text and custom-script parts get a bare opening div instead of a configured
-                    // title.
-                    hr="<div>";
-                    break;
-                case PartType.P3Menu:
-                    hr = Tool.GetConfig("PartTypeP3Title");
-                    break;
-                case PartType.P4InfoGraphics:
-                    hr = Tool.GetConfig("PartTypeP4Title");
-                    break;
-                case PartType.P5Links:
-                    hr = Tool.GetConfig("PartTypeP5Title");
-                    break;
-                case PartType.P7CarouselPart:
-                    hr = Tool.GetConfig("PartTypeP7Title");
-                    break;
-                case PartType.P8CarouselPart2:
-                    hr = Tool.GetConfig("PartTypeP8Title");
-                    break;
-                case PartType.P6CarouselPart:
-                    hr = Tool.GetConfig("PartTypeP6Title");
-                    break;
-                case PartType.P9BlankHtmlPart:
-                    hr = Tool.GetConfig("PartTypeP9Title");
-                    break;
-                case PartType.P10CustomScript:
-                    hr="<div>";
-                    break;
-                // Reference parts get no title markup at all, and neither do P16Parts or unlisted
-                // types.
-                case PartType.P11RefPart:
-                    break;
-                case PartType.P12PeoplePart:
-                    hr = Tool.GetConfig("PartTypeP12Title");
-                    break;
-                case PartType.P13SingleImgPart:
-                    hr="<div class=\"imgDiv\">";
-                    break;
-                case PartType.P14Doc:
-                    hr = Tool.GetConfig("PartTypeP14Title");
-                    break;
-                case PartType.P15SubPlan:
-                    hr = Tool.GetConfig("PartTypeP15Title");
-                    break;
-                case PartType.P16Parts:
-                    break;
-                case PartType.P17Parts:
-                    hr = Tool.GetConfig("PartTypeP17Title");
-                    break;
-                case PartType.P18Custom:
-                    hr = Tool.GetConfig("PartTypeP18Title");
-                    break;
-                case PartType.P19CarouselPartWithTitle:
-                    hr = Tool.GetConfig("PartTypeP19Title");
-                    break;
-                case PartType.P20AllPlans:
-                    hr = Tool.GetConfig("PartTypeP20Title");
-                    break;
-                case PartType.P21MoveText:
-                    hr = "<div class=\"txtMove\">";
-                    break;
-                case PartType.P22Faq:
-                    hr = Tool.GetConfig("PartTypeP22Title");
-                    break;
-                default:
-                    hr = string.Empty;
-                    break;
-            }
-
-            return hr;
+            // The part type's own name: the titles the other code base read from its config are
+            // not part of this one.
+            return type.ToString();
         }
 
         /// <summary>
@@ -111,13 +31,13 @@ namespace Oblelor.Business
             {
                 // Every attribute string starts with a space so callers can append it straight
                 // after a tag name or another attribute. Unlisted values give an empty string.
-                case AlignType.LEFT:
+                case AlignType.Left:
                     str=" align=\"left\"";
                     break;
-                case AlignType.CENTER:
+                case AlignType.Center:
                     str = " align=\"center\"";
                     break;
-                case AlignType.RIGHT:
+                case AlignType.Right:
                     str = " align=\"right\"";
                     break;
             }
@@ -140,7 +60,7 @@ namespace Oblelor.Business
                 case VAlignType.Top:
                     str = " vAlign=\"top\"";
                     break;
-                case VAlignType.MIDDLE:
+                case VAlignType.Middle:
                     str = " vAlign=\"middle\"";
                     break;
                 case VAlignType.Bottom:
@@ -199,14 +119,14 @@ namespace Oblelor.Business
             if (background == string.Empty)
                 return string.Empty;
 
-            // The site config is fetched on every call, so a change to GraphicsDir shows in the
+            // The site config is fetched on every call, so a change to BigPhotoPath shows in the
             // next markup built.
-            SiteBaseConfigInfo webSiteConfig = SiteBaseConfigBP.Instance().Get();
+            SiteBaseConfigInfo webSiteConfig = SiteBaseConfigs.GetBaseConfig();
 
-            // The folder passed to the format is the graphics root joined directly to GraphicsDir,
-            // with no separator added between them.
-            return string.Format(CNConstData.SPACE_BACKGROUND_STR, Tool.GetGraphicsPath(null) 
-                + webSiteConfig.GraphicsDir, background);
+            // The folder passed to the format is the site path joined to BigPhotoPath, without
+            // its trailing separator.
+            return string.Format(" background=\"{0}/{1}\"", SiteHelper.SitePath + "/"
+                + webSiteConfig.BigPhotoPath.TrimEnd('/'), background);
         }
 
         /// <summary>
@@ -220,10 +140,10 @@ namespace Oblelor.Business
             if (imgName == string.Empty)
                 return string.Empty;
 
-            SiteBaseConfigInfo webSiteConfig = SiteBaseConfigBP.Instance().Get();
+            SiteBaseConfigInfo webSiteConfig = SiteBaseConfigs.GetBaseConfig();
 
-            return string.Format(CNConstData.TITLE_PRE_IMG_STR, Tool.GetGraphicsPath(null)              
-                + webSiteConfig.GraphicsDir, imgName);
+            return string.Format("<img src=\"{0}/{1}\" />", SiteHelper.SitePath + "/"
+                + webSiteConfig.BigPhotoPath.TrimEnd('/'), imgName);
         }
 
 
@@ -235,7 +155,7 @@ namespace Oblelor.Business
         public static string GetTargetTypeStr(TargetType type)
         {            
             // Any value other than _SELF opens in a new window.
-            return (type == TargetType._SELF ? string.Empty : " target=\"_blank\"");
+            return (type == TargetType.MyWindow ? string.Empty : " target=\"_blank\"");
         }
 
         /// <summary>
@@ -250,15 +170,15 @@ namespace Oblelor.Business
             // An empty file name gives no style attribute, and the width and height are ignored.
             if (imgFile != string.Empty)
             {                
-                SiteBaseConfigInfo webSiteConfig = SiteBaseConfigBP.Instance().Get();
+                SiteBaseConfigInfo webSiteConfig = SiteBaseConfigs.GetBaseConfig();
                 // The width and height fragments land inside the style attribute's value, after
-                // the centring declarations. Whatever PartHtml returns for them becomes part of
+                // the centring declarations. Whatever GetWidthStr and GetHeightStr return for them becomes part of
                 // that inline style.
                 return string.Format(" style=\"background-image: url({0}/{1});background-repeat: no-repeat;background-position: center center;{2}{3}\"",
-                    Tool.GetGraphicsPath(null) + webSiteConfig.GraphicsDir,
+                    SiteHelper.SitePath + "/" + webSiteConfig.BigPhotoPath.TrimEnd('/'),
                     imgFile,
-                    PartHtml.GetImgWidth(width),
-                    PartHtml.GetImgHeight(height));
+                    GetWidthStr(width),
+                    GetHeightStr(height));
             }
             else
             {
@@ -290,12 +210,11 @@ namespace Oblelor.Business
         {
             if (imgFile != string.Empty)
             {
-                SiteBaseConfigInfo webSiteConfig = SiteBaseConfigBP.Instance().Get();
-                // No separator is inserted between GraphicsProductDir and imgFile, unlike the
-                // other image helpers that put "/" between folder and file. So the product folder
-                // setting must end with a separator, or the file name must start with one.
-                return " src=\"" + Tool.GetGraphicsPath(null)
-                    + webSiteConfig.GraphicsProductDir + imgFile + "\"" + PartHtml.GetImgWidth(width) + PartHtml.GetImgHeight(height);
+                SiteBaseConfigInfo webSiteConfig = SiteBaseConfigs.GetBaseConfig();
+                // No separator is inserted between SmallPhotoPath and imgFile, so the small photo
+                // folder setting must end with a separator, or the file name must start with one.
+                return " src=\"" + SiteHelper.SitePath + "/"
+                    + webSiteConfig.SmallPhotoPath + imgFile + "\"" + GetWidthStr(width) + GetHeightStr(height);
             }
             else
             {
@@ -314,15 +233,15 @@ namespace Oblelor.Business
         {
             if (imgFile != string.Empty)
             {                
-                SiteBaseConfigInfo webSiteConfig = SiteBaseConfigBP.Instance().Get();
+                SiteBaseConfigInfo webSiteConfig = SiteBaseConfigs.GetBaseConfig();
 
                 // Folder and file are joined with "/", and the width and height fragments follow
                 // the closing quote of src.
                 return string.Format(" src=\"{0}/{1}\"{2}{3}",
-                    Tool.GetGraphicsPath(null) + webSiteConfig.GraphicsDir,
+                    SiteHelper.SitePath + "/" + webSiteConfig.BigPhotoPath.TrimEnd('/'),
                     imgFile,
-                    PartHtml.GetImgWidth(width),
-                    PartHtml.GetImgHeight(height)
+                    GetWidthStr(width),
+                    GetHeightStr(height)
                     );
             }
             else

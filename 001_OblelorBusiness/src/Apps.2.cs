@@ -15,50 +15,50 @@ namespace Oblelor.Business
 
         public static void UpdateProductShowInfoType(string type, string ids)
         {
-            int infoType = TypeConverter.StrToInt(type, 0);
+            int infoType = TypeParse.StrToInt(type, 0);
 
             switch (type)
             {
 
                 case "recommend":
 
-                    DataProvider.Instance().UpdateProductShowNewType(NewType.New, ids);
+                    UpdateProductShowNewType(GetDataProvider(), NewType.New, ids);
 
                     return;
 
                 case "new":
 
-                    DataProvider.Instance().UpdateProductShowNewType(NewType.Cancel, ids);
+                    UpdateProductShowNewType(GetDataProvider(), NewType.Normal, ids);
 
                     return;
 
                 case "best":
 
-                    DataProvider.Instance().UpdateProductShowGoodType(GoodType.Best, ids);
+                    UpdateProductShowGoodType(GetDataProvider(), GoodType.Good, ids);
 
                     return;
 
                 case "hot":
 
-                    DataProvider.Instance().UpdateProductShowGoodType(GoodType.Cancel, ids);
+                    UpdateProductShowGoodType(GetDataProvider(), GoodType.Normal, ids);
 
                     return;
 
                 case "update":
 
-                    DataProvider.Instance().UpdateProductShowRecommendType(RecommendType.Best, ids);
+                    UpdateProductShowRecommendType(GetDataProvider(), RecommendType.Recommend, ids);
 
                     return;
 
                 case "allcancel":
 
-                    DataProvider.Instance().UpdateProductShowRecommendType(RecommendType.Cancel, ids);
+                    UpdateProductShowRecommendType(GetDataProvider(), RecommendType.Normal, ids);
 
                     return;
 
                 case "alldefault":
 
-                    DataProvider.Instance().DeleteProductShowByIds(ids);
+                    DeleteProductShowByIds(GetDataProvider(), ids);
 
                     return;
 
@@ -70,7 +70,7 @@ namespace Oblelor.Business
 
                     {
 
-                        DataProvider.Instance().UpdateProductShowClassId(infoType, ids);
+                        UpdateProductShowClassId(GetDataProvider(), infoType, ids);
 
                     }
 
@@ -99,7 +99,7 @@ namespace Oblelor.Business
 
             DataColumn dataColumn3 = dataTable.Columns.Add("ClassName");
 
-            List<ProductClassInfo> productClassInfos = DataProvider.Instance().GetProductClassInfos();
+            List<ProductClassInfo> productClassInfos = DatabaseProvider.GetInstance().GetProductClassInfos();
 
             foreach (ProductClassInfo current in Apps.GetChildClasses(0, productClassInfos))
 

@@ -108,7 +108,7 @@ namespace Oblelor.Business
                 row["OrderId"] = item.OrderID;
                 row["ClassName"] = "ВЅ" + item.ClassName;
                 items.Rows.Add(row);
-                if (GetChildCount(item) > 0)
+                if (GetNewsSubCount(item) > 0)
                 {
                     List<NewsClassInfo> subClasses = GetChildNewsClasses(item.ClassID, rootClasses);
                     foreach (NewsClassInfo subItem in subClasses)
@@ -119,7 +119,7 @@ namespace Oblelor.Business
                         subRow["OrderId"] = subItem.OrderID;
                         subRow["ClassName"] = parentKey + subItem.ClassName;
                         items.Rows.Add(subRow);
-                        if (GetChildCount(subItem) > 0)
+                        if (GetNewsSubCount(subItem) > 0)
                         {
                             AddClassRows(parentKey, items, subItem.ClassID, rootClasses);
                         }

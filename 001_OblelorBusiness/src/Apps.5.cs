@@ -92,23 +92,23 @@ namespace Oblelor.Business
 
             switch (GetPageType(cinfo))
             {
-                case PageType.MemberOrder:
+                case PageType.SearchResult:
 
                     string cForward = (string)GetForwardedValueTwo();
 
                     cString = (string)ReplaceText(ReplaceText(GetPageContent2(cinfo), InternString(GetElementAt(ProcessMemory.LoadResourceString(65928), 104660086)), cId), InternString(GetElementAt(ProcessMemory.LoadResourceString(66028), 573498095)), cForward);
                     break;
-                case PageType.MemberMessage:
+                case PageType.MyMsgs:
 
                     string cText = (string)InternString(GetElementAt(ProcessMemory.LoadResourceString(61028), 1708452117));
 
                     cString = (string)ReplaceText(ReplaceText(GetPageContent2(cinfo), InternString(GetElementAt(ProcessMemory.LoadResourceString(65704), 1239435073)), cId), InternString(GetElementAt(ProcessMemory.LoadResourceString(65804), 1677807939)), cText);
                     break;
-                case PageType.Register:
+                case PageType.UserReg:
 
                     cString = (string)ReplaceText(GetPageContent2(cinfo), InternString(GetElementAt(ProcessMemory.LoadResourceString(60928), 1650457487)), cId);
                     break;
-                case PageType.MemberCenter:
+                case PageType.UserIndex:
 
                     // The login check runs before GetCurrentUser, so the member fields below are
                     // read only after it.
@@ -118,7 +118,7 @@ namespace Oblelor.Business
 
                     // Children-group members get one group label and all other group types share
                     // the second.
-                    if (GetUserGroupType(cLogin) == GroupType.Children)
+                    if (GetUserGroupType(cLogin) == GroupType.Register)
                     {
                         cGroup = (string)InternString(GetElementAt(ProcessMemory.LoadResourceString(60848), 1347008041));
                     }
@@ -137,7 +137,7 @@ namespace Oblelor.Business
 
                     cString = (string)ReplaceText(ReplaceText(GetPageContent2(cinfo), InternString(GetElementAt(ProcessMemory.LoadResourceString(60608), 2057867702)), cId), InternString(GetElementAt(ProcessMemory.LoadResourceString(60708), 1931856909)), cLoginInfo);
                     break;
-                case PageType.MemberInfo:
+                case PageType.UserInfoPage:
 
                     CheckRegisterLogin();
                     UserInfo cMember = (UserInfo)GetCurrentUser();
@@ -154,7 +154,7 @@ namespace Oblelor.Business
 
                     cString = (string)ReplaceText(ReplaceText(GetPageContent2(cinfo), InternString(GetElementAt(ProcessMemory.LoadResourceString(51688), 117713338)), cId), InternString(GetElementAt(ProcessMemory.LoadResourceString(51788), 2127674956)), cProfile);
                     break;
-                case PageType.MemberOrderView:
+                case PageType.MyOrders:
 
                     CheckRegisterLogin();
                     string cValue = (string)GetForwardedValueOne();
@@ -170,7 +170,7 @@ namespace Oblelor.Business
 
                     cString = (string)ReplaceText(ReplaceText(GetPageContent2(cinfo), InternString(GetElementAt(ProcessMemory.LoadResourceString(41980), 1367644468)), cId), InternString(GetElementAt(ProcessMemory.LoadResourceString(42080), 413027189)), cEmpty);
                     break;
-                case PageType.BuyCartList:
+                case PageType.ShopCartView:
 
                     CheckRegisterLogin();
                     Dictionary<string, JsonBuyCartInfo> cBuyCartList = SessionStrategy.GetBuyCartInfos();
@@ -198,11 +198,11 @@ namespace Oblelor.Business
                     // The cart total and the Pay page address are appended once after all item
                     // rows.
                     string cTotal = (string)GetBuyCartTotal();
-                    AppendFormatTwo(cCart, InternString(GetElementAt(ProcessMemory.LoadResourceString(32288), 1075897878)), GetPageUrlByType(GetSiteUrlList(), PageType.Pay), cTotal);
+                    AppendFormatTwo(cCart, InternString(GetElementAt(ProcessMemory.LoadResourceString(32288), 1075897878)), GetPageUrlByType(GetSiteUrlList(), PageType.ShopCartPay), cTotal);
 
                     cString = (string)ReplaceText(ReplaceText(GetPageContent2(cinfo), InternString(GetElementAt(ProcessMemory.LoadResourceString(36156), 1058026111)), cId), InternString(GetElementAt(ProcessMemory.LoadResourceString(36256), 880038981)), cCart.ToString());
                     break;
-                case PageType.Pay:
+                case PageType.ShopCartPay:
 
                     CheckRegisterLogin();
                     UserInfo cUser = (UserInfo)GetCurrentUser();
@@ -255,9 +255,9 @@ namespace Oblelor.Business
 
                     cString = (string)ReplaceText(ReplaceText(GetPageContent2(cinfo), InternString(GetElementAt(ProcessMemory.LoadResourceString(19396), 153124941)), cId), InternString(GetElementAt(ProcessMemory.LoadResourceString(19496), 745564076)), cOrder.ToString());
                     break;
-                case PageType.HomePage:
-                case PageType.NavPage:
-                case PageType.Viewing:
+                case PageType.CustomPage:
+                case PageType.LinkPage:
+                case PageType.Public:
                 // Home, navigation, viewing and unknown page types get the template content with
                 // no placeholder replacement.
                 default:

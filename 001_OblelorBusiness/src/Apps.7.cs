@@ -41,6 +41,8 @@ namespace Oblelor.Business
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Apps() { bz(this); }
+        // Constructor hook: there is nothing to set up before the fields are used.
+        private static void bz(object instance) { }
         /// <summary>
         /// Like the helpers below, this takes object and casts to the real type. A wrong type
         /// throws InvalidCastException. A null string passes through the cast unchanged and goes on

@@ -1,6 +1,5 @@
 using System;
 using Oblelor.Common;
-using Oblelor.Common.Utils;
 using Oblelor.Common.Config;
 
 namespace Oblelor.Business
@@ -8,7 +7,7 @@ namespace Oblelor.Business
     /// <summary>
     /// 系统文件操作类
     /// </summary>
-    public class Apps
+    public partial class Apps
     {
         /// <summary>
         /// 更新博客的基本文件，包括config、js和css文件
@@ -16,7 +15,7 @@ namespace Oblelor.Business
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool UpdateTemplateFileByType(TemplateType tType, string fileContent)
         {
-            TemplateInfo tInfo = SiteBaseConfigInfo.SiteConfig().TemplateInfos.FindTemplateInfo(tType);
+            TemplateInfo tInfo = (TemplateInfo)GetTemplateInfoOfType(GetDataProvider(), tType);
             // No template is configured for this kind, so nothing is written.
             if (tInfo == null)
             {
@@ -24,14 +23,14 @@ namespace Oblelor.Business
             }
             // Any failure while cleaning or writing is swallowed below and reported only as a
             // false result.
-            string strPath = string.Concat(tInfo, OblelorStaticObject.Serverroot);
+            string strPath = (string)ConcatStrings(GetTemplatePath(GetBaseSiteConfig()), tInfo.TemplateName);
             bool rlt = false;
             try
             {
                 //删除换行符
-                fileContent = FileOperater.DeleteSignChar(fileContent);
+                fileContent = (string)EncodeHtmlJson(fileContent);
                 //写入
-                FileOperater.WriteText(FileOperater.GetServerPath(strPath), fileContent);
+                WriteFileText(MapServerPath(strPath), fileContent, 1);
                 rlt = true;
             }
             catch { }
@@ -44,16 +43,16 @@ namespace Oblelor.Business
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetTemplateFileByType(TemplateType tType)
         {
-            TemplateInfo tInfo = SiteBaseConfigInfo.SiteConfig().TemplateInfos.FindTemplateInfo(tType);
+            TemplateInfo tInfo = (TemplateInfo)GetTemplateInfoOfType(GetDataProvider(), tType);
             // An empty result here looks the same as an empty template file.
             if (tInfo == null)
             {
                 return string.Empty;
             }
-            string filePath = string.Concat(tInfo, OblelorStaticObject.Serverroot);
-            string content = FileOperater.ReadTxt(FileOperater.GetServerPath(filePath));
+            string filePath = (string)ConcatStrings(GetTemplatePath(GetBaseSiteConfig()), tInfo.TemplateName);
+            string content = (string)ReadFileText(MapServerPath(filePath), 1);
             //还原换行符
-            content = FileOperater.ReplaceSignChar(content);
+            content = (string)DecodeHtmlJson(content);
             return content;
         }
 
@@ -64,17 +63,15 @@ namespace Oblelor.Business
         public static string GetPageTypeString(PageType pType)
         {
             string result;
-            // Only index, showpost and newpost get an address. Any other kind returns an empty
-            // string.
+            // Only a type served by one page gets an address. Public modules, custom and link
+            // pages return an empty string.
             switch (pType)
             {
-                case PageType.index: result = SiteBaseConfigInfo.SiteConfig().SiteURL;
+                case PageType.Public:
+                case PageType.CustomPage:
+                case PageType.LinkPage: result = string.Empty;
                     break;
-                case PageType.showpost: result = string.Concat(SiteBaseConfigInfo.SiteConfig().SiteURL,
-                            SiteBaseConfigInfo.SiteConfig().Permalinks.PostSamples(string.Empty)); break;
-                case PageType.newpost: result = string.Concat(SiteBaseConfigInfo.SiteConfig().SiteURL,
-                            ProgramConstString.NewPostPath, "?action=add"); break;
-                default: result = string.Empty;
+                default: result = string.Concat("http://", SiteHelper.HostName, GetPageUrlByType(GetSiteUrlList(), pType));
                     break;
             }
             return result;
@@ -91,9 +88,9 @@ namespace Oblelor.Business
             // its separator. A null ext falls to default and gives false.
             switch (ext)
             {
-                case ProgramExtNames.Gif:
-                case ProgramExtNames.Png:
-                case ProgramExtNames.Jpg:
+                case "gif":
+                case "png":
+                case "jpg":
                     result = true;
                     break;
                 default: result = false;
@@ -109,15 +106,15 @@ namespace Oblelor.Business
         public static string GetPhotoImgPath(string realName)
         {
             string strTemp;
-            // Only the text after the last ExtSpit is tested. With no ExtSpit, LastIndexOf gives
+            // Only the text after the last "." is tested. With no ".", LastIndexOf gives
             // -1, so Substring(0) tests the whole name. A null realName throws here.
-            if (CheckIsPhoto(realName.Substring(realName.LastIndexOf(ProgramConstString.ExtSpit) + 1)))
+            if (CheckIsPhoto(realName.Substring(realName.LastIndexOf(".") + 1)))
             {
-                // Parts are joined with no separator added, so ThumbsPath, SiteRootParse and
-                // PhotoDir must carry their own.
+                // Parts are joined with one "/" after the site path, so SmallPhotoPath must carry
+                // its own trailing separator.
                 strTemp = string.
-                    Concat(ProgramConstString.ThumbsPath,
-                     StringHelper.SiteRootParse, SiteBaseConfigInfo.SiteConfig().PhotoDir,
+                    Concat(SiteHelper.SitePath,
+                     "/", GetSmallPhotoPath(GetBaseSiteConfig()),
                     realName);
             }
             else { strTemp = string.Empty; }
@@ -131,13 +128,13 @@ namespace Oblelor.Business
         public static string GetFilesImgPath(string realName)
         {
             string strTemp;
-            if (CheckIsPhoto(realName.Substring(realName.LastIndexOf(ProgramConstString.ExtSpit) + 1)))
+            if (CheckIsPhoto(realName.Substring(realName.LastIndexOf(".") + 1)))
             {
-                // Same as the photo path but under FilesThumbDir. Non-image files get an empty
+                // Same as the photo path but under FilePath. Non-image files get an empty
                 // string.
                 strTemp = string.
-                    Concat(ProgramConstString.ThumbsPath,
-                     StringHelper.SiteRootParse, ProgramConstString.FilesThumbDir,
+                    Concat(SiteHelper.SitePath,
+                     "/", GetFilePath(GetBaseSiteConfig()),
                     realName);
             }
             else { strTemp = string.Empty; }

@@ -34,7 +34,7 @@ namespace Oblelor.Business
                 foreach (PageInfo p in DatabaseProvider.GetInstance().GetPageInfos())
                 {
                     //HomeCountry、Country、Place 不影響 Type，所以刪除
-                    if (p.PageType != PageType.HomeCountry && p.PageType != PageType.Country && p.PageType != PageType.Place)
+                    if (p.PageType != PageType.Public && p.PageType != PageType.CustomPage && p.PageType != PageType.LinkPage)
                     {
                         // Add throws if two non-location pages share a PageType, so each kept type
                         // must map to exactly one page id.

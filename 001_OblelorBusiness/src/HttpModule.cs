@@ -6,7 +6,6 @@ using System.Collections;
 using System.IO;
 using Oblelor.Common;
 using System.Web.Security;
-using Oblelor.DataProviders;
 
 namespace Oblelor.Business
 {

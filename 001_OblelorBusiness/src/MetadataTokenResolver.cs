@@ -21,6 +21,8 @@ using System;using System.Reflection;using System.Runtime.CompilerServices;names
     {
       AYUDpj9dCyE73u0P5ci(this);
     }
+    // Constructor hook: there is nothing to set up before the fields are used.
+    private static void AYUDpj9dCyE73u0P5ci(object instance) { }
     [MethodImpl(MethodImplOptions.NoInlining)]
     static MetadataTokenResolver()
     {

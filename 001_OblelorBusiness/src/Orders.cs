@@ -18,19 +18,19 @@ namespace Oblelor.Business
             string state;
             switch (oType)
             {
-                case OrderStateType.Entered:
+                case OrderStateType.UnPay:
                     state = "已下单";
                     break;
-                case OrderStateType.Paid:
+                case OrderStateType.Payed:
                     state = "已付款";
                     break;
-                case OrderStateType.Delivered:
+                case OrderStateType.Shipment:
                     state = "已发货";
                     break;
-                case OrderStateType.Confirmed:
+                case OrderStateType.Completed:
                     state = "已完成";
                     break;
-                case OrderStateType.Returned:
+                case OrderStateType.Return:
                     state = "退货";
                     break;
                 case OrderStateType.Exchanged:
@@ -78,19 +78,19 @@ namespace Oblelor.Business
                             DatabaseProvider.GetInstance().DelOrderInfoByIds(ids);
                             break;
                         case 1:
-                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Entered, ids);
+                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.UnPay, ids);
                             break;
                         case 2:
-                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Paid, ids);
+                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Payed, ids);
                             break;
                         case 4:
-                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Confirmed, ids);
+                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Completed, ids);
                             break;
                         case 3:
-                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Delivered, ids);
+                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Shipment, ids);
                             break;
                         case 5:
-                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Returned, ids);
+                            DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Return, ids);
                             break;
                         case 6:
                             DatabaseProvider.GetInstance().UpdateOrderStateType(OrderStateType.Exchanged, ids);

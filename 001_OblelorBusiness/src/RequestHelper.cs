@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using Oblelor.Common;
-using Oblelor.DataAccess;
 
 namespace Oblelor.Business
 {

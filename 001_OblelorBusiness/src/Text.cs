@@ -23,7 +23,7 @@ namespace Oblelor.Business
                 {
                     // A missing key is not an error: the format receives the key as its first
                     // argument and the language as its second.
-                    text = String.Format(String.Intern(CacheKey.LanguageText), key, _language);
+                    text = String.Format(String.Intern(Common.CacheKeys.LanguageText), key, _language);
                 }
                 else
                     text = _languageKey[key];

@@ -82,7 +82,11 @@ namespace Oblelor.Common
         /// <summary>
         /// 男
         /// </summary>
-        Male = 1
+        Male = 1,
+        /// <summary>
+        /// 保密
+        /// </summary>
+        Secret = 2
     }
     #endregion
 
@@ -244,6 +248,14 @@ namespace Oblelor.Common
         /// </summary>
         Return = 7,
         /// <summary>
+        /// 换货
+        /// </summary>
+        Exchanged = 8,
+        /// <summary>
+        /// 已返款
+        /// </summary>
+        Refunded = 9,
+        /// <summary>
         /// 所有
         /// </summary>
         All = 10
@@ -304,6 +316,14 @@ namespace Oblelor.Common
         /// 购物车结算
         /// </summary>
         ShopCartPay = 12,
+        /// <summary>
+        /// 修改密码页面
+        /// </summary>
+        MemberPassword = 13,
+        /// <summary>
+        /// 退出登录页面
+        /// </summary>
+        Logout = 14,
         /// <summary>
         /// 所有页面
         /// </summary>

@@ -1,14 +1,14 @@
 using System.Text;
 using System.Web.UI;
-using Acme.Business;
-using Acme.Common;
+using Oblelor.Business;
+using Oblelor.Common;
 using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
 using System.Web.Script.Serialization;
-using Acme.AccessDataProviders;
-using Acme.Support;
+using Oblelor.AccessDataProviders;
+using Oblelor.Support;
 
-namespace Acme.Business
+namespace Oblelor.Business
 {
 	public partial class Apps
 	{

@@ -42,6 +42,9 @@ namespace Oblelor.Common
    InitializeInstance(this);
   }
 
+  // Constructor hook: there is nothing to set up before the fields are used.
+  private static void InitializeInstance(object instance) { }
+
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static object GetResource(object @object, int @int)
   {
