@@ -442,6 +442,10 @@ namespace Oblelor.Controls
         }
         #endregion
         #region 辅助方法
+        // Constructor hook: there is nothing to set up before the fields are used.
+        private static void t3WkgSVbaudogcoyDH5(object control)
+        {
+        }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetPostValue(object collection, object key)
         {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Web.UI;
-using Oblelor.Business;
 using System.IO;
 using System.Web.UI.Design;
 using System.ComponentModel.Design;

@@ -11,7 +11,6 @@ namespace Oblelor.Controls
   using System.Web.Caching;
   using System.Web.Configuration;
   using System.Web.UI.Design;
-  using Oblelor.Business;
   using Microsoft.Win32;
 
   /// <summary>

@@ -5,8 +5,6 @@ using System.Text;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.Design;
-using Oblelor.Controls.Properties;
-using Oblelor.Business;
 using System.IO;
 using System.Web.Configuration;
 using System.Configuration;
@@ -15,11 +13,9 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.ComponentModel.Design;
 using System.Web.UI.Design.WebControls;
-using Oblelor.Controls.Design.UI;
 using System.Web;
 using System.Text.RegularExpressions;
 using System.Web.UI.HtmlControls;
-using Oblelor.Controls.Design;
 namespace Oblelor.Controls
 {
     public class NTextBoxDesigner : ControlDesigner
