@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
+using System.Runtime.CompilerServices;
 using System.Web;
 using Oblelor.Common;
 
@@ -70,14 +71,14 @@ namespace Oblelor.AccessDataProviders
 			if (GetNewsClassParentId(info) != 0)
 			{
 				NewsClassInfo parentInfo = GetNewsClassInfoByID(GetNewsClassParentId(info));
-				SetNewsClassSubCount(parentInfo, GetNewsClassSubCount(parentInfo) + 1);
+				parentInfo.SubCount = GetNewsClassSubCount(parentInfo) + 1;
 				UpdateNewsClassInfo(parentInfo);
 			}
 
 			int orderId = 1;
 			// MAX gives DBNull when the parent has no children yet, so OrderID stays 1. Siblings
 			// with OrderIDs 1 to 4 give the new class 5.
-			object maxOrder = ExecuteScalarCommand(CommandType.Text, "SELECT MAX(OrderID) FROM NewsClass WHERE ParentID=" + GetNewsClassParentId(info));
+			object maxOrder = ExecuteScalarCommand(CommandType.Text, "SELECT MAX(OrderID) FROM dt_NewsClass WHERE ParentID=" + GetNewsClassParentId(info));
 			if (maxOrder != null && maxOrder != DBNull.Value)
 			{
 				// A non-numeric maximum also restarts ordering at 1.
@@ -86,7 +87,7 @@ namespace Oblelor.AccessDataProviders
 
 			int newClassId = 0;
 
-			string sql = "INSERT INTO NewsClass(ParentID,OrderID,SubCount,Name) "
+			string sql = "INSERT INTO dt_NewsClass(ParentID,OrderID,SubCount,ClassName) "
 			             + " VALUES(@ParentID,@OrderID,@SubCount,@Name)";
 			// OleDb binds parameters by position, not by name, so this array must follow the
 			// column order of the VALUES list.
@@ -106,21 +107,24 @@ namespace Oblelor.AccessDataProviders
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void UpdateNewsClassInfo(NewsClassInfo info)
 		{
-			string sql = "update NewsClass set ParentID=@ParentID,OrderID=@OrderID,";
-			sql += "SubCount=@SubCount,Name=@Name where ID=@ID";
+			string sql = "update dt_NewsClass set ParentID=@ParentID,OrderID=@OrderID,";
+			sql += "SubCount=@SubCount,ClassName=@Name where ClassID=@ID";
 
 			// OleDb binds by position here too, so the order must match the SET list, with @ID
 			// last for the WHERE clause.
 			DbParameter[] parms = {
 										 (DbParameter)MakeInParam("@ParentID", (DbType)OleDbType.Integer, GetNewsClassParentId(info)),
-										 (DbParameter)MakeInParam("@OrderID", (DbType)OleDbType.Integer, GetNewsClassOrderId(info)),
+										 (DbParameter)MakeInParam("@OrderID", (DbType)OleDbType.Integer, info.OrderID),
 										 (DbParameter)MakeInParam("@SubCount", (DbType)OleDbType.Integer, GetNewsClassSubCount(info)),
 										 (DbParameter)MakeInParam("@Name", (DbType)OleDbType.VarWChar, GetNewsClassName(info)),
-										 (DbParameter)MakeInParam("@ID", (DbType)OleDbType.Integer, GetNewsClassId(info))
+										 (DbParameter)MakeInParam("@ID", (DbType)OleDbType.Integer, info.ClassID)
 									 };
 			DbHelper.ExecuteNonQuery(CommandType.Text, sql, parms);
 		}
 
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static int GetNewsClassParentId(object info) { return ((NewsClassInfo)info).ParentID; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static int GetNewsClassSubCount(object info) { return ((NewsClassInfo)info).SubCount; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static string GetNewsClassName(object info) { return ((NewsClassInfo)info).ClassName; }
 
 		#endregion
 	}

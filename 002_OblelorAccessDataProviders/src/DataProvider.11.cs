@@ -36,8 +36,8 @@ namespace Oblelor.AccessDataProviders
             if (classinfo != null)
             {
                 //设置主分类的数量
-                classinfo.Child = classinfo.Child - 1;
-                // Each deleted child lowers the parent's Child count by one, e.g. 3 becomes 2.
+                classinfo.SubCount = classinfo.SubCount - 1;
+                // Each deleted child lowers the parent's SubCount by one, e.g. 3 becomes 2.
                 this.UpdateNewsClassInfo(classinfo);
             }
 
@@ -95,7 +95,7 @@ namespace Oblelor.AccessDataProviders
         public List<NewsClassInfo> GetNewsClassInfosByParentID(int parentID)
         {
             List<NewsClassInfo> infoList = new List<NewsClassInfo>();
-            string strSql = "select * from [dt_NewsClass] [WHERE ParentID=?] ORDER BY OrderID";
+            string strSql = "select * from [dt_NewsClass] WHERE ParentID=? ORDER BY OrderID";
             DbParameter[] parameters = {
 					DbHelper.MakeInParam("?", DbType.Boolean, parentID)
 					};
@@ -166,7 +166,7 @@ namespace Oblelor.AccessDataProviders
         /// </summary>
         public void AddNewsShowInfo(NewsShowInfo info)
         {
-            string strSql = @"INSERT INTO [dt_NewsShow] ([Title],[ClassID],[OrderID],[Photo],[RecommendType],[Description],[Content],[AddTime])
+            string strSql = @"INSERT INTO [NewsShowInfo] ([NewsTitle],[ClassID],[OrderID],[NewsImg],[RecommendType],[NewsIntroduction],[NewsContent],[CreateTime])
 									   VALUES (?,?,?,?,?,?,?,?)";
             // OLE DB binds "?" placeholders by position, not name, so these eight parameters must
             // stay in the same order as the column list above.
@@ -177,7 +177,7 @@ namespace Oblelor.AccessDataProviders
 					DbHelper.MakeInParam("?", (DbType)OleDbType.VarWChar, info.Photo),
 					DbHelper.MakeInParam("?", DbType.Boolean, (int)info.RecommendType),
 					DbHelper.MakeInParam("?", (DbType)OleDbType.VarWChar, info.Description),
-					DbHelper.MakeInParam("?", (DbType)OleDbType.VarWChar, info.Content),
+					DbHelper.MakeInParam("?", (DbType)OleDbType.VarWChar, info.NewsContent),
 					DbHelper.MakeInParam("?", (DbType)OleDbType.DBTimeStamp, info.AddTime.ToString("yyyy-MM-dd HH:mm:ss"))};
 
             DbHelper.ExecuteNonQuery(CommandType.Text, strSql, parameters);

@@ -20,19 +20,19 @@ namespace Oblelor.AccessDataProviders
         /// <param name="info">资讯信息</param>
         public void UpdateNewsShowInfo(NewsShowInfo info)
         {
-            string sql = @"UPDATE NewsShowInfo SET NewsTitle = @NewsTitle,NewsIntroduction = @NewsIntroduction,NewsImg=@NewsImg,
-                            NewsContent=@NewsContent,IsRemember=@IsRemember,IsTop=@IsTop,RecommendType=@RecommendType,
-                            CreateTime=@CreateTime,ClassID=@ClassID WHERE ID=@ID";
+            string sql = @"UPDATE NewsShowInfo SET NewsTitle = @NewsTitle,ClassID=@ClassID,OrderID=@OrderID,NewsImg=@NewsImg,
+                            RecommendType=@RecommendType,NewsIntroduction = @NewsIntroduction,
+                            NewsContent=@NewsContent,CreateTime=@CreateTime WHERE ID=@ID";
             DbParameter[] parms = new DbParameter[]{
-                DbHelper.MakeInParam("@NewsTitle", (DbType)OleDbType.VarWChar, GetNewsTitle(info)),
-                DbHelper.MakeInParam("@ClassID", DbType.Boolean, GetNewsShowClassId(info)),
-                DbHelper.MakeInParam("@OrderID", DbType.Boolean, GetNewsShowOrderId(info)),
-                DbHelper.MakeInParam("@NewsImg", (DbType)OleDbType.VarWChar, GetNewsPhoto(info)),
-                DbHelper.MakeInParam("@RecommendType", DbType.Boolean, (int)GetNewsRecommendType(info)),
-                DbHelper.MakeInParam("@NewsIntroduction", (DbType)OleDbType.VarWChar, GetNewsDescription(info)),
-                DbHelper.MakeInParam("@NewsContent", (DbType)OleDbType.VarWChar, GetNewsContent(info)),
-                DbHelper.MakeInParam("@CreateTime", (DbType)OleDbType.DBTimeStamp, GetNewsShowAddTime(info).ToString("yyyy-MM-dd")),
-                DbHelper.MakeInParam("@ID", DbType.Boolean, GetNewsShowId(info))};
+                DbHelper.MakeInParam("@NewsTitle", (DbType)OleDbType.VarWChar, info.Title),
+                DbHelper.MakeInParam("@ClassID", DbType.Boolean, info.ClassID),
+                DbHelper.MakeInParam("@OrderID", DbType.Boolean, info.OrderID),
+                DbHelper.MakeInParam("@NewsImg", (DbType)OleDbType.VarWChar, info.Photo),
+                DbHelper.MakeInParam("@RecommendType", DbType.Boolean, (int)info.RecommendType),
+                DbHelper.MakeInParam("@NewsIntroduction", (DbType)OleDbType.VarWChar, info.Description),
+                DbHelper.MakeInParam("@NewsContent", (DbType)OleDbType.VarWChar, info.NewsContent),
+                DbHelper.MakeInParam("@CreateTime", (DbType)OleDbType.DBTimeStamp, info.AddTime.ToString("yyyy-MM-dd")),
+                DbHelper.MakeInParam("@ID", DbType.Boolean, info.ID)};
             // No row count is returned, so an ID that matches no row changes nothing and gives no
             // sign.
             DbHelper.ExecuteNonQuery(CommandType.Text, sql, parms);
@@ -129,9 +129,9 @@ namespace Oblelor.AccessDataProviders
         {
             NewsShowInfo info = null;
             string sql = @"SELECT NewsShowInfo.ID, NewsShowInfo.NewsTitle, NewsShowInfo.NewsIntroduction, NewsShowInfo.NewsImg, 
-                            NewsShowInfo.NewsContent, NewsShowInfo.IsRemember, NewsShowInfo.IsTop, NewsShowInfo.RecommendType, 
-                            NewsShowInfo.CreateTime, NewsShowInfo.ClassID, NewsClassInfo.ClassName, NewsClassInfo.Remarks, 
-                            NewsClassInfo.Sort FROM NewsShowInfo INNER JOIN NewsClassInfo ON NewsShowInfo.ClassID = NewsClassInfo.ID WHERE NewsShowInfo.ID = @ID";
+                            NewsShowInfo.NewsContent, NewsShowInfo.OrderID, NewsShowInfo.RecommendType, 
+                            NewsShowInfo.CreateTime, NewsShowInfo.ClassID, dt_NewsClass.ClassName
+                            FROM NewsShowInfo INNER JOIN dt_NewsClass ON NewsShowInfo.ClassID = dt_NewsClass.ClassID WHERE NewsShowInfo.ID = @ID";
             DbParameter[] parms = new DbParameter[] {DbHelper.MakeInParam("@ID", DbType.Boolean, id)
             };
             using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, sql, parms))
@@ -152,10 +152,10 @@ namespace Oblelor.AccessDataProviders
         {
             NewsShowInfo info = null;
             string sql = @"SELECT NewsShowInfo.ID, NewsShowInfo.NewsTitle, NewsShowInfo.NewsIntroduction, NewsShowInfo.NewsImg, 
-                            NewsShowInfo.NewsContent, NewsShowInfo.IsRemember, NewsShowInfo.IsTop, NewsShowInfo.RecommendType, 
-                            NewsShowInfo.CreateTime, NewsShowInfo.ClassID, NewsClassInfo.ClassName, NewsClassInfo.Remarks, 
-                            NewsClassInfo.Sort FROM NewsShowInfo INNER JOIN NewsClassInfo ON NewsShowInfo.ClassID = NewsClassInfo.ID 
-                            WHERE IsTop=1 ORDER BY NewsShowInfo.IsRemember DESC,NewsShowInfo.CreateTime DESC";
+                            NewsShowInfo.NewsContent, NewsShowInfo.OrderID, NewsShowInfo.RecommendType, 
+                            NewsShowInfo.CreateTime, NewsShowInfo.ClassID, dt_NewsClass.ClassName
+                            FROM NewsShowInfo INNER JOIN dt_NewsClass ON NewsShowInfo.ClassID = dt_NewsClass.ClassID 
+                            ORDER BY NewsShowInfo.CreateTime DESC";
             using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, sql))
             {
                 if (reader.Read())
@@ -175,9 +175,9 @@ namespace Oblelor.AccessDataProviders
            List<NewsShowInfo> list=null;
            List<NewsShowInfo> infos = new List<NewsShowInfo>();
            string sql = @"SELECT NewsShowInfo.ID, NewsShowInfo.NewsTitle, NewsShowInfo.NewsIntroduction, NewsShowInfo.NewsImg, 
-                            NewsShowInfo.NewsContent, NewsShowInfo.IsRemember, NewsShowInfo.IsTop, NewsShowInfo.RecommendType, 
-                            NewsShowInfo.CreateTime, NewsShowInfo.ClassID, NewsClassInfo.ClassName, NewsClassInfo.Remarks, 
-                            NewsClassInfo.Sort FROM NewsShowInfo INNER JOIN NewsClassInfo ON NewsShowInfo.ClassID = NewsClassInfo.ID 
+                            NewsShowInfo.NewsContent, NewsShowInfo.OrderID, NewsShowInfo.RecommendType, 
+                            NewsShowInfo.CreateTime, NewsShowInfo.ClassID, dt_NewsClass.ClassName
+                            FROM NewsShowInfo INNER JOIN dt_NewsClass ON NewsShowInfo.ClassID = dt_NewsClass.ClassID 
                             WHERE NewsShowInfo.ClassID=@ClassID ORDER BY NewsShowInfo.ID ASC";
             DbParameter[] parms = new DbParameter[] {DbHelper.MakeInParam("@ClassID", DbType.Boolean, classID)
             };

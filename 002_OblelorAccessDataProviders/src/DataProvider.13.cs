@@ -21,7 +21,7 @@ namespace Oblelor.AccessDataProviders
         /// Pages news items joined to their class name, newest order id first, filtered by a title
         /// substring, recommendation flag and class.
         /// </summary>
-        public List<NewsShowInfo> GetNewsShowInfosByPage(int CurrentPage, int PageSize, out int Count, int classID, RecommendType rType, string newsTitle)
+        public List<NewsShowInfo> GetNewsShowInfosByPage(int CurrentPage, int PageSize, ref int Count, int classID, RecommendType rType, string newsTitle)
         {
             List<NewsShowInfo> list = new List<NewsShowInfo>();
 
@@ -30,10 +30,10 @@ namespace Oblelor.AccessDataProviders
             pager.Condition = Constant.Condition_News_DEFAULT;
             // Single quotes are doubled so the title stays inside the LIKE literal; a null title
             // formats as empty, giving '%%', which matches every title.
-            pager.Condition += string.Format(" and news_title like '%{0}%'", newsTitle == null ? null : newsTitle.Replace("'", "''"));
-            // RecommendType.所有新闻 skips the flag filter; any other value is compared by its integer
+            pager.Condition += string.Format(" and NewsTitle like '%{0}%'", newsTitle == null ? null : newsTitle.Replace("'", "''"));
+            // RecommendType.All skips the flag filter; any other value is compared by its integer
             // value.
-            if (rType != RecommendType.所有新闻)
+            if (rType != RecommendType.All)
             {
                 pager.Condition += string.Format(" and "+Constant.VarTable_News_IsRecommend+" ={0}", (int)rType);
             }
@@ -70,7 +70,7 @@ namespace Oblelor.AccessDataProviders
         /// Pages news items by a comma-separated class list, optionally capped to the first
         /// showCount rows.
         /// </summary>
-        public List<NewsShowInfo> GetNewsShowInfosByPage(int CurrentPage, int PageSize, out int Count, int showCount, string classIDs, RecommendType rType)
+        public List<NewsShowInfo> GetNewsShowInfosByPage(int CurrentPage, int PageSize, ref int Count, int showCount, string classIDs, RecommendType rType)
         {
             List<NewsShowInfo> list = new List<NewsShowInfo>();
             #region 分页查询信息
@@ -79,7 +79,7 @@ namespace Oblelor.AccessDataProviders
             pager.CurrentPage = CurrentPage;
         #region 新闻属性
             pager.Condition = Constant.Condition_News_DEFAULT;
-            if (rType != RecommendType.所有新闻)
+            if (rType != RecommendType.All)
             {
                 pager.Condition += string.Format(" and " + Constant.VarTable_News_IsRecommend + " ={0}", (int)rType);
             }
@@ -90,7 +90,7 @@ namespace Oblelor.AccessDataProviders
             {
                 // The list is spliced into the SQL text, so it is first stripped to digits and
                 // commas.
-                pager.Condition += string.Format("and " + Constant.VarTable_News_NewsClassID + " in ({0})", FilterIdList(classIDs));
+                pager.Condition += string.Format(" and " + Constant.VarTable_News_NewsClassID + " in ({0})", FilterIdList(classIDs));
             }
         #endregion
             string cont = string.Empty;
@@ -144,10 +144,10 @@ namespace Oblelor.AccessDataProviders
         {
             // Only a class with a parent raises that parent's child count, and the parent is saved
             // before the new row is inserted.
-            if (info.ParID != 0)
+            if (info.ParentID != 0)
             {
-                ProductClassInfo parentInfo = GetProductClassInfoByID(info.ParID);
-                SetProductClassSubCount(parentInfo, GetProductClassSubCount(parentInfo) + 1);
+                ProductClassInfo parentInfo = GetProductClassInfoByID(info.ParentID);
+                parentInfo.SubCount = GetProductClassSubCount(parentInfo) + 1;
                 UpdateProductClassInfo(parentInfo);
             }
 
@@ -157,7 +157,7 @@ namespace Oblelor.AccessDataProviders
 
             // The new class goes after its siblings: a sibling maximum of 4 gives order 5. With no
             // siblings the maximum is DBNull, and a non-numeric result also leaves order at 1.
-            object o = DbHelper.ExecuteScalar(CommandType.Text, Constant.QUERY_PRODUCTCLASS_MAX_ORDER + info.ParID);
+            object o = DbHelper.ExecuteScalar(CommandType.Text, Constant.QUERY_PRODUCTCLASS_MAX_ORDER + info.ParentID);
             if (o != null)
             {
                 if (o != System.DBNull.Value)
@@ -179,7 +179,7 @@ namespace Oblelor.AccessDataProviders
             #endregion
 
             DbParameter[] DataParameters = new DbParameter[4];
-            DataParameters[0] = (DbParameter)MakeInParam(Constant.INPUT_YYT_PRODUCTCLASS_ISMASTER, DbType.Boolean, info.ParID);
+            DataParameters[0] = (DbParameter)MakeInParam(Constant.INPUT_YYT_PRODUCTCLASS_ISMASTER, DbType.Boolean, info.ParentID);
             DataParameters[1] = (DbParameter)MakeInParam(Constant.INPUT_YYT_PRODUCTCLASS_ISLEAF, DbType.Boolean, orderID);
             DataParameters[2] = (DbParameter)MakeInParam(Constant.INPUT_YYT_PRODUCTCLASS_ISUSERULE, DbType.Boolean, GetProductClassSubCount(info));
             DataParameters[3] = (DbParameter)MakeInParam(Constant.INPUT_YYT_PRODUCTCLASS_CLASSNAME, (DbType)OleDbType.VarWChar, info.ClassName);
@@ -199,14 +199,30 @@ namespace Oblelor.AccessDataProviders
 
             #endregion
             DbParameter[] DataParameters = new DbParameter[5];
-            DataParameters[0] = (DbParameter)MakeInParam(Constant.INPUT_YYT_PRODUCTCLASS_ISMASTER, DbType.Boolean, info.ParID);
+            DataParameters[0] = (DbParameter)MakeInParam(Constant.INPUT_YYT_PRODUCTCLASS_ISMASTER, DbType.Boolean, info.ParentID);
             // The stored order id is written back as is, so an update never moves a class.
-            DataParameters[1] = (DbParameter)MakeInParam(Constant.INPUT_YYT_PRODUCTCLASS_ISLEAF, DbType.Boolean, GetProductClassOrderId(info));
+            DataParameters[1] = (DbParameter)MakeInParam(Constant.INPUT_YYT_PRODUCTCLASS_ISLEAF, DbType.Boolean, info.OrderID);
             DataParameters[2] = (DbParameter)MakeInParam(Constant.INPUT_YYT_PRODUCTCLASS_ISUSERULE, DbType.Boolean, GetProductClassSubCount(info));
             DataParameters[3] = (DbParameter)MakeInParam(Constant.INPUT_YYT_PRODUCTCLASS_CLASSNAME, (DbType)OleDbType.VarWChar, info.ClassName);
             DataParameters[4] = (DbParameter)MakeInParam(Constant.INPUT_YYT_PRODUCTCLASS_ID, DbType.Boolean, info.ClassID);
             DbHelper.ExecuteNonQuery(CommandType.Text, strSql, DataParameters);        
         }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static int GetProductClassSubCount(object info) { return ((ProductClassInfo)info).SubCount; }
         #endregion
+    }
+
+    /// <summary>
+    /// 新闻分页与商品分类的表名、列名和SQL
+    /// </summary>
+    internal static class Constant
+    {
+        public const string VarTable_News = "NewsShowInfo", VarTable_NewsClass = "dt_NewsClass", VarTable_NewsClass_ID = "ClassID", VarTable_NewsClass_Name = "ClassName";
+        public const string VarTable_News_ID = "a.ID", VarTable_News_ORDERID = "a.OrderID", VarTable_News_IsRecommend = "a.RecommendType", VarTable_News_NewsClassID = "a.ClassID";
+        public const string Condition_News_DEFAULT = "1=1", NewsInfo_BASIC_PAGE_FIELDS = "{0}a.*,b.ClassName";
+        public const string QueryString_NewsInformation = "NewsShowInfo as a left join dt_NewsClass as b on a.ClassID=b.ClassID";
+        public const string QUERY_PRODUCTCLASS_MAX_ORDER = "SELECT MAX(OrderNum) FROM PInfoProductClass WHERE ParentID=";
+        public const string Add_YYT_PRODUCTCLASS_SQL = "INSERT INTO PInfoProductClass (ParentID,OrderNum,SubCount,ClassName) VALUES (@ParentID,@OrderNum,@SubCount,@ClassName)";
+        public const string UPDATE_YYT_PRODUCTCLASS_SQL = "UPDATE PInfoProductClass SET ParentID=@ParentID,OrderNum=@OrderNum,SubCount=@SubCount,ClassName=@ClassName WHERE ClassID=@ClassID";
+        public const string INPUT_YYT_PRODUCTCLASS_ISMASTER = "@ParentID", INPUT_YYT_PRODUCTCLASS_ISLEAF = "@OrderNum", INPUT_YYT_PRODUCTCLASS_ISUSERULE = "@SubCount", INPUT_YYT_PRODUCTCLASS_CLASSNAME = "@ClassName", INPUT_YYT_PRODUCTCLASS_ID = "@ClassID";
     }
 }

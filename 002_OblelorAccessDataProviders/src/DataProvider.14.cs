@@ -16,24 +16,24 @@ namespace Oblelor.AccessDataProviders
             string strOleDb = null;
             // LastUpdateTime is set from the add time held in info, while the bulk updates below
             // use the database's now().
-            strOleDb = "UPDATE ProductShowInfo SET ClassID=@ClassID,BuyPrice=@BuyPrice,Title=@Title,OnlineTime=@OnlineTime,IsGiving=@IsGiving,IsAnticipate=@IsAnticipate,IsGoood=@IsGoood,IsRecommend=@IsRecommend,IsNew=@IsNew,IsSale=@IsSaleOff,IsFlash=@IsFlash,LastUpdateTime=@LastUpdateTime WHERE ProductID=@ProductID";
+            strOleDb = "UPDATE ProductShowInfo SET Title=@Title,ClassID=@ClassID,OrderID=@OrderID,BuyPrice=@BuyPrice,Photo=@Photo,IsRecommend=@IsRecommend,IsGoood=@IsGoood,IsNew=@IsNew,Description=@Description,ClickSum=@ClickSum,Content=@Content,LastUpdateTime=@LastUpdateTime WHERE ProductID=@ProductID";
             DbParameter[] o = new DbParameter[13];
-            o[0] = (DbParameter)MakeInParam("@Title", OleDbType.VarWChar, GetProductTitle(info));
-            o[1] = (DbParameter)MakeInParam("@ClassID", OleDbType.Integer, GetProductShowClassId(info));
-            o[2] = (DbParameter)MakeInParam("@IsGiving", OleDbType.Integer, GetProductShowOrderId(info));
-            o[3] = (DbParameter)MakeInParam("@BuyPrice", OleDbType.Double, GetProductPrice(info));
-            o[4] = (DbParameter)MakeInParam("@IsAnticipate", OleDbType.VarWChar, GetProductPhoto(info));
+            o[0] = (DbParameter)MakeInParam("@Title", OleDbType.VarWChar, info.Title);
+            o[1] = (DbParameter)MakeInParam("@ClassID", OleDbType.Integer, info.ClassID);
+            o[2] = (DbParameter)MakeInParam("@OrderID", OleDbType.Integer, info.OrderID);
+            o[3] = (DbParameter)MakeInParam("@BuyPrice", OleDbType.Double, info.Price);
+            o[4] = (DbParameter)MakeInParam("@Photo", OleDbType.VarWChar, info.Photo);
             // The enum values are cast to int to match the Integer columns.
-            o[5] = (DbParameter)MakeInParam("@IsRecommend", OleDbType.Integer, (int)GetProductRecommendType(info));
-            o[6] = (DbParameter)MakeInParam("@IsGoood", OleDbType.Integer, (int)GetProductGoodType(info));
-            o[7] = (DbParameter)MakeInParam("@IsNew", OleDbType.Integer, (int)GetProductNewType(info));
-            o[8] = (DbParameter)MakeInParam("@IsSaleOff", OleDbType.VarWChar, GetProductDescription(info));
-            o[9] = (DbParameter)MakeInParam("@IsFlash", OleDbType.Integer, GetProductClickSum(info));
-            o[10] = (DbParameter)MakeInParam("@OnlineTime", OleDbType.VarWChar, GetProductContent(info));
+            o[5] = (DbParameter)MakeInParam("@IsRecommend", OleDbType.Integer, (int)info.RecommendType);
+            o[6] = (DbParameter)MakeInParam("@IsGoood", OleDbType.Integer, (int)info.GoodType);
+            o[7] = (DbParameter)MakeInParam("@IsNew", OleDbType.Integer, (int)info.NewType);
+            o[8] = (DbParameter)MakeInParam("@Description", OleDbType.VarWChar, info.Description);
+            o[9] = (DbParameter)MakeInParam("@ClickSum", OleDbType.Integer, info.ClickSum);
+            o[10] = (DbParameter)MakeInParam("@Content", OleDbType.VarWChar, info.ProductContent);
             // The add time is sent as text formatted with a pattern taken from the resource
             // strings, not as a DateTime value.
-            o[11] = (DbParameter)MakeInParam("@LastUpdateTime", OleDbType.DBTimeStamp, GetProductShowAddTime(info).ToString((string)InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(147612), 1409889228))));
-            o[12] = (DbParameter)MakeInParam("@ProductID", OleDbType.Integer, GetProductShowId(info));
+            o[11] = (DbParameter)MakeInParam("@LastUpdateTime", OleDbType.DBTimeStamp, info.AddTime.ToString((string)InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(147612), 1409889228))));
+            o[12] = (DbParameter)MakeInParam("@ProductID", OleDbType.Integer, info.ID);
             DbParameter[] cmdParms = o;
             DbHelper.ExecuteNonQuery(CommandType.Text, strOleDb, cmdParms);
         }

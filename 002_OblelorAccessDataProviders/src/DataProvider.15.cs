@@ -118,17 +118,17 @@ namespace Oblelor.AccessDataProviders
             // single quote is doubled to keep it inside the quoted literal. For example, O'Neil
             // becomes O''Neil.
             pager.Condition += string.Format(SelectData.SelectData_ProTitle, (productTitle ?? string.Empty).Replace("'", "''"));
-            // Each 全部 value adds no clause. Other enum values are added to the condition as their
+            // Each All value adds no clause. Other enum values are added to the condition as their
             // integer value.
-            if (rType != RecommendType.全部)
+            if (rType != RecommendType.All)
             {
                 pager.Condition += string.Format(SelectData.SelectData_Recommend, (int)rType);
             }
-            if (gType != GoodType.全部)
+            if (gType != GoodType.All)
             {
                 pager.Condition += string.Format(SelectData.SelectData_GoodType, (int)gType);
             }
-            if (nType != NewType.全部)
+            if (nType != NewType.All)
             {
                 pager.Condition += string.Format(SelectData.SelectData_New, (int)nType);
             }
@@ -177,23 +177,23 @@ namespace Oblelor.AccessDataProviders
             PagerClass pager = new PagerClass();
             pager.CurrentPage = CurrentPage;
             pager.Condition = SelectData.SelectDataCondition_ProInfo;
-            if (rType != RecommendType.全部)
+            if (rType != RecommendType.All)
             {
                 pager.Condition += string.Format(SelectData.SelectData_Recommend, (int)rType);
             }
-            if (gType != GoodType.全部)
+            if (gType != GoodType.All)
             {
                 pager.Condition += string.Format(SelectData.SelectData_GoodType, (int)gType);
             }
-            if (nType != NewType.全部)
+            if (nType != NewType.All)
             {
                 pager.Condition += string.Format(SelectData.SelectData_New, (int)nType);
             }
             // The exact text "0" means no category filter. Any other value goes through
-            // ToSafeIdList before being formatted into the block clause.
+            // GetSafeIdList before being formatted into the block clause.
             if (classIDs != "0")
             {
-                pager.Condition += string.Format(SelectData.SelectData_Class_Block, ToSafeIdList(classIDs));
+                pager.Condition += string.Format(SelectData.SelectData_Class_Block, GetSafeIdList(classIDs));
             }
             string pName = string.Empty;
             // A showCount of 0 leaves pName empty, so the field list gets no top limit.
@@ -220,5 +220,24 @@ namespace Oblelor.AccessDataProviders
         }
 
         #endregion
+    }
+
+    internal enum SQLType { 取得产品显示数据类 }
+
+    /// <summary>
+    /// 产品显示的SQL语句、参数名与分页片段
+    /// </summary>
+    internal static class SelectData
+    {
+        internal static string GetSQL(SQLType type, string sql) { return sql; }
+        const string Select = "SELECT a.*, b.ClassName FROM ProductShowInfo AS a LEFT JOIN PInfoProductClass AS b ON a.ClassID = b.ClassID";
+        internal const string GetProductShowInfoByID = Select + " WHERE a.ProductID = @ClassID";
+        internal const string GetProductShowInfoByTop = "SELECT TOP 1 a.*, b.ClassName FROM ProductShowInfo AS a LEFT JOIN PInfoProductClass AS b ON a.ClassID = b.ClassID ORDER BY a.ProductID DESC";
+        internal const string GetProductShowInfosByClassID = Select + " WHERE a.ClassID = @ClassID ORDER BY a.OrderID DESC";
+        internal const string SelectDataParams_ClassID = "@ClassID", SelectDataParams_ProTop = "top {0} ";
+        internal const string SelectDataCondition_ProInfo = "1=1", SelectData_ProTitle = " and a.Title like '%{0}%'", SelectData_Recommend = " and a.IsRecommend={0}";
+        internal const string SelectData_GoodType = " and a.IsGoood={0}", SelectData_New = " and a.IsNew={0}", SelectData_Class = " and a.ClassID={0}", SelectData_Class_Block = " and a.ClassID in ({0})";
+        internal const string SelectDataFields_ProInfo = "a.*,b.ClassName", SelectDataFields_ProInfoTop = "{0}a.*,b.ClassName", SelectDataMainField_ProInfo = "a.ProductID";
+        internal const string SelectDataOrder_ProInfo = "a.OrderID desc", SelectDataTempName_ProInfo = "ProductShowInfo as a left join PInfoProductClass as b on a.ClassID=b.ClassID";
     }
 }

@@ -30,7 +30,7 @@ namespace Oblelor.AccessDataProviders
             paramArray[7] = DbHelper.MakeInParam("@IsPass", DbType.Boolean, (object) (int) info.NewType);
             paramArray[8] = DbHelper.MakeInParam("@Remark", (DbType) OleDbType.VarWChar, info.Description);
             paramArray[9] = DbHelper.MakeInParam("@IsCommend", DbType.Boolean, (object) info.ClickSum);
-            paramArray[10] = DbHelper.MakeInParam("@Verify", (DbType) OleDbType.VarWChar, info.Content);
+            paramArray[10] = DbHelper.MakeInParam("@Verify", (DbType) OleDbType.VarWChar, info.ProductContent);
             // AddTime is sent as "yyyyMMdd" text, so its time of day is dropped.
             paramArray[11] = DbHelper.MakeInParam("@VerifyPas", (DbType) OleDbType.DBTimeStamp, info.AddTime.ToString("yyyyMMdd"));
             DbParameter[] parameterValue = paramArray;

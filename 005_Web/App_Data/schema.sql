@@ -2,6 +2,20 @@
 -- Run by the Access engine's stand-in (stubs/JetEngine) when the database file is absent.
 
 -- [news, products, templates]
+CREATE TABLE [Template] ([Type] INTEGER PRIMARY KEY, [Name] TEXT(100));
+CREATE TABLE [dt_NewsClass] ([ClassID] COUNTER PRIMARY KEY, [ParentID] INTEGER, [OrderID] INTEGER, [SubCount] INTEGER, [ClassName] TEXT(100));
+CREATE TABLE [NewsShowInfo] ([ID] COUNTER PRIMARY KEY, [NewsTitle] TEXT(255), [ClassID] INTEGER, [OrderID] INTEGER, [NewsImg] TEXT(255), [RecommendType] INTEGER, [NewsIntroduction] MEMO, [NewsContent] MEMO, [CreateTime] DATETIME);
+CREATE TABLE [PInfoProductClass] ([ClassID] COUNTER PRIMARY KEY, [ParentID] INTEGER, [OrderNum] INTEGER, [SubCount] INTEGER, [ClassName] TEXT(100));
+CREATE TABLE [ProductShowInfo] ([ProductID] COUNTER PRIMARY KEY, [Title] TEXT(255), [ClassID] INTEGER, [OrderID] INTEGER, [BuyPrice] DOUBLE, [Photo] TEXT(255), [IsRecommend] INTEGER, [IsGoood] INTEGER, [IsNew] INTEGER, [Description] MEMO, [ClickSum] INTEGER, [Content] MEMO, [LastUpdateTime] DATETIME);
+CREATE PROCEDURE PInfoProductShowInfo_Insert (@Title TEXT(255), @ClassID LONG, @OrderID LONG, @Price DOUBLE, @Photo TEXT(255), @Recommend LONG, @Good LONG, @New LONG, @Description MEMO, @ClickSum LONG, @Content MEMO, @AddTime DATETIME) AS INSERT INTO [ProductShowInfo] ([Title], [ClassID], [OrderID], [BuyPrice], [Photo], [IsRecommend], [IsGoood], [IsNew], [Description], [ClickSum], [Content], [LastUpdateTime]) VALUES (@Title, @ClassID, @OrderID, @Price, @Photo, @Recommend, @Good, @New, @Description, @ClickSum, @Content, @AddTime);
+INSERT INTO [Template] ([Type], [Name]) VALUES (1, '头模版');
+INSERT INTO [Template] ([Type], [Name]) VALUES (2, '尾模版');
+INSERT INTO [Template] ([Type], [Name]) VALUES (3, '首页模版');
+INSERT INTO [Template] ([Type], [Name]) VALUES (4, '产品列表模版');
+INSERT INTO [Template] ([Type], [Name]) VALUES (5, '产品内容模版');
+INSERT INTO [Template] ([Type], [Name]) VALUES (6, '新闻/公告/资讯列表模版');
+INSERT INTO [Template] ([Type], [Name]) VALUES (7, '新闻/公告/资讯内容模版');
+INSERT INTO [Template] ([Type], [Name]) VALUES (8, '简介内容模版');
 
 -- [files, downloads]
 
