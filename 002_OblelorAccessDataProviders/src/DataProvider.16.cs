@@ -18,11 +18,11 @@ namespace Oblelor.AccessDataProviders
 							+"values(@FileName,@FileRealName,@FileExt,@FileSize,@FileDownCount,@FileAddTime)";
 			DbParameter[] parameters = {
 									   DbHelper.MakeInParam("@FileName",		(DbType)OleDbType.VarWChar,		info.FileName),
-									   DbHelper.MakeInParam("@FileRealName",	(DbType)OleDbType.VarWChar,		info.FileRealName),
+									   DbHelper.MakeInParam("@FileRealName",	(DbType)OleDbType.VarWChar,		info.RealName),
 									   DbHelper.MakeInParam("@FileExt",			(DbType)OleDbType.VarWChar,		info.FileExt),
 									   DbHelper.MakeInParam("@FileSize",		(DbType)OleDbType.Integer,		info.FileSize),
-									   DbHelper.MakeInParam("@FileDownCount",	(DbType)OleDbType.Integer,		info.FileDownCount),
-									   DbHelper.MakeInParam("@FileAddTime",		(DbType)OleDbType.DBTimeStamp,	info.FileAddTime.ToString("yyyy-MM-dd HH:mm:ss"))
+									   DbHelper.MakeInParam("@FileDownCount",	(DbType)OleDbType.Integer,		info.DownCount),
+									   DbHelper.MakeInParam("@FileAddTime",		(DbType)OleDbType.DBTimeStamp,	info.AddTime.ToString("yyyy-MM-dd HH:mm:ss"))
 			};
 			DbHelper.ExecuteNonQuery(CommandType.Text, strSql, parameters);
 		}
@@ -37,12 +37,12 @@ namespace Oblelor.AccessDataProviders
 			// of the placeholders in the SQL, with @ID last.
 			DbParameter[] parameters = {
 									   DbHelper.MakeInParam("@FileName",		(DbType)OleDbType.VarWChar,		info.FileName),
-									   DbHelper.MakeInParam("@FileRealName",	(DbType)OleDbType.VarWChar,		info.FileRealName),
+									   DbHelper.MakeInParam("@FileRealName",	(DbType)OleDbType.VarWChar,		info.RealName),
 									   DbHelper.MakeInParam("@FileExt",			(DbType)OleDbType.VarWChar,		info.FileExt),
 									   DbHelper.MakeInParam("@FileSize",		(DbType)OleDbType.Integer,		info.FileSize),
-									   DbHelper.MakeInParam("@FileDownCount",	(DbType)OleDbType.Integer,		info.FileDownCount),
-									   DbHelper.MakeInParam("@FileAddTime",		(DbType)OleDbType.DBTimeStamp,	info.FileAddTime.ToString("yyyy-MM-dd HH:mm:ss")),
-									   DbHelper.MakeInParam("@ID",				(DbType)OleDbType.Integer,		info.FileId)
+									   DbHelper.MakeInParam("@FileDownCount",	(DbType)OleDbType.Integer,		info.DownCount),
+									   DbHelper.MakeInParam("@FileAddTime",		(DbType)OleDbType.DBTimeStamp,	info.AddTime.ToString("yyyy-MM-dd HH:mm:ss")),
+									   DbHelper.MakeInParam("@ID",				(DbType)OleDbType.Integer,		info.FileID)
 			};
 			DbHelper.ExecuteNonQuery(CommandType.Text, strSql, parameters);
 		}
@@ -50,7 +50,7 @@ namespace Oblelor.AccessDataProviders
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DelFilesInfoByID(int id)
 		{
-			SiteBaseConfigInfo config = LoadSiteBaseConfig();
+			SiteBaseConfigInfo config = SiteBaseConfigs.GetBaseConfig();
 			// The record is read before it is deleted because its FileRealName is needed to find
 			// the stored file on disk.
 			FilesInfo info = GetFilesInfoByID(id);
@@ -58,10 +58,8 @@ namespace Oblelor.AccessDataProviders
 			// nothing.
 			if (info != null)
 			{
-				string sitePath = MapServerPath(config.SiteFilePath);
-				// The two parts are joined with no separator, so the mapped site path must end
-				// with one.
-				string filePath = string.Format("{0}{1}", sitePath, info.FileRealName);
+				string sitePath = SiteHelper.MapPath(config.FilePath);
+				string filePath = string.Format("{0}\\{1}", sitePath, info.RealName);
 				if (File.Exists(filePath))
 				{
 					File.Delete(filePath);
@@ -97,7 +95,7 @@ namespace Oblelor.AccessDataProviders
 				// Only the first row is read; null means no record has that ID.
 				if (idr.Read())
 				{
-					info=ReadFilesInfo(idr);
+					info=SetDataReader.SetFilesInfo(idr);
 				} 
 			}
 			return info;

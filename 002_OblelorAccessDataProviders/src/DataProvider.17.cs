@@ -11,7 +11,7 @@ namespace Oblelor.AccessDataProviders
     public partial class DataProvider
     {
         /// <summary>
-        /// Returns every ViewDown row, or only rows whose WebAccount ends with one of the
+        /// Returns every Oblelor_Files row, or only rows whose FileExt ends with one of the
         /// '|'-separated endings in exts. exts must not be null, because Trim would throw; a blank
         /// or whitespace-only value skips the filter.
         /// </summary>
@@ -22,13 +22,13 @@ namespace Oblelor.AccessDataProviders
 
             StringBuilder sb = new StringBuilder();
             // The "1 = 1" base lets the filter below be added with a plain " and " in every case.
-            sb.AppendFormat(@"Select * from ViewDown where 1 = 1 ");
+            sb.AppendFormat(@"Select * from Oblelor_Files where 1 = 1 ");
 
             if (exts.Trim() != String.Empty)
             {
                 string[] termsbig = exts.Split('|');
                 // "1=0" starts the OR chain, so every ending is added the same way as " OR ...".
-                // An empty piece, as in "a||b", becomes Like '%' and matches every account.
+                // An empty piece, as in "a||b", becomes Like '%' and matches every file.
                 sb.Append(@" and (1=0 ");
                 int i = 0;
                 while (true)
@@ -36,14 +36,14 @@ namespace Oblelor.AccessDataProviders
                     if (i >= termsbig.Length)
                     {
                         String s = sb.ToString();
-                        sb = new StringBuilder().Append(s.Substring(0, s.Length - 2));
+                        sb = new StringBuilder().Append(s.Substring(0, s.Length - 1));
                         sb.Append(@" ) ");
                         break;
                     }
                     String Rexproct = termsbig[i];
                     // Quotes are doubled to keep the ending inside its SQL literal, but % and _ in
                     // an ending still act as Like wildcards.
-                    sb.AppendFormat(@" OR  WebAccount Like '%{0}' ", Rexproct.Replace("'", "''"));
+                    sb.AppendFormat(@" OR  FileExt Like '%{0}' ", Rexproct.Replace("'", "''"));
                     i++;
                 }
             }
@@ -71,9 +71,9 @@ namespace Oblelor.AccessDataProviders
             pages.MainField = "Id";
             pages.OrderExpression = @"Id";
             pages.PageSize = PageSize;
-            pages.TableNames = @"ViewDown";
+            pages.TableNames = @"Oblelor_Files";
             pages.CurrentPage = CurrentPage;
-            pages.Condition = " where 1 = 1 "; ;
+            pages.Condition = " 1 = 1 "; ;
 
             if (exts.Trim() != String.Empty)
             {
@@ -84,9 +84,9 @@ namespace Oblelor.AccessDataProviders
                 for (int i = 0; i < termsbig.Length; i++)
                 {
                     string Rexproct = termsbig[i];
-                    s += String.Format(@" or WebAccount like '%{0}' ", Rexproct.Replace("'", "''"));
+                    s += String.Format(@" or FileExt like '%{0}' ", Rexproct.Replace("'", "''"));
                 }
-                pages.Condition = s.Substring(0, s.Length - 2) + " ) ";
+                pages.Condition = s.Substring(0, s.Length - 1) + " ) ";
             }
 
             using (DbDataReader dr = pages.ExecuteReader())
@@ -129,12 +129,12 @@ namespace Oblelor.AccessDataProviders
                 orderId = IsNumericValue(maxOrder) ? ToInt32Value(maxOrder) + 1 : 1;
             }
 
-            string cmdText = @"insert into DownClass ( Id , IsMain , Show , IsLikes ) values ( @Id,@IsMain,1,@IsLikes) ";
+            string cmdText = @"insert into DownClass ( ParentID , OrderID , SubCount , ClassName ) values ( @ParentID,@OrderID,@SubCount,@ClassName) ";
             DbParameter[] p = {
-                                    (DbParameter)MakeInParam(@"Id", (DbType)OleDbType.Integer, GetDownClassParentId(info)),
-                                    (DbParameter)MakeInParam(@"IsMain", (DbType)OleDbType.Integer, orderId),
-                                    (DbParameter)MakeInParam(@"IsLikes", (DbType)OleDbType.Integer, GetDownClassSubCount(info)),
-                                    (DbParameter)MakeInParam(@"Content", (DbType)OleDbType.VarWChar, GetDownClassName(info))
+                                    (DbParameter)MakeInParam(@"@ParentID", (DbType)OleDbType.Integer, GetDownClassParentId(info)),
+                                    (DbParameter)MakeInParam(@"@OrderID", (DbType)OleDbType.Integer, orderId),
+                                    (DbParameter)MakeInParam(@"@SubCount", (DbType)OleDbType.Integer, GetDownClassSubCount(info)),
+                                    (DbParameter)MakeInParam(@"@ClassName", (DbType)OleDbType.VarWChar, GetDownClassName(info))
                                };
 
             int n;
@@ -146,18 +146,27 @@ namespace Oblelor.AccessDataProviders
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void UpdateDownClassInfo(DownClassInfo info)
         {
-            string cmdText = @"update DownClass set IsMain=@IsMain,Show=@Show,IsLikes=@IsLikes,Content=@Content where Id=@Id ";
+            string cmdText = @"update DownClass set ParentID=@ParentID,OrderID=@OrderID,SubCount=@SubCount,ClassName=@ClassName where ClassID=@ClassID ";
 
             DbParameter[] p = {
-                                        (DbParameter)MakeInParam(@"Id", (DbType)OleDbType.Integer, GetDownClassParentId(info)),
-                                        (DbParameter)MakeInParam(@"IsMain", (DbType)OleDbType.Integer, GetDownClassOrderId(info)),
-                                        (DbParameter)MakeInParam(@"Show", (DbType)OleDbType.Integer, GetDownClassSubCount(info)),
-                                        (DbParameter)MakeInParam(@"IsLikes", (DbType)OleDbType.VarWChar, GetDownClassName(info)),
-                                        (DbParameter)MakeInParam(@"Content", (DbType)OleDbType.Integer, GetDownClassId(info))
+                                        (DbParameter)MakeInParam(@"@ParentID", (DbType)OleDbType.Integer, GetDownClassParentId(info)),
+                                        (DbParameter)MakeInParam(@"@OrderID", (DbType)OleDbType.Integer, info.OrderID),
+                                        (DbParameter)MakeInParam(@"@SubCount", (DbType)OleDbType.Integer, GetDownClassSubCount(info)),
+                                        (DbParameter)MakeInParam(@"@ClassName", (DbType)OleDbType.VarWChar, GetDownClassName(info)),
+                                        (DbParameter)MakeInParam(@"@ClassID", (DbType)OleDbType.Integer, info.ClassID)
                                    };
 
             DbHelper.ExecuteNonQuery(CommandType.Text, cmdText, p);
         }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetDownClassParentId(object info) { return ((DownClassInfo)info).ParentID; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetDownClassSubCount(object info) { return ((DownClassInfo)info).SubCount; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetDownClassSubCount(object info, int value) { ((DownClassInfo)info).SubCount = value; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static string GetDownClassName(object info) { return ((DownClassInfo)info).ClassName; }
 
         #endregion
     }

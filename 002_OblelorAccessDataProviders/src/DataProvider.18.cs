@@ -18,7 +18,7 @@ namespace Oblelor.AccessDataProviders
             List<DownShowInfo> showInfos = GetDownShowInfosByClassID(classID);
             foreach (var info in showInfos)
             {
-                DelDownShowInfoByID(GetDownShowId(info));
+                DelDownShowInfoByID(info.ID);
             }
             DownClassInfo classInfo = GetDownClassInfoByID(classID);
             // The parent id has to be read here, while the category row still exists. The delete
@@ -65,7 +65,7 @@ namespace Oblelor.AccessDataProviders
             {
                 if (ReadRecord(dr))
                 {
-                    classInfo = (DownClassInfo)ReadDownClassInfo(dr);
+                    classInfo = SetDataReader.SetDownClassInfo(dr);
                 }
             }
             return classInfo;
@@ -131,17 +131,17 @@ namespace Oblelor.AccessDataProviders
             // OLE DB binds parameters by position, not by name. This array's order must match the
             // placeholder order in the insert text.
             var parameters = new DbParameter[10];
-            parameters[0] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183700), 2064047436)), (DbType)OleDbType.VarWChar, GetDownShowTitle(info));
-            parameters[1] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183632), 1184404786)), (DbType)OleDbType.Integer, GetDownShowClassId(info));
-            parameters[2] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183436), 2004625094)), (DbType)OleDbType.Integer, GetDownShowOrderId(info));
-            parameters[3] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183504), 1948847275)), (DbType)OleDbType.VarWChar, GetDownShowPhoto(info));
-            parameters[4] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183556), 740483986)), (DbType)OleDbType.VarWChar, GetDownShowRealName(info));
+            parameters[0] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183700), 2064047436)), (DbType)OleDbType.VarWChar, info.Title);
+            parameters[1] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183632), 1184404786)), (DbType)OleDbType.Integer, info.ClassID);
+            parameters[2] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183436), 2004625094)), (DbType)OleDbType.Integer, info.OrderID);
+            parameters[3] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183504), 1948847275)), (DbType)OleDbType.VarWChar, info.Photo);
+            parameters[4] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183556), 740483986)), (DbType)OleDbType.VarWChar, info.RealName);
             // The enum is stored as its integer value.
-            parameters[5] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183136), 1235204848)), (DbType)OleDbType.Integer, (int)GetDownShowRecommendType(info));
-            parameters[6] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183252), 1159854586)), (DbType)OleDbType.Integer, GetDownShowCount(info));
-            parameters[7] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183336), 1603601721)), (DbType)OleDbType.VarWChar, GetDownShowDescription(info));
-            parameters[8] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(182788), 101829685)), (DbType)OleDbType.VarWChar, GetDownShowContent(info));
-            DateTime uploadDate = GetDownShowUploadDate(info);
+            parameters[5] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183136), 1235204848)), (DbType)OleDbType.Integer, (int)info.RecommendType);
+            parameters[6] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183252), 1159854586)), (DbType)OleDbType.Integer, info.DownCount);
+            parameters[7] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(183336), 1603601721)), (DbType)OleDbType.VarWChar, info.Description);
+            parameters[8] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(182788), 101829685)), (DbType)OleDbType.VarWChar, info.DownContent);
+            DateTime uploadDate = info.UploadDate;
             // The upload date is passed as text built from a format string, not as a DateTime
             // value.
             parameters[9] = (DbParameter)MakeInParam(InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(182888), 1627598513)), (DbType)OleDbType.DBTimeStamp, uploadDate.ToString((string)InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(182980), 2115269149))));

@@ -18,7 +18,7 @@ namespace Oblelor.AccessDataProviders
 
         public void UpdateDownShowInfo(DownShowInfo info)
         { 
-            string sql = "update [dbo].[DownShowInfo] set Title=@Title,ClassID=@ClassID,OrderID=@OrderID,Photo=@Photo,RealName=@RealName,RecommendType=@RecommendType,[Count]=@Count,Description=@Description,Content=@Content,UploadDate=@UploadDate where ID=@ID";
+            string sql = "update [DownShowInfo] set Title=@Title,ClassID=@ClassID,OrderID=@OrderID,Photo=@Photo,RealName=@RealName,RecommendType=@RecommendType,[Count]=@Count,Description=@Description,Content=@Content,UploadDate=@UploadDate where ID=@ID";
 
             // Kept in the same order as the placeholders in the statement, since OLE DB binds
             // parameters by position, not by name.
@@ -30,9 +30,9 @@ namespace Oblelor.AccessDataProviders
             parameters[4] = DbHelper.MakeInParam("@RealName", (DbType)OleDbType.VarWChar, info.RealName);
             // The enum is stored as its integer value.
             parameters[5] = DbHelper.MakeInParam("@RecommendType", (DbType)OleDbType.Integer, (int)info.RecommendType);
-            parameters[6] = DbHelper.MakeInParam("@Count", (DbType)OleDbType.Integer, info.Count);
+            parameters[6] = DbHelper.MakeInParam("@Count", (DbType)OleDbType.Integer, info.DownCount);
             parameters[7] = DbHelper.MakeInParam("@Description", (DbType)OleDbType.VarWChar, info.Description);
-            parameters[8] = DbHelper.MakeInParam("@Content", (DbType)OleDbType.VarWChar, info.Content);
+            parameters[8] = DbHelper.MakeInParam("@Content", (DbType)OleDbType.VarWChar, info.DownContent);
 
             // Sent as text without fractions of a second, so any sub-second part of UploadDate is
             // lost.
@@ -46,7 +46,7 @@ namespace Oblelor.AccessDataProviders
         {
             // The id list is concatenated only after filtering through ToSafeIdList. The class
             // value itself is parameterised.
-            var sql = "update [dbo].[DownShowInfo] set ClassID=@ClassID where id in(" + ToSafeIdList(ids) + ")";
+            var sql = "update [DownShowInfo] set ClassID=@ClassID where id in(" + ToSafeIdList(ids) + ")";
             DbParameter[] parameters = new DbParameter[1];
             parameters[0] = DbHelper.MakeInParam("@ClassID", (DbType)OleDbType.Integer, classID);
 
@@ -57,7 +57,7 @@ namespace Oblelor.AccessDataProviders
 
         public int UpdateDownShowInfoRecommendType(RecommendType type, string ids)
         {
-            var sql = "update [dbo].[DownShowInfo] set RecommendType=@RecommendType where id in(" + ToSafeIdList(ids) + ")";
+            var sql = "update [DownShowInfo] set RecommendType=@RecommendType where id in(" + ToSafeIdList(ids) + ")";
             DbParameter[] parameters = new DbParameter[1];
             parameters[0] = DbHelper.MakeInParam("@RecommendType", (DbType)OleDbType.Integer, (int)type);
 
@@ -67,7 +67,7 @@ namespace Oblelor.AccessDataProviders
 
         public void DelDownShowInfoByID(int id)
         {
-            string sql = "delete [dbo].[DownShowInfo] where id=@id";
+            string sql = "delete from [DownShowInfo] where id=@id";
             DbParameter[] parameters = new DbParameter[1];
             parameters[0] = DbHelper.MakeInParam("@ID", (DbType)OleDbType.Integer, id);
 
@@ -91,7 +91,7 @@ namespace Oblelor.AccessDataProviders
         {
             DownShowInfo info = null;
 
-            string sql = "select * from [dbo].[DownShowInfo] where id=@id";
+            string sql = "select * from [DownShowInfo] where id=@id";
             DbParameter[] parameters = new DbParameter[1];
             parameters[0] = DbHelper.MakeInParam("@ID", (DbType)OleDbType.Integer, id);
 
@@ -100,7 +100,7 @@ namespace Oblelor.AccessDataProviders
                 // Only the first row is mapped. The method returns null when no entry has this id.
                 if (reader.Read())
                 {
-                    info = (DownShowInfo)(reader);
+                    info = SetDataReader.SetDownShowInfo(reader);
                 }
             }
 

@@ -8,8 +8,8 @@ using System.Runtime.CompilerServices;
 namespace Oblelor.AccessDataProviders
 {
     /// <summary>
-    /// Reads DownShowInfo rows; results come newest downid first, except the id-list page, which
-    /// ranks rows by a hits-weighted expression.
+    /// Reads DownShowInfo rows; results come newest ID first, except the class-list page, which
+    /// ranks rows by a [Count]-weighted expression.
     /// </summary>
     public partial class DataProvider
     {
@@ -18,8 +18,8 @@ namespace Oblelor.AccessDataProviders
         {
             DownShowInfo info = null;
 
-            // The highest downid counts as newest; an empty table gives null.
-            string strSql = "SELECT top 1 * from " + DownShowInfo.TableName + " order by downid desc";
+            // The highest ID counts as newest; an empty table gives null.
+            string strSql = "SELECT top 1 * from DownShowInfo order by ID desc";
             using (DbDataReader reader = (DbDataReader)DbHelper.ExecuteReader(System.Data.CommandType.Text, strSql))
             {
                 if (reader.Read())
@@ -37,9 +37,9 @@ namespace Oblelor.AccessDataProviders
             string strSql;
             DbParameter[] InParams;
             List<DownShowInfo> list = new List<DownShowInfo>();
-            strSql = "SELECT * from " + DownShowInfo.TableName + " where (siteclassid = @siteclassid or siteclassid2 = @siteclassid or siteclassid3 = @siteclassid or siteclassid4 = @siteclassid) order by downid desc";
+            strSql = "SELECT * from DownShowInfo where (ClassID = @ClassID) order by ID desc";
             InParams = new DbParameter[1];
-            InParams[0] = DbHelper.MakeInParam("@siteclassid", DbType.Boolean, classID);
+            InParams[0] = DbHelper.MakeInParam("@ClassID", DbType.Boolean, classID);
             using (DbDataReader reader = DbHelper.ExecuteReader(System.Data.CommandType.Text, strSql, InParams))
             {
                 // No matching rows gives an empty list, never null.
@@ -58,27 +58,26 @@ namespace Oblelor.AccessDataProviders
 
             PagerClass pager = new PagerClass();
             pager.CurrentPage = CurrentPage;
-            pager.Condition = string.Empty;
+            pager.Condition = " 1=1 ";
             // Single quotes are doubled because the title is spliced into a quoted SQL literal; a
             // null title leaves '%%', which matches any non-null title.
             string safeTitle = downTitle == null ? null : downTitle.Replace("'", "''");
-            pager.Condition += " and title like '%" + safeTitle + "%'";
+            pager.Condition += " and Title like '%" + safeTitle + "%'";
             // All adds no filter; other values are compared by their integer value.
             if (rType != RecommendType.All)
             {
-                pager.Condition += " AND isRecommend=" + (int)rType + "";
+                pager.Condition += " AND RecommendType=" + (int)rType + "";
             }
-            // Zero means every category; otherwise a row matches if any of its four category
-            // columns equals classID.
+            // Zero means every category; otherwise a row matches if its category equals classID.
             if (classID != 0)
             {
-                pager.Condition += " and (siteclassid=" + classID + " or siteclassid2=" + classID + " or siteclassid3=" + classID + " or siteclassid4=" + classID + ")";
+                pager.Condition += " and (ClassID=" + classID + ")";
             }
-            pager.Fields = " * FROM [" + DownShowInfo.TableName + "]";
-            pager.MainField = DownShowInfo.TableName + ".*";
-            pager.OrderExpression = DownShowInfo.TableName + ".downid Desc";
+            pager.Fields = " * ";
+            pager.MainField = "ID";
+            pager.OrderExpression = "ID Desc";
             pager.PageSize = PageSize;
-            pager.TableNames = DownShowInfo.TableName;
+            pager.TableNames = "DownShowInfo";
 
             using (DbDataReader reader = pager.ExecuteReader())
             {
@@ -99,10 +98,10 @@ namespace Oblelor.AccessDataProviders
 
             PagerClass pager = new PagerClass();
             pager.CurrentPage = CurrentPage;
-            pager.Condition = string.Empty;
+            pager.Condition = " 1=1 ";
             if (rType != RecommendType.All)
             {
-                pager.Condition += string.Format(" and isRecommend = {0}", (int)rType);
+                pager.Condition += string.Format(" and RecommendType = {0}", (int)rType);
             }
             // A null list also enters this branch; the ?? below turns it into one empty piece.
             if (classIDs != string.Empty)
@@ -118,10 +117,10 @@ namespace Oblelor.AccessDataProviders
                         ids.Add(value.ToString());
                     }
                 }
-                pager.Condition += string.Format(" and downid in ({0}) ", string.Join(",", ids));
+                pager.Condition += string.Format(" and ClassID in ({0}) ", string.Join(",", ids));
             }
 
-            // Zero means no TOP clause; for example 5 gives "Top 5 * FROM" plus the table name.
+            // Zero means no TOP clause; for example 5 gives "Top 5 *".
             if (showCount != 0)
             {
                 temp = "Top " + showCount;
@@ -131,13 +130,13 @@ namespace Oblelor.AccessDataProviders
                 temp = "";
             }
 
-            pager.Fields = string.Format("{0} * FROM " + DownShowInfo.TableName, temp);
-            pager.MainField = DownShowInfo.TableName + ".*";
-            // Rows with hits above zero use the first branch; the rest rank by downid alone, less
+            pager.Fields = string.Format("{0} *", temp);
+            pager.MainField = "ID";
+            // Rows with [Count] above zero use the first branch; the rest rank by ID alone, less
             // a fixed amount.
-            pager.OrderExpression = "(case when hits>0 then (((cast(downid as decimal)*cast(0.005555 as decimal))-(cast(10800 as decimal)/cast(hits-0.5 as decimal)))*8) else ((cast(downid as decimal)*cast(0.005555 as decimal))-(cast(10801 as decimal)*cast(0.5 as decimal))) end) Desc";
+            pager.OrderExpression = "(case when [Count]>0 then (((cast(ID as decimal)*cast(0.005555 as decimal))-(cast(10800 as decimal)/cast([Count]-0.5 as decimal)))*8) else ((cast(ID as decimal)*cast(0.005555 as decimal))-(cast(10801 as decimal)*cast(0.5 as decimal))) end) Desc";
             pager.PageSize = PageSize;
-            pager.TableNames = DownShowInfo.TableName;
+            pager.TableNames = "DownShowInfo";
 
             using (DbDataReader reader = pager.ExecuteReader())
             {
