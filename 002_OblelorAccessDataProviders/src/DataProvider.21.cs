@@ -31,8 +31,8 @@ namespace Oblelor.AccessDataProviders
 			// before the insert below.
 			user.UserID = AddMembershipInfo( ability );
 
-			string sqlText = @"INSERT INTO [Gb_User] ( [UserID], [UserName], [CompanyName], [SiteUrl], [UserGroupID], [QQ], [MSN], [Gender], [Province], [City], [LoginDate], [CreateDate], [LogIP], [RegIP], [IsLocked], [Description] ) 
-				VALUES ( @UserID,@UserName,@CompanyName,@SiteUrl,@UserGroupID,@QQ,@MSN,@Gender,@Province,@City,@LoginDate,@CreateDate,@LogIP,@RegIP,@IsLocked,@Description )";
+			string sqlText = @"INSERT INTO [Oblelor_Users] ( [UserID], [UserName], [CompanyName], [SiteUrl], [UserGroupID], [QQ], [MSN], [Gender], [Province], [City], [LoginDate], [CreateDate], [LogIP], [RegIP], [IsLock], [Description] ) 
+				VALUES ( @UserID,@UserName,@CompanyName,@SiteUrl,@UserGroupID,@QQ,@MSN,@Gender,@Province,@City,@LoginDate,@CreateDate,@LogIP,@RegIP,@IsLock,@Description )";
 			// OLE DB binds parameters by position, not by name, so this order must match the
 			// column order in VALUES.
 			var dbParameters = new DbParameter[ 16 ] 
@@ -41,9 +41,9 @@ namespace Oblelor.AccessDataProviders
 	      DbHelper.MakeInParam( "@UserName", (DbType)OleDbType.VarWChar, user.UserName ),
 	      DbHelper.MakeInParam( "@CompanyName", (DbType)OleDbType.VarWChar, user.CompanyName ),
 	      DbHelper.MakeInParam( "@SiteUrl", (DbType)OleDbType.VarWChar, user.SiteUrl ),
-	      DbHelper.MakeInParam( "@UserGroupID", (DbType)OleDbType.Integer, user.UserGroupID ),
+	      DbHelper.MakeInParam( "@UserGroupID", (DbType)OleDbType.Integer, user.GroupID ),
 	      DbHelper.MakeInParam( "@QQ", (DbType)OleDbType.VarWChar, user.QQ ),
-	      DbHelper.MakeInParam( "@MSN", (DbType)OleDbType.VarWChar, user.MSN ),
+	      DbHelper.MakeInParam( "@MSN", (DbType)OleDbType.VarWChar, user.Msn ),
 	      DbHelper.MakeInParam( "@Gender", (DbType)OleDbType.Integer, (int)user.Gender ),
 	      DbHelper.MakeInParam( "@Province", (DbType)OleDbType.VarWChar, user.Province ),
 	      DbHelper.MakeInParam( "@City", (DbType)OleDbType.VarWChar, user.City ),
@@ -51,7 +51,7 @@ namespace Oblelor.AccessDataProviders
 	      DbHelper.MakeInParam( "@CreateDate", (DbType)OleDbType.DBTimeStamp, ( user.CreateDate ).ToString( "yyyy/MM/dd" ) ),
 	      DbHelper.MakeInParam( "@LogIP", (DbType)OleDbType.VarWChar, user.LogIP ),
 	      DbHelper.MakeInParam( "@RegIP", (DbType)OleDbType.VarWChar, user.RegIP ),
-	      DbHelper.MakeInParam( "@IsLocked", (DbType)OleDbType.Boolean, user.IsLocked ),
+	      DbHelper.MakeInParam( "@IsLock", (DbType)OleDbType.Boolean, user.IsLock ),
 	      DbHelper.MakeInParam( "@Description", (DbType)OleDbType.VarWChar, user.Description )
 			};
 
@@ -64,7 +64,7 @@ namespace Oblelor.AccessDataProviders
 		/// </summary>
 		public void UpdateUserInfo( UserInfo user )
 		{
-			string updateUser = "UPDATE Gb_User SET UserName=@UserName, CompanyName=@CompanyName, SiteUrl=@SiteUrl, UserGroupID=@UserGroupID, QQ=@QQ, MSN=@MSN, Gender=@Gender, Province=@Province, City=@City, LoginDate=@LoginDate, CreateDate=@CreateDate, LogIP=@LogIP, RegIP=@RegIP, IsLocked=@IsLocked, Description=@Description WHERE UserID=@UserID";
+			string updateUser = "UPDATE Oblelor_Users SET UserName=@UserName, CompanyName=@CompanyName, SiteUrl=@SiteUrl, UserGroupID=@UserGroupID, QQ=@QQ, MSN=@MSN, Gender=@Gender, Province=@Province, City=@City, LoginDate=@LoginDate, CreateDate=@CreateDate, LogIP=@LogIP, RegIP=@RegIP, IsLock=@IsLock, Description=@Description WHERE UserID=@UserID";
 			// Kept in the same order as the placeholders, which is why @UserID comes last, for the
 			// WHERE clause.
 			var dbParameters = new DbParameter[ 16 ] 
@@ -72,9 +72,9 @@ namespace Oblelor.AccessDataProviders
 				DbHelper.MakeInParam( "@UserName", (DbType)OleDbType.VarWChar, user.UserName ),
 				DbHelper.MakeInParam( "@CompanyName", (DbType)OleDbType.VarWChar, user.CompanyName ),
 				DbHelper.MakeInParam( "@SiteUrl", (DbType)OleDbType.VarWChar, user.SiteUrl ),
-				DbHelper.MakeInParam( "@UserGroupID", (DbType)OleDbType.Integer, user.UserGroupID ),
+				DbHelper.MakeInParam( "@UserGroupID", (DbType)OleDbType.Integer, user.GroupID ),
 				DbHelper.MakeInParam( "@QQ", (DbType)OleDbType.VarWChar, user.QQ ),
-				DbHelper.MakeInParam( "@MSN", (DbType)OleDbType.VarWChar, user.MSN ),
+				DbHelper.MakeInParam( "@MSN", (DbType)OleDbType.VarWChar, user.Msn ),
 				DbHelper.MakeInParam( "@Gender", (DbType)OleDbType.Integer, (int)user.Gender ),
 				DbHelper.MakeInParam( "@Province", (DbType)OleDbType.VarWChar, user.Province ),
 				DbHelper.MakeInParam( "@City", (DbType)OleDbType.VarWChar, user.City ),
@@ -82,7 +82,7 @@ namespace Oblelor.AccessDataProviders
 				DbHelper.MakeInParam( "@CreateDate", (DbType)OleDbType.DBTimeStamp, ( user.CreateDate ).ToString( "yyyy/MM/dd" ) ),
 				DbHelper.MakeInParam( "@LogIP", (DbType)OleDbType.VarWChar, user.LogIP ),
 				DbHelper.MakeInParam( "@RegIP", (DbType)OleDbType.VarWChar, user.RegIP ),
-				DbHelper.MakeInParam( "@IsLocked", (DbType)OleDbType.Boolean, user.IsLocked ),
+				DbHelper.MakeInParam( "@IsLock", (DbType)OleDbType.Boolean, user.IsLock ),
 				DbHelper.MakeInParam( "@Description", (DbType)OleDbType.VarWChar, user.Description ),
 				DbHelper.MakeInParam( "@UserID", (DbType)OleDbType.Integer, user.UserID )
 			};
@@ -105,7 +105,7 @@ namespace Oblelor.AccessDataProviders
 				return 0;
 			}
 
-			var sqlText = string.Format( "UPDATE Gb_User SET UserGroupID = @UserGroupID WHERE UserID IN ({0})", safeIds );
+			var sqlText = string.Format( "UPDATE Oblelor_Users SET UserGroupID = @UserGroupID WHERE UserID IN ({0})", safeIds );
 
 			var dbParameters = new DbParameter[ 1 ]{
 				DbHelper.MakeInParam("@UserGroupID", DbType.Boolean, groupID )

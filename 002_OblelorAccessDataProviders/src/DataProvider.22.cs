@@ -17,7 +17,7 @@ namespace Oblelor.AccessDataProviders
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool GetUserIsExist(string username)
 		{
-			string sCommandText = ("SELECT UserID FROM Web_UserInfo WHERE UserName=@UserName");
+			string sCommandText = ("SELECT UserID FROM Oblelor_Users WHERE UserName=@UserName");
 			DbParameter[] cmdParms = new DbParameter[]
 			{
 				DbHelper.CreateDbParameter("@UserName",DbType.String,username)
@@ -36,8 +36,8 @@ namespace Oblelor.AccessDataProviders
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool ValidateUser(string username, string password)
 		{
-			string sCommandTxt = "SELECT u.UserID FROM (SELECT UserID FROM Web_UserInfo WHERE UserName=@UserName) u INNER JOIN (SELECT UserID FROM Web_UserMembership WHERE Password=@Password AND IsLock=0) m ON m.UserID=u.UserID";
-			string password2 = (ComputeMd5Hash(password));
+			string sCommandTxt = "SELECT u.UserID FROM (SELECT UserID FROM Oblelor_Users WHERE UserName=@UserName AND IsLock=0) u INNER JOIN (SELECT UserID FROM Web_UserMembership WHERE Password=@Password) m ON m.UserID=u.UserID";
+			string password2 = (Public.MD5(password));
 			DbParameter[] cmdParms =
 			{
 				DbHelper.CreateDbParameter("@UserName",DbType.String ,username),
@@ -60,7 +60,7 @@ namespace Oblelor.AccessDataProviders
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool GetUserIsExist(string username, string answer)
 		{
-			string sCommandText = "SELECT u.UserID FROM (SELECT UserID FROM Web_UserInfo WHERE UserName=@UserName) u INNER JOIN (SELECT UserID FROM Web_UserMembership WHERE Answer=@Answer AND IsLock=0) m ON m.UserID=u.UserID";
+			string sCommandText = "SELECT u.UserID FROM (SELECT UserID FROM Oblelor_Users WHERE UserName=@UserName AND IsLock=0) u INNER JOIN (SELECT UserID FROM Web_UserMembership WHERE PasswordAnswer=@Answer) m ON m.UserID=u.UserID";
 			DbParameter[] cmdParms =
 			{
 				DbHelper.CreateDbParameter("@UserName",DbType.String ,username),
@@ -82,7 +82,7 @@ namespace Oblelor.AccessDataProviders
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int UpdateUserLock(bool isLock, string ids)
 		{
-			string sCommandTxt = "UPDATE Web_UserMembership SET IsLock=@IsLock WHERE UserID IN (" + SanitizeIdList(ids) + ")";
+			string sCommandTxt = "UPDATE Oblelor_Users SET IsLock=@IsLock WHERE UserID IN (" + SanitizeIdList(ids) + ")";
 			DbParameter[] cmdParms = new DbParameter[1];
 			cmdParms[0] = DbHelper.CreateDbParameter("@IsLock", DbType.Int32, isLock);
 
@@ -101,7 +101,7 @@ namespace Oblelor.AccessDataProviders
 			{
 				string userName = userInfo.UserName;
 				string sCommandTxt = string.Empty;
-				sCommandTxt = "DELETE FROM Web_UserInfoBase WHERE UserName=@UserName";
+				sCommandTxt = "DELETE FROM Oblelor_Users WHERE UserName=@UserName";
 				DbParameter[] cmdParms =
 				{
 					DbHelper.CreateDbParameter("@UserName", DbType.String, userName)

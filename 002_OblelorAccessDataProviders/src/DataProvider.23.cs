@@ -18,7 +18,7 @@ namespace Oblelor.AccessDataProviders
             DbParameter[] dbParams;
             DbDataReader dataReader;
             UserInfo userInfo;
-            strCmd = "select * from Oblelor_Users where UserName = @UserName";
+            strCmd = "select u.*, m.Email, m.PasswordQuestion, m.PasswordAnswer, g.GroupName, g.[Type] from (Oblelor_Users u left join Web_UserMembership m on m.UserID = u.UserID) left join UserGroup g on g.GroupID = u.UserGroupID where u.UserName = @UserName";
             dbParams = new DbParameter[1];
             dbParams[0] = DbHelper.MakeInParam("@UserName", (DbType)OleDbType.VarWChar, userName);
             dataReader = DbHelper.ExecuteReader(CommandType.Text, strCmd, dbParams);
@@ -47,7 +47,7 @@ namespace Oblelor.AccessDataProviders
             DbDataReader dataReader;
             UserInfo userInfo;
 
-            strCmd = "select * from Oblelor_Users where UserID = @UserID";
+            strCmd = "select u.*, m.Email, m.PasswordQuestion, m.PasswordAnswer, g.GroupName, g.[Type] from (Oblelor_Users u left join Web_UserMembership m on m.UserID = u.UserID) left join UserGroup g on g.GroupID = u.UserGroupID where u.UserID = @UserID";
             dbParams = new DbParameter[1];
             dbParams[0] = DbHelper.MakeInParam("@UserID", DbType.Boolean, userID);
             dataReader = DbHelper.ExecuteReader(CommandType.Text, strCmd, dbParams);
@@ -77,7 +77,7 @@ namespace Oblelor.AccessDataProviders
             List<UserInfo> userInfos;
 
             userInfos = new List<UserInfo>();
-            strCmd = "select * from Oblelor_Users where UserID in (select UserID from Oblelor_UserGroups where GroupID = @GroupID)";
+            strCmd = "select u.*, m.Email, m.PasswordQuestion, m.PasswordAnswer, g.GroupName, g.[Type] from (Oblelor_Users u left join Web_UserMembership m on m.UserID = u.UserID) left join UserGroup g on g.GroupID = u.UserGroupID where u.UserID in (select UserID from Oblelor_Users where UserGroupID = @GroupID)";
             dbParams = new DbParameter[1];
             dbParams[0] = DbHelper.MakeInParam("@GroupID", DbType.Boolean, groupID);
             dataReader = DbHelper.ExecuteReader(CommandType.Text, strCmd, dbParams);
@@ -105,16 +105,16 @@ namespace Oblelor.AccessDataProviders
             pager = new PagerClass();
             pager.PageSize = PageSize;
             pager.CurrentPage = CurrentPage;
-            pager.Condition = "Deleted= 0 And [Password] is Not Null and IsReview = 1";
-            if (groupType != GroupType.AllVisitors)
+            pager.Condition = "1=1";
+            if (groupType != GroupType.All)
             {
-                pager.Condition += string.Format(" And UserID in (Select UserID from Oblelor_UserGroups where GroupID = {0})", (int)groupType);
+                pager.Condition += string.Format(" And g.[Type] = {0}", (int)groupType);
             }
-            pager.Condition += string.Format(" and (UserName Like '%{0}%' Or NickName Like '%{0}%' Or Email Like '%{0}%' Or Signature Like '%{0}%')", Public.SqlInput(userKeyword));
-            pager.MainField = "UserID";
-            pager.OrderExpression = "RegTime desc";
-            pager.TableNames = "[Oblelor_Users]";
-            pager.Fields = "UserID,UserName,NickName,PhotoSmall,UserScore,Blocked,Credits,EmailVerified,Birthday,ConsecutiveLoginDays,Email,EnableDisplaySignature,FamilyPhone,Gender,HomePage,IDCard,IsReview,LastVisitTime,LastVisitIP,Manager,MobilePhone,OICQ,Password,PrivacyStatement,PromotionalInformation,Question,QQ,RegTime,ReplyMail,Signature,SourceType,SourceURL,TrueName";
+            pager.Condition += string.Format(" and (u.UserName Like '%{0}%' Or m.Email Like '%{0}%')", Public.SqlInput(userKeyword));
+            pager.MainField = "u.UserID";
+            pager.OrderExpression = "u.CreateDate desc";
+            pager.TableNames = "(Oblelor_Users u left join Web_UserMembership m on m.UserID = u.UserID) left join UserGroup g on g.GroupID = u.UserGroupID";
+            pager.Fields = "u.*, m.Email, m.PasswordQuestion, m.PasswordAnswer, g.GroupName, g.[Type]";
 
             dataReader = pager.ExecuteReader();
             try
@@ -141,8 +141,8 @@ namespace Oblelor.AccessDataProviders
             string newPwd;
 
             flag = true;
-            oldPwd = Utils.GetMD5(oldPassword);
-            newPwd = Utils.GetMD5(newPassword);
+            oldPwd = Public.MD5(oldPassword);
+            newPwd = Public.MD5(newPassword);
             membershipInfo = GetMembershipInfoByUserName(userName);
             if ((membershipInfo == null) || (!membershipInfo.Password.Equals(oldPwd)))
             {

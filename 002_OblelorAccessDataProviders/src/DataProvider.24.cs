@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
+using System.Runtime.CompilerServices;
 using Oblelor.Common;
+using Oblelor.Common.Config;
 using System.Web;
 
 namespace Oblelor.AccessDataProviders
@@ -23,7 +25,7 @@ namespace Oblelor.AccessDataProviders
             MembershipInfo info = GetMembershipInfoByUserName(userName);
             if (info != null)
             {
-                string encryptedNewPassword = APPConfigure.EncodePassword(newPassword);
+                string encryptedNewPassword = Public.MD5(newPassword);
                 info.Password = encryptedNewPassword;
                 this.UpdateMembershipInfo(info);
                 success = true;
@@ -43,7 +45,7 @@ namespace Oblelor.AccessDataProviders
 
             if (isCorrectAnswer)
             {
-                encryptedNewPassword = APPConfigure.EncodePassword(newPassword);
+                encryptedNewPassword = Public.MD5(newPassword);
                 info.Password = encryptedNewPassword;
                 this.UpdateMembershipInfo(info);
                 success = true;
@@ -59,8 +61,8 @@ namespace Oblelor.AccessDataProviders
             string encryptedNewPassword = string.Empty;
             if (isCorrectAnswer)
             {
-                newPwd = APPConfigure.GetRadomPassword(8);
-                encryptedNewPassword = APPConfigure.EncodePassword(newPwd);
+                newPwd = Guid.NewGuid().ToString("N").Substring(0, 8);
+                encryptedNewPassword = Public.MD5(newPwd);
                 info.Password = encryptedNewPassword;
                 this.UpdateMembershipInfo(info);
                 
@@ -72,7 +74,7 @@ namespace Oblelor.AccessDataProviders
         {
             bool success = false;
             MembershipInfo info = GetMembershipInfoByUserName(userName);
-            string encryptedPwd = APPConfigure.EncodePassword(password);
+            string encryptedPwd = Public.MD5(password);
             bool isCorrect = info != null && info.Password==encryptedPwd;
             if (isCorrect)
             {
@@ -88,13 +90,15 @@ namespace Oblelor.AccessDataProviders
 
 
         #region UserGroup
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetUserGroupPoint(object info) { return ((UserGroupInfo)info).GroupPoint; }
+
         public void AddUserGroupInfo(UserGroupInfo info)
         {
-            string strSql = "Insert Into [AccessGroup](GroupName,Description,AddedTime,IsAdmin) Values(@GroupName,@Description,@AddedTime,@IsAdmin)";
+            string strSql = "Insert Into [UserGroup](GroupName,GroupPoint,[Type],Description) Values(@GroupName,@GroupPoint,@Type,@Description)";
             DbParameter[] parameters = new DbParameter[4];
             parameters[0] = DbHelper.MakeInParam("GroupName", (DbType)OleDbType.VarWChar, info.GroupName);
             parameters[1] = DbHelper.MakeInParam("GroupPoint", DbType.Boolean, GetUserGroupPoint(info));
-            parameters[2] = DbHelper.MakeInParam("IsAdmin", DbType.Boolean, (int)info.IsSystem);
+            parameters[2] = DbHelper.MakeInParam("IsAdmin", DbType.Boolean, (int)info.GroupType);
             parameters[3] = DbHelper.MakeInParam("Description", (DbType)OleDbType.VarWChar, info.Description);
             DbHelper.ExecuteNonQuery(CommandType.Text, strSql, parameters);
         }
@@ -103,11 +107,11 @@ namespace Oblelor.AccessDataProviders
 
         public void UpdateUserGroupInfo(UserGroupInfo info)
         {
-            string strSql = "Update [AccessGroup] Set GroupName=@GroupName,Description= @Description,UpdatedTime= @UpdatedTime,IsAdmin= @IsAdmin Where GroupID= @GroupID";
+            string strSql = "Update [UserGroup] Set GroupName=@GroupName,GroupPoint= @GroupPoint,[Type]= @Type,Description= @Description Where GroupID= @GroupID";
             DbParameter[] parameters = new DbParameter[5];
             parameters[0] = DbHelper.MakeInParam("GroupName", (DbType)OleDbType.VarWChar, info.GroupName);
             parameters[1] = DbHelper.MakeInParam("GroupPoint", DbType.Boolean, GetUserGroupPoint(info));
-            parameters[2] = DbHelper.MakeInParam("IsAdmin", DbType.Boolean, (int)info.IsSystem);
+            parameters[2] = DbHelper.MakeInParam("IsAdmin", DbType.Boolean, (int)info.GroupType);
             parameters[3] = DbHelper.MakeInParam("Description", (DbType)OleDbType.VarWChar, info.Description);
             parameters[4] = DbHelper.MakeInParam("GroupID", DbType.Boolean, info.GroupID);
             DbHelper.ExecuteNonQuery(CommandType.Text, strSql, parameters);
@@ -119,9 +123,9 @@ namespace Oblelor.AccessDataProviders
             List<UserInfo> infos = GetUserInfoByGroupID(groupID);
             foreach (UserInfo info in infos)
             {
-                DelUserInfoByID(info.PassportID);
+                DelUserInfoByID(info.UserID);
             }
-            string strSql = string.Format(string.Concat("Delete From [AccessGroup] Where GroupID={0};Delete From [", GetTablePrefix(), "MembersGroup] Where GroupID={0}"), groupID);
+            string strSql = string.Format(string.Concat("Delete From [", SiteDataConfigs.GetTablePrefix, "UserGroup] Where GroupID={0}"), groupID);
             DbHelper.ExecuteNonQuery(CommandType.Text, strSql);
         }
 
@@ -131,7 +135,7 @@ namespace Oblelor.AccessDataProviders
             string[] arrGuid = ids.Split(',');
             foreach (string strId in arrGuid)
             {
-                DelUserGroupInfoByID(APPConfigure.StringToInt(strId));
+                DelUserGroupInfoByID(ParseInt(strId));
             }
         }
         #endregion

@@ -14,6 +14,24 @@ namespace Oblelor.AccessDataProviders
             return (string)InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(index), key));
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static string GetTextStyleName(object info) { return ((TextStyleInfo)info).StyleName; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static string GetTextStyleNormalSize(object info) { return ((TextStyleInfo)info).NormalSize; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static bool GetNormalWeight(object info) { return ((TextStyleInfo)info).NormalWeight; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static string GetNormalColor(object info) { return ((TextStyleInfo)info).NormalColor; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static string GetLinkSize(object info) { return ((TextStyleInfo)info).LinkSize; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static bool GetLinkWeight(object info) { return ((TextStyleInfo)info).LinkWeight; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static string GetLinkColor(object info) { return ((TextStyleInfo)info).LinkColor; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static string GetVisitedSize(object info) { return ((TextStyleInfo)info).VisitedSize; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static bool GetVisitedWeight(object info) { return ((TextStyleInfo)info).VisitedWeight; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static string GetVisitedColor(object info) { return ((TextStyleInfo)info).VisitedColor; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static string GetHoverSize(object info) { return ((TextStyleInfo)info).HoverSize; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static bool GetHoverWeight(object info) { return ((TextStyleInfo)info).HoverWeight; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static string GetHoverColor(object info) { return ((TextStyleInfo)info).HoverColor; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static string GetActiveSize(object info) { return ((TextStyleInfo)info).ActiveSize; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static bool GetActiveWeight(object info) { return ((TextStyleInfo)info).ActiveWeight; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static string GetActiveColor(object info) { return ((TextStyleInfo)info).ActiveColor; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetTextStyleId(object info) { return ((TextStyleInfo)info).StyleID; }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int AddTextStyleInfo(TextStyleInfo info)
         {
@@ -32,7 +50,7 @@ namespace Oblelor.AccessDataProviders
         public void DelTextStyleInfoByID(int styleID)
         {
             DbParameter[] commandParameters = new DbParameter[] { DbHelper.MakeInParam("@StyleID", DbType.Boolean, styleID) };
-            string cmdText = "DELETE FROM T_TextStyle WHERE  StyleID=@StyleID";
+            string cmdText = "DELETE FROM TextStyle WHERE  StyleID=@StyleID";
             DbHelper.ExecuteNonQuery(CommandType.Text, cmdText, commandParameters);
         }
 

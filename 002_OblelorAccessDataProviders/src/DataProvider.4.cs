@@ -71,19 +71,19 @@ namespace Oblelor.AccessDataProviders
         /// </summary>
         public void AddPhotoInfo(PhotoInfo info)
         {
-            string sqlCommand = @"INSERT INTO [Photo] ([AlbumID],[Width],[Height],[Thumbnail],[Picture],[LevelNumber],[DisplayMode],[CreationTime],[CreatorID],[ModifiedTime],[ModifierID]) VALUES (?,?,?,?,?,?,?,?,?,?,?)";
+            string sqlCommand = @"INSERT INTO [PhotoInfo] ([PhotoName],[RealName],[FileExt],[PhotoWidth],[PhotoHeight],[PhotoSize],[AddTime]) VALUES (?,?,?,?,?,?,?)";
             // The "?" placeholders are bound by position, not by name, so the order of this array
             // decides which column gets each value.
             DbParameter[] parameters = new DbParameter[7];
             parameters[0] = DbHelper.MakeInParam("@AlbumID", (DbType)202, info.PhotoName);
-            parameters[1] = DbHelper.MakeInParam("@Thumbnail", (DbType)202, info.PhotoRealName);
-            parameters[2] = DbHelper.MakeInParam("@Picture", (DbType)202, info.PhotoFileExt);
+            parameters[1] = DbHelper.MakeInParam("@Thumbnail", (DbType)202, info.RealName);
+            parameters[2] = DbHelper.MakeInParam("@Picture", (DbType)202, info.FileExt);
             parameters[3] = DbHelper.MakeInParam("@DisplayMode", DbType.Boolean, info.PhotoWidth);
             parameters[4] = DbHelper.MakeInParam("@CreationTime", DbType.Boolean, info.PhotoHeight);
             parameters[5] = DbHelper.MakeInParam("@CreatorID", DbType.Boolean, info.PhotoSize);
             // The time is sent as text on a 24-hour clock, so 9:05:07 in the afternoon becomes
             // 21:05:07.
-            parameters[6] = DbHelper.MakeInParam("@ModifiedTime", (DbType)135, info.PhotoAddTime.ToString("yyyy-MM-dd HH:mm:ss"));
+            parameters[6] = DbHelper.MakeInParam("@ModifiedTime", (DbType)135, info.AddTime.ToString("yyyy-MM-dd HH:mm:ss"));
             DbHelper.ExecuteNonQuery(CommandType.Text, sqlCommand, parameters);
         }
 
@@ -92,18 +92,18 @@ namespace Oblelor.AccessDataProviders
         /// </summary>
         public void UpdatePhotoInfo(PhotoInfo info)
         {
-            string sqlCommand = @"update [Photo] set [AlbumID] = ?,[Width] = ?,[Height] = ?,[Thumbnail] = ?,[Picture] = ?,[LevelNumber] = ?,[DisplayMode] = ?,[CreationTime] = ?,[CreatorID] = ?,[ModifiedTime] = ?,[ModifierID] = ? WHERE [PhotoID] = ?";
+            string sqlCommand = @"update [PhotoInfo] set [PhotoName] = ?,[RealName] = ?,[FileExt] = ?,[PhotoWidth] = ?,[PhotoHeight] = ?,[PhotoSize] = ?,[AddTime] = ? WHERE [ID] = ?";
             // Values bind by position, so the PhotoID for the WHERE clause must stay the last
             // entry.
             DbParameter[] parameters = new DbParameter[8];
 
             parameters[0] = DbHelper.MakeInParam("@AlbumID", (DbType)202, info.PhotoName);
-            parameters[1] = DbHelper.MakeInParam("@Thumbnail", (DbType)202, info.PhotoRealName);
-            parameters[2] = DbHelper.MakeInParam("@Picture", (DbType)202, info.PhotoFileExt);
+            parameters[1] = DbHelper.MakeInParam("@Thumbnail", (DbType)202, info.RealName);
+            parameters[2] = DbHelper.MakeInParam("@Picture", (DbType)202, info.FileExt);
             parameters[3] = DbHelper.MakeInParam("@DisplayMode", DbType.Boolean, info.PhotoWidth);
             parameters[4] = DbHelper.MakeInParam("@CreationTime", DbType.Boolean, info.PhotoHeight);
             parameters[5] = DbHelper.MakeInParam("@CreatorID", DbType.Boolean, info.PhotoSize);
-            parameters[6] = DbHelper.MakeInParam("@ModifiedTime", (DbType)135, info.PhotoAddTime.ToString("yyyy-MM-dd HH:mm:ss"));
+            parameters[6] = DbHelper.MakeInParam("@ModifiedTime", (DbType)135, info.AddTime.ToString("yyyy-MM-dd HH:mm:ss"));
             parameters[7] = DbHelper.MakeInParam("@PhotoID", DbType.Boolean, info.PhotoID);
             DbHelper.ExecuteNonQuery(CommandType.Text, sqlCommand, parameters);
         }
@@ -114,24 +114,24 @@ namespace Oblelor.AccessDataProviders
         {
             // Both image folders come from the site config and are mapped with the current
             // request, so this only works while HttpContext.Current is set.
-            SiteBaseConfigInfo siteInfo = SiteConfig.GetSiteBaseConfig();
+            SiteBaseConfigInfo siteInfo = SiteBaseConfigs.GetBaseConfig();
             PhotoInfo info = GetPhotoInfoByID(id);
             string bigPhotoPath = HttpContext.Current.Server.MapPath(siteInfo.BigPhotoPath);
             // The file name is appended with no separator added between folder and name.
-            string picPath = string.Format("{0}{1}", bigPhotoPath, info.PhotoRealName);
+            string picPath = string.Format("{0}{1}", bigPhotoPath, info.RealName);
             if (File.Exists(picPath))
             {
-                F_Del(picPath);
+                FileSystem.DeleteFile(picPath);
             }
             string smallPhotoPath = HttpContext.Current.Server.MapPath(siteInfo.SmallPhotoPath);
-            string thumbPath = string.Format("{0}{1}", smallPhotoPath, info.PhotoRealName);
+            string thumbPath = string.Format("{0}{1}", smallPhotoPath, info.RealName);
             if (File.Exists(thumbPath))
             {
-                F_Del(thumbPath);
+                FileSystem.DeleteFile(thumbPath);
             }
 
             // The record is removed only after both file steps have run.
-            string sqlCommand = @"delete from photo where [PhotoID] = ?";
+            string sqlCommand = @"delete from [PhotoInfo] where [ID] = ?";
             DbParameter[] parameters = new DbParameter[1];
             parameters[0] = DbHelper.MakeInParam("@PhotoID", DbType.Boolean, id);
             DbHelper.ExecuteNonQuery(CommandType.Text, sqlCommand, parameters);

@@ -24,7 +24,7 @@ namespace Oblelor.AccessDataProviders
         {
             PhotoInfo info = null;
             DbParameter[] cmdParms = new DbParameter[] { DbHelper.MakeInParam("@ID", DbType.Boolean, id) };
-            string cmdText = "SELECT [ID], [UID], [PicPath], [ReSmallPath], [ReMidPath], [ReBPath], [OrgPath] FROM [PhotoInfo] WHERE [ID]=@ID";
+            string cmdText = "SELECT [ID], [PhotoName], [RealName], [FileExt], [PhotoWidth], [PhotoHeight], [PhotoSize], [AddTime] FROM [PhotoInfo] WHERE [ID]=@ID";
             using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, cmdText, cmdParms))
             {
                 if (reader.Read())
@@ -39,7 +39,7 @@ namespace Oblelor.AccessDataProviders
         {
             List<PhotoInfo> list = new List<PhotoInfo>();
             StringBuilder builder = new StringBuilder();
-            builder.AppendFormat(string.Concat(new object[] { "SELECT [ID], [UID], [PicPath], [ReSmallPath], [ReMidPath], [ReBPath], [OrgPath] ", "FROM [PhotoInfo] WHERE 1=1 " }), new object[0]);
+            builder.AppendFormat(string.Concat(new object[] { "SELECT [ID], [PhotoName], [RealName], [FileExt], [PhotoWidth], [PhotoHeight], [PhotoSize], [AddTime] ", "FROM [PhotoInfo] WHERE 1=1 " }), new object[0]);
             if (exts.Trim() != string.Empty)
             {
                 string[] strArray = exts.Split(new char[] { '|' });
@@ -47,9 +47,9 @@ namespace Oblelor.AccessDataProviders
                 for (int index = 0; index < strArray.Length; index++)
                 {
                     string str2 = strArray[index];
-                    str = str + string.Format("'\\.{0}$' OR ", str2.Replace("'", "''"));
+                    str = str + string.Format("[FileExt]='.{0}' OR ", str2.Replace("'", "''"));
                 }
-                str = str.Substring(0, str.Length - 2) + ")";
+                str = str.Substring(0, str.Length - 3) + ")";
                 builder.Append(str);
             }
             string cmdText = builder.ToString();
@@ -69,7 +69,7 @@ namespace Oblelor.AccessDataProviders
             List<PhotoInfo> list = new List<PhotoInfo>();
             PagerClass class2 = new PagerClass();
             class2.TableNames = "PhotoInfo";
-            class2.Fields = "[ID], [UID], [PicPath], [ReSmallPath], [ReMidPath], [ReBPath], [OrgPath] ";
+            class2.Fields = "[ID], [PhotoName], [RealName], [FileExt], [PhotoWidth], [PhotoHeight], [PhotoSize], [AddTime] ";
             class2.MainField = "ID";
             class2.OrderExpression = "[ID] DESC";
             class2.PageSize = PageSize;
@@ -82,9 +82,9 @@ namespace Oblelor.AccessDataProviders
                 for (int index = 0; index < strArray.Length; index++)
                 {
                     string str2 = strArray[index];
-                    str = str + string.Format("'\\.{0}$' OR ", str2.Replace("'", "''"));
+                    str = str + string.Format("[FileExt]='.{0}' OR ", str2.Replace("'", "''"));
                 }
-                str = str.Substring(0, str.Length - 2) + ")";
+                str = str.Substring(0, str.Length - 3) + ")";
                 class2.Condition += str;
             }
             using (DbDataReader reader = class2.ExecuteReader())
@@ -102,7 +102,7 @@ namespace Oblelor.AccessDataProviders
         #region Membership
         public int AddMembershipInfo(MembershipInfo info)
         {
-            info.Password = ComputeMd5Hash(info.Password);
+            info.Password = Public.MD5(info.Password);
             string cmdText = "sp_MembershipUsers_Add";
             DbParameter[] cmdParms = new DbParameter[] { DbHelper.MakeInParam("@UserName", (DbType)OleDbType.VarWChar, info.UserName), DbHelper.MakeInParam("@Password", (DbType)OleDbType.VarWChar, info.Password), DbHelper.MakeInParam("@Email", (DbType)OleDbType.VarWChar, info.Email), DbHelper.MakeInParam("@PasswordQuestion", (DbType)OleDbType.VarWChar, info.PasswordQuestion), DbHelper.MakeInParam("@PasswordAnswer", (DbType)OleDbType.VarWChar, info.PasswordAnswer), DbHelper.MakeInParam("@CreateDate", (DbType)OleDbType.DBTimeStamp, info.CreateDate.ToString("yyyy-MM-dd HH:mm:ss")) };
             DbHelper.ExecuteNonQuery(out int num, CommandType.Text, cmdText, cmdParms);

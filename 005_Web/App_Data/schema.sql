@@ -6,5 +6,15 @@
 -- [files, downloads]
 
 -- [text styles, photos, users, membership, groups]
+CREATE TABLE [TextStyle] ([StyleID] COUNTER PRIMARY KEY, [StyleName] TEXT(50), [NormalSize] TEXT(20), [NormalWeight] BIT, [NormalColor] TEXT(20), [LinkSize] TEXT(20), [LinkWeight] BIT, [LinkColor] TEXT(20), [VisitedSize] TEXT(20), [VisitedWeight] BIT, [VisitedColor] TEXT(20), [HoverSize] TEXT(20), [HoverWeight] BIT, [HoverColor] TEXT(20), [ActiveSize] TEXT(20), [ActiveWeight] BIT, [ActiveColor] TEXT(20), [LevelNumber] INTEGER);
+CREATE TABLE [PhotoInfo] ([ID] COUNTER PRIMARY KEY, [PhotoName] TEXT(255), [RealName] TEXT(255), [FileExt] TEXT(20), [PhotoWidth] INTEGER, [PhotoHeight] INTEGER, [PhotoSize] INTEGER, [AddTime] DATETIME);
+CREATE TABLE [Web_UserMembership] ([UserID] COUNTER PRIMARY KEY, [UserName] TEXT(50), [Password] TEXT(64), [Email] TEXT(100), [PasswordQuestion] TEXT(255), [PasswordAnswer] TEXT(255), [CreateDate] DATETIME);
+CREATE TABLE [Oblelor_Users] ([UserID] INTEGER PRIMARY KEY, [UserName] TEXT(50), [CompanyName] TEXT(100), [SiteUrl] TEXT(255), [UserGroupID] INTEGER, [QQ] TEXT(50), [MSN] TEXT(100), [Gender] INTEGER, [Province] TEXT(50), [City] TEXT(50), [LoginDate] DATETIME, [CreateDate] DATETIME, [LogIP] TEXT(50), [RegIP] TEXT(50), [IsLock] BIT, [Description] MEMO);
+CREATE TABLE [UserGroup] ([GroupID] COUNTER PRIMARY KEY, [GroupName] TEXT(50), [GroupPoint] INTEGER, [Type] INTEGER, [Description] TEXT(255), [UserCount] INTEGER);
+CREATE PROCEDURE sp_MembershipUsers_Add (@UserName TEXT, @Password TEXT, @Email TEXT, @PasswordQuestion TEXT, @PasswordAnswer TEXT, @CreateDate DATETIME) AS INSERT INTO [Web_UserMembership] ([UserName], [Password], [Email], [PasswordQuestion], [PasswordAnswer], [CreateDate]) VALUES (@UserName, @Password, @Email, @PasswordQuestion, @PasswordAnswer, @CreateDate);
+INSERT INTO [UserGroup] ([GroupID], [GroupName], [GroupPoint], [Type], [Description], [UserCount]) VALUES (1, 'Administrators', 0, 1, '', 1);
+INSERT INTO [UserGroup] ([GroupID], [GroupName], [GroupPoint], [Type], [Description], [UserCount]) VALUES (2, 'Members', 0, 2, '', 0);
+INSERT INTO [Web_UserMembership] ([UserID], [UserName], [Password], [Email], [PasswordQuestion], [PasswordAnswer], [CreateDate]) VALUES (1, 'admin', '21232f297a57a5a743894a0e4a801fc3', '', '', '', Now());
+INSERT INTO [Oblelor_Users] ([UserID], [UserName], [CompanyName], [SiteUrl], [UserGroupID], [QQ], [MSN], [Gender], [Province], [City], [LoginDate], [CreateDate], [LogIP], [RegIP], [IsLock], [Description]) VALUES (1, 'admin', '', '', 1, '', '', 1, '', '', Now(), Now(), '', '', 0, '');
 
 -- [orders, send and pay methods, messages, pages, parts]
