@@ -15,11 +15,8 @@ namespace Oblelor.AccessDataProviders
         {
             OrderInfo result = null;
     
-            string cmdText=string.Intern(@"select ""MakingDate"",""MakingName"", 
-""SumSalePrice"",""SumPurchasePrice"",""ZZYear"",""ZZIndex"", 
-""SendState"",""SendDate"",""SendPrice"",""ZYear"",""ZIndex"", 
-""ZZPrice"",""ZPrice"",""StartDate"",""EndDate"" from ""tfOrder"" 
-where ""ID""=@ID;");
+            string cmdText=string.Intern(@"select * from [OrderInfo] 
+where [OrderID]=@ID;");
 
             DbParameter[] parms = {
 				                DbHelper.MakeInParam(@"@ID", DbType.Boolean, orderID)};
@@ -56,25 +53,25 @@ where ""ID""=@ID;");
                 PagerClass pc = new PagerClass();
                 pc.CurrentPage = CurrentPage;
 
-                pc.TableNames = @"""tfOrder""";
+                pc.TableNames = @"[OrderInfo]";
                 pc.Fields = @"*";
-                pc.MainField = @"""ID""";
+                pc.MainField = @"OrderID";
                 pc.PageSize = PageSize;
 
-                pc.OrderExpression = @"""deleted""";
-                pc.Condition = @"deleted=0";
-                // AllOrder adds no state filter; any other value filters on its numeric enum
+                pc.OrderExpression = @"OrderID Desc";
+                pc.Condition = @"1=1";
+                // All adds no state filter; any other value filters on its numeric enum
                 // value.
-                if (oType != OrderStateType.AllOrder)
+                if (oType != OrderStateType.All)
                 {
-                    pc.Condition += string.Format(@" and ""OrderState""={0}", (int)oType);
+                    pc.Condition += string.Format(@" and OrderStateTypeID={0}", (int)oType);
                 }
                 if (userName != string.Empty)
                 {
                     // Single quotes are doubled so a name containing an apostrophe stays inside
                     // the SQL literal. A null userName passes the empty check above and filters on
                     // an empty name.
-                    pc.Condition += string.Format(@" and makingname='{0}'", (userName ?? string.Empty).Replace("'", "''"));
+                    pc.Condition += string.Format(@" and UserName='{0}'", (userName ?? string.Empty).Replace("'", "''"));
                 }
 
                 using (DbDataReader dataReader = pc.ExecuteReader())
@@ -96,7 +93,7 @@ where ""ID""=@ID;");
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int AddSendInfo(SendInfo info)
         {
-            string cmdText=string.Intern(@"insert into ""tfSendInfo"" (""Subject"", ""ActionDate"", ""Actor"")
+            string cmdText=string.Intern(@"insert into [SendInfo] ([SendName], [SendFee], [Description])
 values (@Subject,@ActionDate,@Actor);");
 
             DbParameter[] parms = {
@@ -113,9 +110,9 @@ values (@Subject,@ActionDate,@Actor);");
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateSendInfo(SendInfo info)
         {
-            string cmdText=string.Intern(@"update ""tfSendInfo"" set
-""Subject""=@Subject,""ActionDate""=@ActionDate,""Actor""=@Actor 
-where ""ID""=@ID;");
+            string cmdText=string.Intern(@"update [SendInfo] set
+[SendName]=@Subject,[SendFee]=@ActionDate,[Description]=@Actor 
+where [SendID]=@ID;");
 
             DbParameter[] parms = {
 				                DbHelper.MakeInParam(@"@Subject", (DbType)OleDbType.VarWChar, GetSendName(info)),
@@ -129,7 +126,7 @@ where ""ID""=@ID;");
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DelSendInfoByID(int sendID)
         {
-            string cmdText=string.Intern(@"delete from ""tfSendInfo"" where ""ID""=@ID;");
+            string cmdText=string.Intern(@"delete from [SendInfo] where [SendID]=@ID;");
 
             DbParameter[] parms = {
 				                DbHelper.MakeInParam(@"@ID", DbType.Boolean, sendID)};
@@ -153,5 +150,14 @@ where ""ID""=@ID;");
                 DelSendInfoByID(Convert.ToInt32(id));
             }
         }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetSendName(object info) { return ((SendInfo)info).SendName; }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static double GetSendFee(object info) { return ((SendInfo)info).SendFee; }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetSendDescription(object info) { return ((SendInfo)info).Description; }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetSendID(object info) { return ((SendInfo)info).SendID; }
     }
 }

@@ -25,7 +25,7 @@ namespace Oblelor.AccessDataProviders
             parameters = new DbParameter[5];
             parameters[0] = DbHelper.MakeInParam("@UserName", (DbType)OleDbType.VarWChar, info.UserName);
             parameters[1] = DbHelper.MakeInParam("@GuestType", (DbType)OleDbType.Integer, (int)info.GuestType);
-            parameters[2] = DbHelper.MakeInParam("@Content", (DbType)OleDbType.VarWChar, info.Content);
+            parameters[2] = DbHelper.MakeInParam("@Content", (DbType)OleDbType.VarWChar, info.MsgContent);
             parameters[3] = DbHelper.MakeInParam("@RCodes", (DbType)OleDbType.Binary, SerializeData(info.RCodes));
             // AddTime is sent as text formatted to whole seconds, so any fractional seconds are
             // dropped.
@@ -44,10 +44,10 @@ namespace Oblelor.AccessDataProviders
             parameters = new DbParameter[6];
             parameters[0] = DbHelper.MakeInParam("@UserName", (DbType)OleDbType.VarWChar, info.UserName);
             parameters[1] = DbHelper.MakeInParam("@GuestType", (DbType)OleDbType.Integer, (int)info.GuestType);
-            parameters[2] = DbHelper.MakeInParam("@Content", (DbType)OleDbType.VarWChar, info.Content);
+            parameters[2] = DbHelper.MakeInParam("@Content", (DbType)OleDbType.VarWChar, info.MsgContent);
             parameters[3] = DbHelper.MakeInParam("@RCodes", (DbType)OleDbType.Binary, SerializeData(info.RCodes));
             parameters[4] = DbHelper.MakeInParam("@AddTime", (DbType)OleDbType.DBTimeStamp, info.AddTime.ToString("yyyy-MM-dd HH:mm:ss"));
-            parameters[5] = DbHelper.MakeInParam("@Id", (DbType)OleDbType.Integer, info.Id);
+            parameters[5] = DbHelper.MakeInParam("@Id", (DbType)OleDbType.Integer, info.MsgID);
 
             DbHelper.ExecuteNonQuery(CommandType.Text, strSql, parameters);
         }

@@ -29,7 +29,7 @@ namespace Oblelor.AccessDataProviders
         {
             // With no ORDER BY, if several pages are flagged default, which one is returned is up
             // to the database.
-            string sSql = "Select * from PageInfo Where IsDefault=@IsDefault";
+            string sSql = "Select * from PageInfo Where DefaultType=@IsDefault";
             DbParameter[] cmdDatas = new DbParameter[] { DbHelper.MakeInParam("@IsDefault", DbType.Boolean, 1) };
             PageInfo model = null;
             using (DbDataReader dr = DbHelper.ExecuteReader(CommandType.Text, sSql, cmdDatas))
@@ -58,7 +58,7 @@ namespace Oblelor.AccessDataProviders
 
         public List<PageInfo> GetPageInfos(PageType pType)
         {
-            string sSql = "Select * from PageInfo Where PageType=@PageType Order By PageId ASC";
+            string sSql = "Select * from PageInfo Where [Type]=@PageType Order By PageId ASC";
             DbParameter[] cmdDatas = new DbParameter[] { DbHelper.MakeInParam("@PageType", DbType.Boolean, (int)pType) };
             List<PageInfo> models = new List<PageInfo>();
             using (DbDataReader dr = DbHelper.ExecuteReader(CommandType.Text, sSql, cmdDatas))
@@ -110,7 +110,7 @@ namespace Oblelor.AccessDataProviders
             DbParameter[] cmdDatas = new DbParameter[] {
                                                     DbHelper.MakeInParam("@PartName",(DbType)OleDbType.VarWChar,info.PartName),
                                                     DbHelper.MakeInParam("@PartType",DbType.Boolean,(int)info.PartType),
-                                                    DbHelper.MakeInParam("@PartJCodes",(DbType)OleDbType.Binary,SerializeData(info.PartJCodes))
+                                                    DbHelper.MakeInParam("@PartJCodes",(DbType)OleDbType.Binary,SerializeData(info.JCodes))
                                                 };
             DbHelper.ExecuteNonQuery(CommandType.Text, sSql, cmdDatas);
         }
@@ -123,7 +123,7 @@ namespace Oblelor.AccessDataProviders
             DbParameter[] cmdDatas = new DbParameter[] {
                                                     DbHelper.MakeInParam("@PartName",(DbType)OleDbType.VarWChar,info.PartName),
                                                     DbHelper.MakeInParam("@PartType",DbType.Boolean,(int)info.PartType),
-                                                    DbHelper.MakeInParam("@PartJCodes",(DbType)OleDbType.Binary,SerializeData(info.PartJCodes)),
+                                                    DbHelper.MakeInParam("@PartJCodes",(DbType)OleDbType.Binary,SerializeData(info.JCodes)),
                                                     DbHelper.MakeInParam("@PartId",DbType.Boolean,info.PartID)
                                                 };
             DbHelper.ExecuteNonQuery(CommandType.Text, sSql, cmdDatas);

@@ -22,7 +22,7 @@ namespace Oblelor.AccessDataProviders
         {
             bool flag = false;
             string sql = "select PartName from PartInfo where PartName=?";
-            using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, sql, new DbParameter[]{ DbFactory.NewDbParameter("@PartName", DbType.String, partName)}))
+            using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, sql, new DbParameter[]{ DbHelper.CreateDbParameter("@PartName", DbType.String, partName)}))
             {
                 // Any matching row means the name exists. Only the first row is read.
                 if (reader.Read())
@@ -33,8 +33,8 @@ namespace Oblelor.AccessDataProviders
         public PartInfo GetPartInfoByName(string partName)
         {
             PartInfo pi = null;
-            string sql = "select PartID, PartName,PartTypeId,PartVersion,Manufacturer,ISApprove,Description,LastUpdatedTime from dbo.PartInfo where PartName =@partName";            
-            DbParameter[] cmdParms ={DbFactory.NewDbParameter("@PartName", DbType.String, partName)};
+            string sql = "select PartID, PartName,PartType,PartJCodes from PartInfo where PartName =@partName";            
+            DbParameter[] cmdParms ={DbHelper.CreateDbParameter("@PartName", DbType.String, partName)};
             using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, sql,cmdParms))
             {
                 // If several parts share the name, only the first row returned is used. When none
@@ -82,7 +82,7 @@ namespace Oblelor.AccessDataProviders
                         safeIds.Add(value.ToString());
                 }
             }
-            string sql = string.Format(string.Intern("select * from PartInfo where PartTypeId in({0})"), string.Join(",", safeIds));
+            string sql = string.Format(string.Intern("select * from PartInfo where PartType in({0})"), string.Join(",", safeIds));
             using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, sql))
             {
                 while (reader.Read())
@@ -97,29 +97,29 @@ namespace Oblelor.AccessDataProviders
 
        public void AddTemplateInfo(TemplateInfo info)
        {
-            string sql = "insert into TemplateInfo values (@tness,@tParts)";
+            string sql = "insert into Template values (@tness,@tParts)";
             DbParameter[] prams = new DbParameter[] { 
-                DbFactory.NewDbParameter("@TType",DbType.Boolean,(int)info.TType),
-                DbFactory.NewDbParameter("@TContent",DbType.String,info.TContent)
+                DbHelper.CreateDbParameter("@TType",DbType.Int32,(int)info.TemplateType),
+                DbHelper.CreateDbParameter("@TContent",DbType.String,info.TemplateName)
             };
             DbHelper.ExecuteNonQuery(CommandType.Text,sql,prams);            
         }
         public void UpdateTemplateInfo(TemplateInfo info)
         {
             // Templates are keyed by type alone, so every row of that type is changed.
-            string sql = "update TemplateInfo set TContent=@tt where TType=@tp";
+            string sql = "update Template set [Name]=@tt where [Type]=@tp";
             DbParameter[] prams = new DbParameter[] { 
-                DbFactory.NewDbParameter("@TContent",DbType.String,info.TContent),
-                DbFactory.NewDbParameter("@TType",DbType.Boolean,(int)info.TType)
+                DbHelper.CreateDbParameter("@TContent",DbType.String,info.TemplateName),
+                DbHelper.CreateDbParameter("@TType",DbType.Int32,(int)info.TemplateType)
             };
             DbHelper.ExecuteNonQuery(CommandType.Text, sql,prams);
         }
         public void DelTemplateInfoByID(TemplateType tType)
         {
             // Removes every template row stored under this type.
-            string sql = "delete from TemplateInfo where TType=@TType";
+            string sql = "delete from Template where [Type]=@TType";
             DbParameter[] prams = new DbParameter[] { 
-                DbFactory.NewDbParameter("@TType",DbType.Boolean,(int)tType)
+                DbHelper.CreateDbParameter("@TType",DbType.Int32,(int)tType)
             };
             DbHelper.ExecuteNonQuery(CommandType.Text, sql, prams);
         }

@@ -57,19 +57,19 @@ namespace Oblelor.AccessDataProviders
             // of the placeholders in the INSERT above. Reordering either side puts values into the
             // wrong columns.
             DbParameter[] parms = new DbParameter[]{
-								DbHelper.CreateDbParameter("@UserName", (DbType)OleDbType.VarWChar, info.UserName),
-		DbHelper.CreateDbParameter("@Address", (DbType)OleDbType.VarWChar, info.Address),
-		DbHelper.CreateDbParameter("@PostCode", (DbType)OleDbType.VarWChar, info.PostCode),
-		DbHelper.CreateDbParameter("@Phone", (DbType)OleDbType.VarWChar, info.Phone),
-		DbHelper.CreateDbParameter("@Telephone", (DbType)OleDbType.VarWChar, info.Telephone),
-		DbHelper.CreateDbParameter("@SendType", (DbType)OleDbType.VarWChar, info.SendType),
-		DbHelper.CreateDbParameter("@SendFee", (DbType)OleDbType.Double, (double)info.SendFee),
-		DbHelper.CreateDbParameter("@TotalPrice", (DbType)OleDbType.Double, (double)info.TotalPrice),
-		DbHelper.CreateDbParameter("@PayType", (DbType)OleDbType.VarWChar, info.PayType),
-		DbHelper.CreateDbParameter("@OrderStateTypeID", (DbType)OleDbType.Integer, (int)info.State),
-		DbHelper.CreateDbParameter("@JCodes", (DbType)OleDbType.Binary, SerializeData(info.JCodes)),
-		DbHelper.CreateDbParameter("@Description", (DbType)OleDbType.VarWChar, info.Description),
-		DbHelper.CreateDbParameter("@AddTime", (DbType)OleDbType.DBTimeStamp, info.AddTime.ToString("yyyy-MM-dd HH:mm:ss"))
+								DbHelper.MakeInParam("@UserName", (DbType)OleDbType.VarWChar, info.UserName),
+		DbHelper.MakeInParam("@Address", (DbType)OleDbType.VarWChar, info.Address),
+		DbHelper.MakeInParam("@PostCode", (DbType)OleDbType.VarWChar, info.PostCode),
+		DbHelper.MakeInParam("@Phone", (DbType)OleDbType.VarWChar, info.Phone),
+		DbHelper.MakeInParam("@Telephone", (DbType)OleDbType.VarWChar, info.Telephone),
+		DbHelper.MakeInParam("@SendType", (DbType)OleDbType.VarWChar, info.SendType),
+		DbHelper.MakeInParam("@SendFee", (DbType)OleDbType.Double, (double)info.SendFee),
+		DbHelper.MakeInParam("@TotalPrice", (DbType)OleDbType.Double, (double)info.TotalPrice),
+		DbHelper.MakeInParam("@PayType", (DbType)OleDbType.VarWChar, info.PayType),
+		DbHelper.MakeInParam("@OrderStateTypeID", (DbType)OleDbType.Integer, (int)info.OrderStateType),
+		DbHelper.MakeInParam("@JCodes", (DbType)OleDbType.Binary, SerializeData(info.JCodes)),
+		DbHelper.MakeInParam("@Description", (DbType)OleDbType.VarWChar, info.Description),
+		DbHelper.MakeInParam("@AddTime", (DbType)OleDbType.DBTimeStamp, info.AddTime.ToString("yyyy-MM-dd HH:mm:ss"))
 								}; 
             DbHelper.ExecuteNonQuery(CommandType.Text, sql, parms);
         }
@@ -102,20 +102,20 @@ namespace Oblelor.AccessDataProviders
             // Binding is positional here too: @OrderID must stay last because the WHERE clause
             // comes after the SET list.
             DbParameter[] parms = new DbParameter[]{
-								DbHelper.CreateDbParameter("@UserName", (DbType)OleDbType.VarWChar, info.UserName),
-		DbHelper.CreateDbParameter("@Address", (DbType)OleDbType.VarWChar, info.Address),
-		DbHelper.CreateDbParameter("@PostCode", (DbType)OleDbType.VarWChar, info.PostCode),
-		DbHelper.CreateDbParameter("@Phone", (DbType)OleDbType.VarWChar, info.Phone),
-		DbHelper.CreateDbParameter("@Telephone", (DbType)OleDbType.VarWChar, info.Telephone),
-		DbHelper.CreateDbParameter("@SendType", (DbType)OleDbType.VarWChar, info.SendType),
-		DbHelper.CreateDbParameter("@SendFee", (DbType)OleDbType.Double, (double)info.SendFee),
-		DbHelper.CreateDbParameter("@TotalPrice", (DbType)OleDbType.Double, (double)info.TotalPrice),
-		DbHelper.CreateDbParameter("@PayType", (DbType)OleDbType.VarWChar, info.PayType),
-		DbHelper.CreateDbParameter("@OrderStateTypeID", (DbType)OleDbType.Integer, (int)info.State),
-		DbHelper.CreateDbParameter("@JCodes", (DbType)OleDbType.Binary, SerializeData(info.JCodes)),
-		DbHelper.CreateDbParameter("@Description", (DbType)OleDbType.VarWChar, info.Description),
-		DbHelper.CreateDbParameter("@AddTime", (DbType)OleDbType.DBTimeStamp, info.AddTime.ToString("yyyy-MM-dd HH:mm:ss")),
-		DbHelper.CreateDbParameter("@OrderID", (DbType)OleDbType.Integer, info.OrderID)
+								DbHelper.MakeInParam("@UserName", (DbType)OleDbType.VarWChar, info.UserName),
+		DbHelper.MakeInParam("@Address", (DbType)OleDbType.VarWChar, info.Address),
+		DbHelper.MakeInParam("@PostCode", (DbType)OleDbType.VarWChar, info.PostCode),
+		DbHelper.MakeInParam("@Phone", (DbType)OleDbType.VarWChar, info.Phone),
+		DbHelper.MakeInParam("@Telephone", (DbType)OleDbType.VarWChar, info.Telephone),
+		DbHelper.MakeInParam("@SendType", (DbType)OleDbType.VarWChar, info.SendType),
+		DbHelper.MakeInParam("@SendFee", (DbType)OleDbType.Double, (double)info.SendFee),
+		DbHelper.MakeInParam("@TotalPrice", (DbType)OleDbType.Double, (double)info.TotalPrice),
+		DbHelper.MakeInParam("@PayType", (DbType)OleDbType.VarWChar, info.PayType),
+		DbHelper.MakeInParam("@OrderStateTypeID", (DbType)OleDbType.Integer, (int)info.OrderStateType),
+		DbHelper.MakeInParam("@JCodes", (DbType)OleDbType.Binary, SerializeData(info.JCodes)),
+		DbHelper.MakeInParam("@Description", (DbType)OleDbType.VarWChar, info.Description),
+		DbHelper.MakeInParam("@AddTime", (DbType)OleDbType.DBTimeStamp, info.AddTime.ToString("yyyy-MM-dd HH:mm:ss")),
+		DbHelper.MakeInParam("@OrderID", (DbType)OleDbType.Integer, info.OrderID)
                                 }; 
             DbHelper.ExecuteNonQuery(CommandType.Text, sql, parms);
         }
@@ -141,7 +141,7 @@ namespace Oblelor.AccessDataProviders
             string sql = string.Format("UPDATE [OrderInfo] SET [OrderStateTypeID]=@OrderStateTypeID WHERE [OrderID] in ({0})", safeIds);
             #endregion
             DbParameter[] parms = new DbParameter[]{
-			                   DbHelper.CreateDbParameter("@OrderStateTypeID", DbType.Boolean, (int)oType)
+			                   DbHelper.MakeInParam("@OrderStateTypeID", DbType.Boolean, (int)oType)
                                 }; 
             // r is returned to the caller exactly as DbHelper.ExecuteNonQuery reports it.
             int r = DbHelper.ExecuteNonQuery(CommandType.Text, sql, parms);
@@ -154,7 +154,7 @@ namespace Oblelor.AccessDataProviders
         {
             string sql = "DELETE FROM [OrderInfo] WHERE OrderID=@OrderID ";
             DbParameter[] parms = new DbParameter[]{
-			                        DbHelper.CreateDbParameter("@OrderID", DbType.Boolean, orderID) 
+			                        DbHelper.MakeInParam("@OrderID", DbType.Boolean, orderID) 
                                 }; 
             DbHelper.ExecuteNonQuery(CommandType.Text, sql, parms);
         }

@@ -32,17 +32,17 @@ namespace Oblelor.AccessDataProviders
                     {
                         (DbParameter)MakeInParam("@OrderID", (DbType)OleDbType.Integer, orderId),
                         (DbParameter)MakeInParam("@DefaultType", (DbType)OleDbType.Integer, (int)info.DefaultType),
-                        (DbParameter)MakeInParam("@Name", (DbType)OleDbType.VarWChar, info.Name),
-                        (DbParameter)MakeInParam("@HeadID", (DbType)OleDbType.Integer, info.HeadId),
-                        (DbParameter)MakeInParam("@FootID", (DbType)OleDbType.Integer, info.FootId),
+                        (DbParameter)MakeInParam("@Name", (DbType)OleDbType.VarWChar, info.PageName),
+                        (DbParameter)MakeInParam("@HeadID", (DbType)OleDbType.Integer, info.PageHeadID),
+                        (DbParameter)MakeInParam("@FootID", (DbType)OleDbType.Integer, info.PageFootID),
                         (DbParameter)MakeInParam("@SeoType", (DbType)OleDbType.Boolean, info.SeoType),
-                        (DbParameter)MakeInParam("@Title", (DbType)OleDbType.VarWChar, info.Title),
-                        (DbParameter)MakeInParam("@Keyword", (DbType)OleDbType.VarWChar, info.Keyword),
-                        (DbParameter)MakeInParam("@Description", (DbType)OleDbType.VarWChar, info.Description),
-                        (DbParameter)MakeInParam("@Type", (DbType)OleDbType.Integer, (int)info.Type),
+                        (DbParameter)MakeInParam("@Title", (DbType)OleDbType.VarWChar, info.PageTitle),
+                        (DbParameter)MakeInParam("@Keyword", (DbType)OleDbType.VarWChar, info.PageKeyword),
+                        (DbParameter)MakeInParam("@Description", (DbType)OleDbType.VarWChar, info.PageDescription),
+                        (DbParameter)MakeInParam("@Type", (DbType)OleDbType.Integer, (int)info.PageType),
                         (DbParameter)MakeInParam("@TargetType", (DbType)OleDbType.Integer, (int)info.TargetType),
-                        (DbParameter)MakeInParam("@Url", (DbType)OleDbType.VarWChar, info.Url),
-                        (DbParameter)MakeInParam("@Content", (DbType)OleDbType.VarWChar, info.Content)
+                        (DbParameter)MakeInParam("@Url", (DbType)OleDbType.VarWChar, info.PageUrl),
+                        (DbParameter)MakeInParam("@Content", (DbType)OleDbType.VarWChar, info.PageContent)
                     };
 
             int pageID;
@@ -63,20 +63,20 @@ namespace Oblelor.AccessDataProviders
             // clause after the Set list.
             DbParameter[] parms = new DbParameter[]
                     {
-                        (DbParameter)MakeInParam("@OrderID", (DbType)OleDbType.Integer, info.OrderId),
+                        (DbParameter)MakeInParam("@OrderID", (DbType)OleDbType.Integer, info.OrderID),
                         (DbParameter)MakeInParam("@DefaultType", (DbType)OleDbType.Integer, (int)info.DefaultType),
-                        (DbParameter)MakeInParam("@Name", (DbType)OleDbType.VarWChar, info.Name),
-                        (DbParameter)MakeInParam("@HeadID", (DbType)OleDbType.Integer, info.HeadId),
-                        (DbParameter)MakeInParam("@FootID", (DbType)OleDbType.Integer, info.FootId),
+                        (DbParameter)MakeInParam("@Name", (DbType)OleDbType.VarWChar, info.PageName),
+                        (DbParameter)MakeInParam("@HeadID", (DbType)OleDbType.Integer, info.PageHeadID),
+                        (DbParameter)MakeInParam("@FootID", (DbType)OleDbType.Integer, info.PageFootID),
                         (DbParameter)MakeInParam("@SeoType", (DbType)OleDbType.Boolean, info.SeoType),
-                        (DbParameter)MakeInParam("@Title", (DbType)OleDbType.VarWChar, info.Title),
-                        (DbParameter)MakeInParam("@Keyword", (DbType)OleDbType.VarWChar, info.Keyword),
-                        (DbParameter)MakeInParam("@Description", (DbType)OleDbType.VarWChar, info.Description),
-                        (DbParameter)MakeInParam("@Type", (DbType)OleDbType.Integer, (int)info.Type),
+                        (DbParameter)MakeInParam("@Title", (DbType)OleDbType.VarWChar, info.PageTitle),
+                        (DbParameter)MakeInParam("@Keyword", (DbType)OleDbType.VarWChar, info.PageKeyword),
+                        (DbParameter)MakeInParam("@Description", (DbType)OleDbType.VarWChar, info.PageDescription),
+                        (DbParameter)MakeInParam("@Type", (DbType)OleDbType.Integer, (int)info.PageType),
                         (DbParameter)MakeInParam("@TargetType", (DbType)OleDbType.Integer, (int)info.TargetType),
-                        (DbParameter)MakeInParam("@Url", (DbType)OleDbType.VarWChar, info.Url),
-                        (DbParameter)MakeInParam("@Content", (DbType)OleDbType.VarWChar, info.Content),
-                        (DbParameter)MakeInParam("@PageID", (DbType)OleDbType.Integer, info.Id)
+                        (DbParameter)MakeInParam("@Url", (DbType)OleDbType.VarWChar, info.PageUrl),
+                        (DbParameter)MakeInParam("@Content", (DbType)OleDbType.VarWChar, info.PageContent),
+                        (DbParameter)MakeInParam("@PageID", (DbType)OleDbType.Integer, info.PageID)
                     };
 
             DbHelper.ExecuteNonQuery(CommandType.Text, cmdText, parms);
