@@ -35,7 +35,7 @@ namespace Oblelor.Business {
                 classIds = (string)GetNewsListClassIds(ppInfo);
             }
 
-            List<NewsShowInfo> newsShowInfos = ((DataProvider)GetDatabaseProvider()).GetNewsShowInfosByPage(currentPageIndex, pageSize, out recordCount, GetNewsListShowCount(ppInfo), classIds, recommendType);
+            List<NewsShowInfo> newsShowInfos = ((DataProvider)GetDatabaseProvider()).GetNewsShowInfosByPage(currentPageIndex, pageSize, ref recordCount, GetNewsListShowCount(ppInfo), classIds, recommendType);
             int newsShowInfosCount = GetNewsShowCount(newsShowInfos);
 
             int cols = GetNewsListShowCols(ppInfo) != 0 ? GetNewsListShowCols(ppInfo) : 100;
