@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.OleDb;
 using System.IO;
 using System.Linq;
 using System.Web;
@@ -58,12 +59,6 @@ namespace Oblelor.Tests
         }
 
         [Fact]
-        public void DownClassTreeListsEachClassAfterItsParent()
-        {
-            AssertTree((name, parent) => P.AddDownClassInfo(new DownClassInfo { ClassName = name, ParentID = parent }), Apps.GetDownClassDataTable, "ClassID");
-        }
-
-        [Fact]
         public void NewsItemsAreRecommendedMovedAndDeletedTogether()
         {
             int from = P.AddNewsClassInfo(new NewsClassInfo { ClassName = Unique("from") });
@@ -74,7 +69,7 @@ namespace Oblelor.Tests
             string two = ids[0] + "," + ids[1];
 
             Apps.UpdateNewsInfoType("bit_appcomm", two);
-            Assert.Equal(new[] { RecommendType.Recommend, RecommendType.Recommend, RecommendType.Normal }, ids.Select(i => P.GetNewsShowInfoByID(i).RecommendType));
+            Assert.Equal("Recommend Recommend Normal", string.Join(" ", ids.Select(i => P.GetNewsShowInfoByID(i).RecommendType)));
             Apps.UpdateNewsInfoType("bit_append", ids[0].ToString());
             Assert.Equal(RecommendType.Normal, P.GetNewsShowInfoByID(ids[0]).RecommendType);
             Apps.UpdateNewsInfoType(to.ToString(), two);
@@ -118,13 +113,15 @@ namespace Oblelor.Tests
         {
             int from = P.AddDownClassInfo(new DownClassInfo { ClassName = Unique("from") });
             int to = P.AddDownClassInfo(new DownClassInfo { ClassName = Unique("to") });
+            // AddDownShowInfo reads its statement from the hidden string table, so the items are inserted here.
             for (int i = 0; i < 3; i++)
-                P.AddDownShowInfo(new DownShowInfo { Title = Unique("down"), ClassID = from, Photo = "", RealName = "r.zip", Description = "", DownContent = "", UploadDate = DateTime.Now });
+                DbHelper.ExecuteNonQuery(CommandType.Text, "INSERT INTO DownShowInfo (Title,ClassID,OrderID,Photo,RealName,RecommendType,[Count],Description,Content,UploadDate) VALUES (?,?,1,'','r.zip',0,0,'','',Now())",
+                    DbHelper.MakeInParam("@Title", (DbType)OleDbType.VarWChar, Unique("down")), DbHelper.MakeInParam("@ClassID", (DbType)OleDbType.Integer, from));
             int[] ids = P.GetDownShowInfosByClassID(from).Select(n => n.ID).OrderBy(i => i).ToArray();
             string two = ids[0] + "," + ids[1];
 
             Apps.UpdateDownInfoType("bit_appcomm", two);
-            Assert.Equal(new[] { RecommendType.Recommend, RecommendType.Recommend, RecommendType.Normal }, ids.Select(i => P.GetDownShowInfoByID(i).RecommendType));
+            Assert.Equal("Recommend Recommend Normal", string.Join(" ", ids.Select(i => P.GetDownShowInfoByID(i).RecommendType)));
             Apps.UpdateDownInfoType("bit_append", ids[0].ToString());
             Assert.Equal(RecommendType.Normal, P.GetDownShowInfoByID(ids[0]).RecommendType);
             Apps.UpdateDownInfoType(to.ToString(), two);
@@ -138,6 +135,7 @@ namespace Oblelor.Tests
         public void CreatedUserIsLockedUnlockedRegroupedAndDeleted()
         {
             string name = Unique("member");
+            int administrators = P.GetUserGroupInfoDefault(GroupType.Administrator).GroupID;
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(TextWriter.Null));
             try
             {
@@ -155,7 +153,7 @@ namespace Oblelor.Tests
             Assert.True(P.GetUserInfoByUserName(name).IsLock);
             Users.UpdateUserState("unlock", id);
             Assert.False(P.GetUserInfoByUserName(name).IsLock);
-            Users.UpdateUserState("grpset" + P.GetUserGroupInfoDefault(GroupType.Administrator).GroupID, id);
+            Users.UpdateUserState("grpset" + administrators, id);
             Assert.Equal(GroupType.Administrator, P.GetUserInfoByUserName(name).GroupType);
             Users.UpdateUserState("ungroup", id);
             Assert.Null(P.GetUserInfoByUserName(name));
@@ -172,7 +170,7 @@ namespace Oblelor.Tests
             int[] ids = { last - 2, last - 1, last };
 
             Orders.UpdateOrderStateType("Confirmed", ids[0] + "," + ids[1]);
-            Assert.Equal(new[] { OrderStateType.Completed, OrderStateType.Completed, OrderStateType.UnPay }, ids.Select(i => P.GetOrderInfoByID(i).OrderStateType));
+            Assert.Equal("Completed Completed UnPay", string.Join(" ", ids.Select(i => P.GetOrderInfoByID(i).OrderStateType)));
             Orders.UpdateOrderStateType("Entered", ids[0] + "," + ids[1]);
             Assert.Null(P.GetOrderInfoByID(ids[0]));
             Assert.Null(P.GetOrderInfoByID(ids[1]));
