@@ -47,15 +47,16 @@ namespace Oblelor.Tests
         public void NewsItemsAreAddedReadUpdatedAndDeletedWithTheirClass()
         {
             var p = TestDatabase.Provider;
-            int classId = p.AddNewsClassInfo(new NewsClassInfo { ClassName = Unique("news") });
+            string className = Unique("news");
+            int classId = p.AddNewsClassInfo(new NewsClassInfo { ClassName = className });
             int otherClass = p.AddNewsClassInfo(new NewsClassInfo { ClassName = Unique("other") });
             string title = Unique("title");
             p.AddNewsShowInfo(new NewsShowInfo { Title = title, ClassID = classId, OrderID = 3, Photo = "a.jpg", RecommendType = RecommendType.Recommend,
                 Description = "intro", NewsContent = "body", AddTime = new DateTime(2020, 5, 6, 7, 8, 9) });
             NewsShowInfo item = p.GetNewsShowInfosByClassID(classId).Single();
             item = p.GetNewsShowInfoByID(item.ID);
-            Assert.Equal(new object[] { title, 3, "a.jpg", RecommendType.Recommend, "intro", "body", new DateTime(2020, 5, 6, 7, 8, 9) },
-                new object[] { item.Title, item.OrderID, item.Photo, item.RecommendType, item.Description, item.NewsContent, item.AddTime });
+            Assert.Equal(new object[] { title, 3, "a.jpg", RecommendType.Recommend, "intro", "body", new DateTime(2020, 5, 6, 7, 8, 9), className },
+                new object[] { item.Title, item.OrderID, item.Photo, item.RecommendType, item.Description, item.NewsContent, item.AddTime, item.ClassName });
             Assert.NotNull(p.GetNewsShowInfoByTop());
 
             item.Title = title + "2"; item.OrderID = 4; item.Description = "intro2"; item.NewsContent = "body2"; item.Photo = "b.jpg";
@@ -93,7 +94,7 @@ namespace Oblelor.Tests
             Assert.Equal(2, p.GetProductClassInfosByIds(first + ",x, " + second).Count);
             Assert.Contains(p.GetProductClassInfos(), c => c.ClassID == second);
 
-            p.AddProductShowInfo(new ProductShowInfo { Title = Unique("p"), ClassID = first, AddTime = DateTime.Today });
+            p.AddProductShowInfo(new ProductShowInfo { Title = Unique("p"), ClassID = first, Photo = "", Description = "", ProductContent = "", AddTime = DateTime.Today });
             p.DelProductClassInfoByID(first);
             Assert.Null(p.GetProductClassInfoByID(first));
             Assert.Empty(p.GetProductShowInfosByClassID(first));
@@ -104,14 +105,15 @@ namespace Oblelor.Tests
         public void ProductsAreAddedReadFlaggedAndDeleted()
         {
             var p = TestDatabase.Provider;
-            int classId = p.AddProductClassInfo(new ProductClassInfo { ClassName = Unique("class") });
+            string className = Unique("class");
+            int classId = p.AddProductClassInfo(new ProductClassInfo { ClassName = className });
             int otherClass = p.AddProductClassInfo(new ProductClassInfo { ClassName = Unique("other") });
             string title = Unique("product");
             p.AddProductShowInfo(new ProductShowInfo { Title = title, ClassID = classId, OrderID = 2, Price = 12.5, Photo = "p.jpg", RecommendType = RecommendType.Recommend,
                 GoodType = GoodType.Good, NewType = NewType.New, Description = "d", ClickSum = 7, ProductContent = "c", AddTime = new DateTime(2021, 3, 4, 5, 6, 7) });
             ProductShowInfo item = p.GetProductShowInfoByID(p.GetProductShowInfosByClassID(classId).Single().ID);
-            Assert.Equal(new object[] { title, 2, 12.5, "p.jpg", RecommendType.Recommend, GoodType.Good, NewType.New, "d", 7, "c", new DateTime(2021, 3, 4), classId },
-                new object[] { item.Title, item.OrderID, item.Price, item.Photo, item.RecommendType, item.GoodType, item.NewType, item.Description, item.ClickSum, item.ProductContent, item.AddTime, item.ClassID });
+            Assert.Equal(new object[] { title, 2, 12.5, "p.jpg", RecommendType.Recommend, GoodType.Good, NewType.New, "d", 7, "c", new DateTime(2021, 3, 4), className },
+                new object[] { item.Title, item.OrderID, item.Price, item.Photo, item.RecommendType, item.GoodType, item.NewType, item.Description, item.ClickSum, item.ProductContent, item.AddTime, item.ClassName });
             Assert.NotNull(p.GetProductShowInfoByTop());
 
             string ids = item.ID + ",x";
