@@ -40,8 +40,25 @@ namespace Oblelor.AccessDataProviders
         {
             DbParameter param = Instance().CreateParameter();
             param.ParameterName = paramName;
-            param.DbType = new OleDbParameter(paramName, (OleDbType)dbType).DbType;
+            param.DbType = ToDbType((OleDbType)dbType);
             return param;
+        }
+
+        /// <summary>
+        /// OleDbType 对应的 DbType
+        /// </summary>
+        private static DbType ToDbType(OleDbType oleDbType)
+        {
+            switch (oleDbType)
+            {
+                case OleDbType.Integer: return DbType.Int32;
+                case OleDbType.Boolean: return DbType.Boolean;
+                case OleDbType.Double: return DbType.Double;
+                case OleDbType.VarWChar: return DbType.String;
+                case OleDbType.DBTimeStamp: return DbType.DateTime;
+                case OleDbType.Binary: return DbType.Binary;
+                default: return DbType.Object;
+            }
         }
     }
 }

@@ -20,6 +20,8 @@ namespace Oblelor.Tests
                 {
                     if (!fresh)
                     {
+                        // Outside ASP.NET the stand-in's config entry must be put over Mono's own OleDb entry.
+                        JetEngine.JetProviderFactory.Register();
                         string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "test.db");
                         if (File.Exists(file)) File.Delete(file);
                         fresh = true;
