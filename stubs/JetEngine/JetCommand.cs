@@ -106,7 +106,7 @@ namespace JetEngine
             List<string> declared = null;
             if (!string.IsNullOrWhiteSpace(pars)) declared = JetSql.ParseParams(pars).ConvertAll(kv => kv.Key);
             int count;
-            string sql = JetSql.Translate(text, declared, out count);
+            string sql = JetSql.Translate(text, declared, out count, declared != null && !pars.TrimStart().StartsWith("@"));
             var values = new List<DbParameter>();
             foreach (DbParameter p in parameters) if (p.Direction != ParameterDirection.ReturnValue) values.Add(p);
             if (values.Count < count) throw new JetException("No value given for one or more required parameters.");

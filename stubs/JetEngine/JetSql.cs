@@ -24,9 +24,10 @@ namespace JetEngine
         static readonly Dictionary<string, string> Funcs = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         { { "UCASE", "upper" }, { "LCASE", "lower" }, { "LEN", "length" }, { "MID", "substr" } };
 
-        // Access SQL -> SQLite. Each placeholder (? or @name; also [name] and @name for a saved query's declared
-        // parameters) becomes @__jpN: declared names take their declared index, the others the next index in order.
-        internal static string Translate(string sql, IList<string> declared, out int count)
+        // Access SQL -> SQLite. Each placeholder (? or @name; also [name] for a saved query whose parameters are
+        // declared without '@', and @name) becomes @__jpN: declared names take their declared index, the others the
+        // next index in order.
+        internal static string Translate(string sql, IList<string> declared, out int count, bool bracketParams = false)
         {
             sql = Ddl(sql);
             var sb = new StringBuilder(sql.Length + 16);
@@ -39,7 +40,7 @@ namespace JetEngine
                 if (c == '\'' || c == '"' || c == '[' || c == '`')
                 {
                     int j = EndQuoted(sql, i);
-                    int d = c == '[' && declared != null && PrevChar(sql, i) != '.' ? IndexOf(declared, sql.Substring(i + 1, j - i - 2)) : -1;
+                    int d = c == '[' && bracketParams && declared != null && PrevChar(sql, i) != '.' ? IndexOf(declared, sql.Substring(i + 1, j - i - 2)) : -1;
                     if (d >= 0) sb.Append(P(d)); else sb.Append(sql, i, j - i);
                     i = j; continue;
                 }
