@@ -158,6 +158,19 @@ namespace Oblelor.Tests
         }
 
         [Fact]
+        public void TemplateIsAddedRenamedAndDeleted()
+        {
+            // The schema seeds every template type but All, which is the one free key.
+            P.AddTemplateInfo(new TemplateInfo { TemplateType = TemplateType.All, TemplateName = "extra" });
+            Assert.Equal("extra", P.GetTemplateInfoByType(TemplateType.All).TemplateName);
+            P.UpdateTemplateInfo(new TemplateInfo { TemplateType = TemplateType.All, TemplateName = "renamed" });
+            Assert.Equal("renamed", P.GetTemplateInfoByType(TemplateType.All).TemplateName);
+            Assert.NotEqual("renamed", P.GetTemplateInfoByType(TemplateType.Index).TemplateName);
+            P.DelTemplateInfoByID(TemplateType.All);
+            Assert.Null(P.GetTemplateInfoByType(TemplateType.All));
+        }
+
+        [Fact]
         public void PartIsAddedRenamedAndDeletedAndItsReadersStopAtTheLicenceCheck()
         {
             string name = Unique("part");
