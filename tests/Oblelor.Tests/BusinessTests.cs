@@ -8,6 +8,7 @@ using System.Web.Hosting;
 using Oblelor.AccessDataProviders;
 using Oblelor.Business;
 using Oblelor.Common;
+using Oblelor.Common.Config;
 using Xunit;
 
 namespace Oblelor.Tests
@@ -135,7 +136,9 @@ namespace Oblelor.Tests
         public void CreatedUserIsLockedUnlockedAndRegrouped()
         {
             string name = Unique("member");
+            // The provider and the base config find their files only outside a request, so they are loaded first.
             int administrators = P.GetUserGroupInfoDefault(GroupType.Administrator).GroupID;
+            SiteBaseConfigs.GetBaseConfig();
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(TextWriter.Null));
             try
             {

@@ -23,6 +23,10 @@ namespace Oblelor.Tests
                         // Outside ASP.NET the stand-in's config entry must be put over Mono's own OleDb entry.
                         JetEngine.JetProviderFactory.Register();
                         string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "test.db");
+                        // Once a test has made an HttpContext, System.Web serves the config and the appSettings
+                        // are out of reach, so the stand-in gets its files here as well.
+                        JetEngine.JetProviderFactory.DatabaseFile = file;
+                        JetEngine.JetProviderFactory.SchemaFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "schema.sql");
                         if (File.Exists(file)) File.Delete(file);
                         fresh = true;
                     }
