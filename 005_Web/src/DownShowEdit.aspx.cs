@@ -106,7 +106,7 @@ public class DownShowEdit : System.Web.UI.Page, IRequiresSessionState {
             DownShowInfo info = (DownShowInfo)DatabaseProvider.GetInstance().GetDownShowInfoByID(DownShowID);
 
             tbTitle.Text = info.Title;
-            cbRecommendType.Checked = info.RecommendType == RecommendType.Yes ? true : false;
+            cbRecommendType.Checked = info.RecommendType == RecommendType.Recommend ? true : false;
             tbDownCount.Text = info.DownCount.ToString();
             tbUploadDate.Text = info.UploadDate.ToString("yyyy-MM-dd");
             tbDescription.Text = info.Description;
@@ -153,7 +153,7 @@ public class DownShowEdit : System.Web.UI.Page, IRequiresSessionState {
             info = new DownShowInfo();
         }
 
-        info.RecommendType = cbRecommendType.Checked ? RecommendType.Yes : RecommendType.No;
+        info.RecommendType = cbRecommendType.Checked ? RecommendType.Recommend : RecommendType.Normal;
 
         info.Title = tbTitle.Text;
         info.RealName = tbRealName.Value;

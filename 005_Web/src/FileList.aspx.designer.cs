@@ -9,4 +9,12 @@ public partial class FileList
     protected global::Oblelor.Controls.NButton btnSend;
 
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+    protected global::System.Web.UI.WebControls.HiddenField HiddenFieldDataKeys;
+
+    protected global::System.Web.UI.WebControls.HiddenField HiddenFieldFileID;
+
+    protected global::System.Web.UI.WebControls.HiddenField LiteralFileName;
+
+    protected global::System.Web.UI.WebControls.HiddenField FileNameHtml;
 }

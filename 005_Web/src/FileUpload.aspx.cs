@@ -19,7 +19,7 @@ public partial class FileUpload : System.Web.UI.Page
         if (!IsPostBack)
         {
             // Allowed types are read from site settings on first load only.
-            fuUpload.FileTypes = Public.ConvertExtToUpload(Config.SiteBaseConfigs.GetBaseConfig().AllowFileExt);
+            fuUpload.FileTypes = Public.ConvertExtToUpload(Oblelor.Common.Config.SiteBaseConfigs.GetBaseConfig().AllowFileExt);
         }
     }
 

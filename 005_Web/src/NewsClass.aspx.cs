@@ -51,7 +51,7 @@ public partial class PartNewsClass : System.Web.UI.Page,IRequiresSessionState
         rptNewsClassList.DataBind();
 
          //载入页面列表
-         List<PageInfo> pis =DatabaseProvider.GetInstance().GetPageInfos(PageType.内容栏目);            
+         List<PageInfo> pis =DatabaseProvider.GetInstance().GetPageInfos(PageType.CustomPage);            
          ListItemCollection licoll=new ListItemCollection();                 
          //绑定默认选择栏目
          licoll.Add(new ListItem("可用移动栏目","可用移动栏目"));

@@ -89,7 +89,7 @@ public partial class NewsShowEdit : System.Web.UI.Page
         }
         hdPhoto.Value = sInfo.Photo;
         eNewsContent.Text = sInfo.NewsContent;
-        cbRecommendType.Checked = (sInfo.RecommendType == RecommendType.Yes) ? true : false;
+        cbRecommendType.Checked = (sInfo.RecommendType == RecommendType.Recommend) ? true : false;
         tbTitle.Text = sInfo.Title;
     }
 
@@ -116,7 +116,7 @@ public partial class NewsShowEdit : System.Web.UI.Page
             sInfo.OrderID = 0;
             sInfo.Photo = hdPhoto.Value;
             sInfo.NewsContent = eNewsContent.Text;
-            sInfo.RecommendType = (cbRecommendType.Checked) ? RecommendType.Yes : RecommendType.No;
+            sInfo.RecommendType = (cbRecommendType.Checked) ? RecommendType.Recommend : RecommendType.Normal;
             sInfo.Title = tbTitle.Text;
             DatabaseProvider.GetInstance().UpdateNewsShowInfo(sInfo);
         }
@@ -129,7 +129,7 @@ public partial class NewsShowEdit : System.Web.UI.Page
             sInfo.OrderID = 0;
             sInfo.Photo = hdPhoto.Value;
             sInfo.NewsContent = eNewsContent.Text;
-            sInfo.RecommendType = (cbRecommendType.Checked) ? RecommendType.Yes : RecommendType.No;
+            sInfo.RecommendType = (cbRecommendType.Checked) ? RecommendType.Recommend : RecommendType.Normal;
             sInfo.Title = tbTitle.Text;
             DatabaseProvider.GetInstance().AddNewsShowInfo(sInfo);
         }

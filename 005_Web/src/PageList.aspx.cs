@@ -44,7 +44,7 @@ public partial class PageList : System.Web.UI.Page
 
     private void BindPageDropDowns()
     {
-        List<PageInfo> heads = DatabaseProvider.GetInstance().GetPageInfos(PageType.Head);
+        List<PageInfo> heads = DatabaseProvider.GetInstance().GetPageInfos(PageType.Public);
 
         ListItemCollection headCollection = new ListItemCollection();
         // The "0" placeholder is always the first item, so both lists have an entry even when
@@ -94,7 +94,7 @@ public partial class PageList : System.Web.UI.Page
 
             Literal ltTemplate = e.Item.FindControl("ltTemplate") as Literal;
             ltTemplate.Text = string.Format("<a href=\"EditTemplate.aspx?pageid={0}\"{1}><img src=\"/Admin/styles/images/design_page.gif\" width=\"16\" height=\"16\" border=\"0\" /></a>",
-                                                                pageInfo.PageID, (pageInfo.TargetType == Oblelor.Common.TargetType.Yes) ? " target=\"_blank\"" : "");
+                                                                pageInfo.PageID, (pageInfo.TargetType == Oblelor.Common.TargetType.NewWindow) ? " target=\"_blank\"" : "");
 
             #endregion
 
@@ -103,7 +103,7 @@ public partial class PageList : System.Web.UI.Page
             //页面是版式
             string footer = string.Empty;
             // Other page types get an empty anchor with no visible text.
-            if (pageInfo.PageType == PageType.Layout)
+            if (pageInfo.PageType == PageType.CustomPage)
             {
                 footer = "配置";
             }
@@ -116,7 +116,7 @@ public partial class PageList : System.Web.UI.Page
             #region 查看/编辑
 
             Literal ltView = e.Item.FindControl("ltView") as Literal;
-            if (pageInfo.PageType == PageType.Layout)
+            if (pageInfo.PageType == PageType.CustomPage)
             {
                 ltView.Text = string.Format("<a href=\"EditPage.aspx?pageid={0}\" title=\"{1}\"><img src=\"/Admin/styles/images/edit_page.gif\" border=\"0\" width=\"16\" height=\"16\" /></a>",
                                                             pageInfo.PageID, HttpUtility.HtmlEncode(pageInfo.PageName));
@@ -132,7 +132,7 @@ public partial class PageList : System.Web.UI.Page
             #region 引用版式
 
             string link = string.Empty;
-            if (pageInfo.PageType == PageType.Layout)
+            if (pageInfo.PageType == PageType.CustomPage)
             {
                 link = "引用";
             }
@@ -149,7 +149,7 @@ public partial class PageList : System.Web.UI.Page
             string delete = string.Empty;
             // Head, foot and layout pages get empty link text. The anchor is still rendered but
             // shows nothing to click.
-            if (pageInfo.PageType != PageType.Foot && pageInfo.PageType != PageType.Head && pageInfo.PageType != PageType.Layout)
+            if (pageInfo.PageType != PageType.Public && pageInfo.PageType != PageType.Public && pageInfo.PageType != PageType.CustomPage)
             {
                 delete = "删除";
             }

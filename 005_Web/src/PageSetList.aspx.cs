@@ -51,7 +51,7 @@ public class PageSetList : System.Web.UI.Page, System.Web.SessionState.IRequires
         List<PageInfo> pages = DatabaseProvider.GetInstance().GetPageInfos();
         foreach (PageInfo info in pages)
         {
-            if (info.PageType == PageType.Type3)
+            if (info.PageType == PageType.LinkPage)
                 continue;
             // The value must stay the plain PageID string to match the selection check below.
             items.Add(new ListItem(GetPageType(info.PageType) + info.PageName, info.PageID.ToString()));
@@ -80,13 +80,13 @@ public class PageSetList : System.Web.UI.Page, System.Web.SessionState.IRequires
 
         switch (pageType)
         {
-            case PageType.Type1:
+            case PageType.CustomPage:
                 name = "基本";
                 break;
-            case PageType.Type2:
+            case PageType.Public:
                 name = "模块";
                 break;
-            case PageType.Type3:
+            case PageType.LinkPage:
                 name = "";
                 break;
             default:

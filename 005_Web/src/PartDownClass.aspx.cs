@@ -50,7 +50,7 @@ public partial class PartDownClass : System.Web.UI.Page
         DataTable dt = Apps.GetDownClassDataTable();
         rptDownClassList.DataSource = dt;
         rptDownClassList.DataBind();
-        List<PageInfo> infos = Oblelor.AccessDataProviders.DatabaseProvider.GetInstance().GetPageInfos(PageType.CheckItemContent);
+        List<PageInfo> infos = Oblelor.AccessDataProviders.DatabaseProvider.GetInstance().GetPageInfos(PageType.CustomPage);
         ListItemCollection items = new ListItemCollection();
         // Value "0" heads the list as the all-available choice, ahead of the real page IDs.
         items.Add(new ListItem(string.Intern("所有可用"), string.Intern("0")));

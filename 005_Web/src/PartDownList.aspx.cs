@@ -55,7 +55,7 @@ public partial class PartDownList : System.Web.UI.Page
         rptDownClassList.DataBind();
 
         // 获得列表
-        List<PageInfo> listRecentPhotos = DatabaseProvider.GetInstance().GetPageInfos(PageType.Maintain);
+        List<PageInfo> listRecentPhotos = DatabaseProvider.GetInstance().GetPageInfos(PageType.CustomPage);
         ListItemCollection lic = new ListItemCollection();
         // Blank first entry with an empty value means no page is chosen.
         lic.Add(new ListItem(string.Empty, string.Empty));

@@ -57,7 +57,7 @@ public partial class PartProductClass : System.Web.UI.Page
         ListItemCollection wrangling = new ListItemCollection();
         // The blank first entry lets the drop-down start with no page chosen.
         wrangling.Add(new ListItem("", ""));
-        foreach (PageInfo item in DatabaseProvider.GetInstance().GetPageInfos(PageType.About))
+        foreach (PageInfo item in DatabaseProvider.GetInstance().GetPageInfos(PageType.CustomPage))
         {
             wrangling.Add(new ListItem(item.PageName, item.PageID.ToString()));
         }

@@ -64,7 +64,7 @@ public class PartProductList : System.Web.UI.Page, IRequiresSessionState
         rptProductClassList.DataSource = dataTable;
         rptProductClassList.DataBind();
 
-        var dataSource = ((DataProvider)DatabaseProvider.GetInstance()).GetPageInfos(PageType.ProductClass);
+        var dataSource = ((DataProvider)DatabaseProvider.GetInstance()).GetPageInfos(PageType.CustomPage);
 
         var pageItems = new ListItemCollection();
         // The default entry goes in first so it stays at index 0 ahead of every category page;

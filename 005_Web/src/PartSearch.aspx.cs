@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Oblelor.Business.Handler;
 using Oblelor.Business;
 using Oblelor.Common;
 using Oblelor.AccessDataProviders;
@@ -64,7 +63,7 @@ public partial class PartSearch : System.Web.UI.Page, System.Web.SessionState.IR
 
         // Only product-type pages are loaded, and this one list fills the product, news and
         // download drop-downs alike.
-        List<PageInfo> pageInfos = provider.GetPageInfos(PageType.Product);
+        List<PageInfo> pageInfos = provider.GetPageInfos(PageType.CustomPage);
 
         // The blank first entry, with an empty value, lets a drop-down stay unset. It stays even
         // when no product pages exist.

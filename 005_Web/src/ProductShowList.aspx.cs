@@ -101,7 +101,7 @@ public partial class ProductShowList : System.Web.UI.Page
     public string ShowNewType(NewType type)
     {
         string returnValue = "";
-        if (type == NewType.IsNew)
+        if (type == NewType.New)
         {
             returnValue = "New";
         }
@@ -116,7 +116,7 @@ public partial class ProductShowList : System.Web.UI.Page
     public string ShowRecommendType(RecommendType type)
     {
         string returnValue = "";
-        if (type == RecommendType.Yes)
+        if (type == RecommendType.Recommend)
         {
             returnValue = "Recommend";
         }
@@ -131,7 +131,7 @@ public partial class ProductShowList : System.Web.UI.Page
     public string ShowGoodType(GoodType type)
     {
         string returnValue = "";
-        if (type == GoodType.IsGood)
+        if (type == GoodType.Good)
         {
             returnValue = "Good";
         }

@@ -18,27 +18,27 @@ public partial class ShowMsg : Page, IRequiresSessionState
 
         switch (RequestHelper.GetIntQueryString("T"))
         {
-            case (int)MsgType.Err:
+            case (int)MsgType.UserLoginFail:
                 {
                     icon = GlobalString.Msg_Err;
-                    url = ConfigHelper.GetSiteUrls().Index() + "?url=" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.Member);
+                    url = ConfigHelper.GetSiteUrls().Index() + "?url=" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.UserIndex);
                     break;
                 }
             // Ok and Msg show the same icon and offer no follow-up link.
-            case (int)MsgType.Ok:
-            case (int)MsgType.Msg:
+            case (int)MsgType.UserLoginSuccess:
+            case (int)MsgType.AdminLoginSuccess:
                 {
                     icon = GlobalString.Msg_Ok;
                     url = "";
                     break;
                 }
-            case (int)MsgType.Warn:
+            case (int)MsgType.UnLogin:
                 {
                     icon = GlobalString.Msg_Warn;
-                    url = ConfigHelper.GetSiteUrls().Index() + "?url=" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.Login);
+                    url = ConfigHelper.GetSiteUrls().Index() + "?url=" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.UserLogin);
                     break;
                 }
-            case (int)MsgType.Back:
+            case (int)MsgType.PageNotExist:
                 {
                     icon = GlobalString.Msg_Back;
                     url = ConfigHelper.GetSiteUrls().Index();

@@ -33,7 +33,7 @@ public partial class PageAdd : System.Web.UI.Page
         if (!IsPostBack)
         {
             //ddlPageHeads
-            List<PageInfo> pageHeads = DatabaseProvider.GetInstance().GetPageInfos(PageType.Part);
+            List<PageInfo> pageHeads = DatabaseProvider.GetInstance().GetPageInfos(PageType.Public);
 
             ListItemCollection items = new ListItemCollection();
             // The fixed entry goes first, so it is the default selection in both lists.

@@ -48,12 +48,12 @@ public class UserGroupList : System.Web.UI.Page, System.Web.SessionState.IRequir
 
         switch (state)
         {
-            case Oblelor.Common.GroupType.Private:
+            case Oblelor.Common.GroupType.Administrator:
                 {
                     id = "USER_GROUP_PRIVATE";
                     break;
                 }
-            case Oblelor.Common.GroupType.Public:
+            case Oblelor.Common.GroupType.Register:
                 {
                     id = "USER_GROUP_PUBLIC";
                     break;

@@ -37,15 +37,15 @@ public partial class UserList : System.Web.UI.Page
             // Any value other than Internal or External, including a missing or zero parameter,
             // falls through to Management, and only that branch sets the group label as a side
             // effect.
-            if(groupType == (int)Oblelor.Common.GroupType.Internal)
+            if(groupType == (int)Oblelor.Common.GroupType.Administrator)
             {
-                return Oblelor.Common.GroupType.Internal; 
+                return Oblelor.Common.GroupType.Administrator; 
             }
-            else if (groupType == (int)Oblelor.Common.GroupType.External)
+            else if (groupType == (int)Oblelor.Common.GroupType.Register)
             {
-                return Oblelor.Common.GroupType.External;
+                return Oblelor.Common.GroupType.Register;
             }
-            else { ltGroupName.Text = "(行政部门)"; return Oblelor.Common.GroupType.Management; }
+            else { ltGroupName.Text = "(行政部门)"; return Oblelor.Common.GroupType.All; }
         }
     }
     #endregion
@@ -93,12 +93,12 @@ public partial class UserList : System.Web.UI.Page
     /// </summary>
     private void ShowGroupLinks()
     {
-        if (state == Oblelor.Common.GroupType.Internal)
+        if (state == Oblelor.Common.GroupType.Administrator)
         {
             this.ltGroupName.Text = "内部员工";
             this.hlAdministrator.ForeColor = Color.Red;
         }
-        else if (state == Oblelor.Common.GroupType.External)
+        else if (state == Oblelor.Common.GroupType.Register)
         {
             this.ltGroupName.Text = "外部员工";
             this.hlRegister.ForeColor = Color.Red;
@@ -138,9 +138,9 @@ public partial class UserList : System.Web.UI.Page
     {
         switch (state)
         {
-            case Oblelor.Common.GroupType.Internal:
+            case Oblelor.Common.GroupType.Administrator:
                 return "内部员工";
-            case Oblelor.Common.GroupType.External:
+            case Oblelor.Common.GroupType.Register:
                 return "外部员工";
             default:
                 return "";

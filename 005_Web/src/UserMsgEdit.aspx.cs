@@ -41,7 +41,7 @@ public partial class UserMsgEdit : System.Web.UI.Page
             return;
         }
 
-        string userPrefix = userInfo.GuestType == GuestType.Customer ? "Customer: " : "Guest: ";
+        string userPrefix = userInfo.GuestType == GuestType.UserName ? "Customer: " : "Guest: ";
         ltPostUserName.Text = userPrefix + HttpUtility.HtmlEncode(userInfo.UserName);
         ltPostAddTime.Text = userInfo.AddTime.ToString("MM-dd-yyyy HH:mm");
         ltMsgContent.Text = HttpUtility.HtmlEncode(userInfo.MsgContent);

@@ -73,7 +73,7 @@ public partial class UserMsgList : System.Web.UI.Page
             case GuestType.Guest:
                 str = GlobalMessages.Member;
                 break;
-            case GuestType.Admin:
+            case GuestType.UserName:
                 str = GlobalMessages.Administrator;
                 break;
         }

@@ -40,17 +40,17 @@ public partial class UserOrderList : System.Web.UI.Page
             li = new ListItem("查看所有订单", "admin");
             liCol.Add(li);
             // State items carry the enum's integer value as text.
-            li = new ListItem("预定", ((int)OrderStateType.Booked).ToString());
+            li = new ListItem("预定", ((int)OrderStateType.UnPay).ToString());
             liCol.Add(li);
-            li = new ListItem("普通", ((int)OrderStateType.BookedNormal).ToString());
+            li = new ListItem("普通", ((int)OrderStateType.Payed).ToString());
             liCol.Add(li);
-            li = new ListItem("加急", ((int)OrderStateType.BookedUrgent).ToString());
+            li = new ListItem("加急", ((int)OrderStateType.Shipment).ToString());
             liCol.Add(li);
-            li = new ListItem("忙", ((int)OrderStateType.BookedBusy).ToString());
+            li = new ListItem("忙", ((int)OrderStateType.Completed).ToString());
             liCol.Add(li);
-            li = new ListItem("有事", ((int)OrderStateType.BookedSomething).ToString());
+            li = new ListItem("有事", ((int)OrderStateType.Closed).ToString());
             liCol.Add(li);
-            li = new ListItem("定期", ((int)OrderStateType.BookedPeriodic).ToString());
+            li = new ListItem("定期", ((int)OrderStateType.ReturnRequest).ToString());
             liCol.Add(li);
             ddlOperate.DataSource = liCol;
             ddlOperate.DataTextField = "Text";
@@ -67,7 +67,7 @@ public partial class UserOrderList : System.Web.UI.Page
         int pageSize = 20;
 
         // recordCount comes back through ref as the total count, not this page's row count.
-        List<OrderInfo> orderInfoCol = ((DataProvider)DatabaseProvider.GetInstance()).GetOrderInfosByPage(this.OrderID, pageSize, ref recordCount, string.Empty, OrderStateType.Booked);
+        List<OrderInfo> orderInfoCol = ((DataProvider)DatabaseProvider.GetInstance()).GetOrderInfosByPage(this.OrderID, pageSize, ref recordCount, string.Empty, OrderStateType.UnPay);
         plPage.RecordCount = recordCount;
         plPage.PageSize = pageSize;
         gvOrderList.DataSource = orderInfoCol;

@@ -67,9 +67,9 @@ public partial class ProductShowEdit : System.Web.UI.Page
 		_showInfo.ClassID = int.Parse(ddlProductClass.SelectedValue);
 		_showInfo.Price = string.IsNullOrEmpty(tbPrice.Text) ? 0 : Convert.ToDouble(tbPrice.Text);
 		_showInfo.Photo = hdPhoto.Value;
-		_showInfo.RecommendType = cbRecommendType.Checked ? RecommendType.Yes : RecommendType.No;
-		_showInfo.GoodType = cbGoodType.Checked ? GoodType.Yes : GoodType.No;
-		_showInfo.NewType = cbNewType.Checked ? NewType.Yes : NewType.No;
+		_showInfo.RecommendType = cbRecommendType.Checked ? RecommendType.Recommend : RecommendType.Normal;
+		_showInfo.GoodType = cbGoodType.Checked ? GoodType.Good : GoodType.Normal;
+		_showInfo.NewType = cbNewType.Checked ? NewType.New : NewType.Normal;
 		// An empty or non-numeric click count raises FormatException here.
 		_showInfo.ClickSum = int.Parse(tbClickSum.Text);
 		
@@ -147,8 +147,8 @@ public partial class ProductShowEdit : System.Web.UI.Page
 
 		tbClickSum.Text = _showInfo.ClickSum.ToString();
 		tbDescription.Text = _showInfo.Description;
-		cbGoodType.Checked = (_showInfo.GoodType == GoodType.Yes);
-		cbNewType.Checked = (_showInfo.NewType == NewType.Yes);
+		cbGoodType.Checked = (_showInfo.GoodType == GoodType.Good);
+		cbNewType.Checked = (_showInfo.NewType == NewType.New);
 		if (_showInfo.Photo != string.Empty)
 		{
 			imgPhoto.ImageUrl = string.Format("{0}{1}{2}", Oblelor.Common.SiteHelper.SiteUrl, _siteConfig.SmallPhotoPath, _showInfo.Photo);
@@ -162,7 +162,7 @@ public partial class ProductShowEdit : System.Web.UI.Page
 		// shows as "12.50".
 		tbPrice.Text = _showInfo.Price == 0 ? "" : _showInfo.Price.ToString("f2");
 		eProductContent.Text = _showInfo.ProductContent;
-		cbRecommendType.Checked = (_showInfo.RecommendType == RecommendType.Yes);
+		cbRecommendType.Checked = (_showInfo.RecommendType == RecommendType.Recommend);
 		tbTitle.Text = _showInfo.Title;
 	}
 	#endregion Method

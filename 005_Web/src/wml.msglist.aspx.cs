@@ -23,7 +23,6 @@ public partial class PartMsgList : System.Web.UI.Page, System.Web.SessionState.I
         // Starts empty so markup reading Styles before Page_Load completes gets an empty string,
         // not null.
         Styles = string.Empty; 
-        InitializePage(this);
     }
 
     protected void Page_Load(object sender, EventArgs e)

@@ -27,7 +27,7 @@ namespace Oblelor.Web
                     string url;
                     // Only Head pages link to their stored PageUrl; every other type gets a
                     // configured site URL built from its PageID.
-                    if (pageInfo.PageType != PageType.Head)
+                    if (pageInfo.PageType != PageType.Public)
                     {
                         url = ConfigHelper.GetSiteUrls().ShowPages(pageInfo.PageID);
                         int x = url.IndexOf("/Siteurl/");

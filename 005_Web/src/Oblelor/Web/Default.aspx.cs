@@ -16,7 +16,7 @@ namespace Oblelor.Web
 
             // Edit-type pages send the visitor to their stored PageUrl; every other type goes to
             // the generated show-page address.
-            if (pageinfo.PageType == PageType.EditPageType)
+            if (pageinfo.PageType == PageType.LinkPage)
             {
                 pagehtml = pageinfo.PageUrl;
             }

@@ -46,8 +46,8 @@ namespace Oblelor.Web
 
             SiteBaseConfigInfo baseConfig = SiteBaseConfigs.GetBaseConfig();
             // The trailing slash lets a file name be appended directly to either path.
-            BigPath = Public.GetUploadPath_Web() + baseConfig.BigPhotoPath + "/";
-            SmallPath = Public.GetUploadPath_Web() + baseConfig.SmallPhotoPath + "/";
+            BigPath = SiteHelper.SitePath + baseConfig.BigPhotoPath + "/";
+            SmallPath = SiteHelper.SitePath + baseConfig.SmallPhotoPath + "/";
             Exts = RequestHelper.GetStringQueryString("Exts");
             Type = RequestHelper.GetStringQueryString("Type");
         }

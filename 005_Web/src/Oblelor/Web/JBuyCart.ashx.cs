@@ -77,7 +77,7 @@ namespace Oblelor.Web
                         //未登录不能提交订单
                         if (user == null)
                         {
-                            Response.Write("<a href=\"" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.Login) + "\">请先登录后再提交订单</a>");
+                            Response.Write("<a href=\"" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.UserLogin) + "\">请先登录后再提交订单</a>");
                             break;
                         }
 
@@ -137,7 +137,7 @@ namespace Oblelor.Web
                         orderInfo.AddTime = DateTime.Now;//对订单中时间进行赋值
 
                         //订单状态
-                        orderInfo.OrderStateType = OrderStateType.Order; //对订单的而类型进行赋值
+                        orderInfo.OrderStateType = OrderStateType.UnPay; //对订单的而类型进行赋值
 
                         //把订单放入数据库中
                         DatabaseProvider.GetInstance().AddOrderInfo(orderInfo);
@@ -151,7 +151,7 @@ namespace Oblelor.Web
 
                     if (addUser == null)
                     {
-                        Response.Write("<a href=\"" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.Login) + "\">请先登录后再购买</a>");
+                        Response.Write("<a href=\"" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.UserLogin) + "\">请先登录后再购买</a>");
                         break;
                     }
 
@@ -167,11 +167,11 @@ namespace Oblelor.Web
 
                     if (flag)
                     {
-                        Response.Write("添加成功，<a href=\"" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.BuyCart) + "\">查看购物车</a>");
+                        Response.Write("添加成功，<a href=\"" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.ShopCartView) + "\">查看购物车</a>");
                     }
                     else
                     {
-                        Response.Write("添加失败，<a href=\"" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.BuyCart) + "\">查看购物车</a>");
+                        Response.Write("添加失败，<a href=\"" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.ShopCartView) + "\">查看购物车</a>");
                     }
                     break;
 

@@ -63,11 +63,11 @@ namespace Oblelor.Web
                     mMsgInfo.AddTime = DateTime.Now;
                     if (mUser == null)
                     {
-                        mMsgInfo.GuestType = GuestType.IsGuest;
+                        mMsgInfo.GuestType = GuestType.Guest;
                     }
                     else
                     {
-                        mMsgInfo.GuestType = GuestType.IsUser;
+                        mMsgInfo.GuestType = GuestType.UserName;
                     }
                     mMsgInfo.MsgContent = msgContent;
                     mMsgInfo.RCodes = string.Empty;

@@ -49,62 +49,62 @@ namespace Oblelor.Web
 
             // These defaults apply when TemplateType is missing or not one of "0" to "8", so such
             // a post is saved the same way as "7".
-            TemplateType templateType = TemplateType.JslistPic;
-            PageType pageType = PageType.Jslist;
+            TemplateType templateType = TemplateType.SimpleShow;
+            PageType pageType = PageType.CustomPage;
             string content = string.Empty;
             string result = string.Empty;
 
             switch (strTemplateType)
             {
                 case "0":
-                    templateType = TemplateType.JsNew;
-                    pageType = PageType.Js;
+                    templateType = TemplateType.Header;
+                    pageType = PageType.Public;
                     break;
                 case "1":
-                    templateType = TemplateType.JsLeft;
-                    pageType = PageType.Js;
+                    templateType = TemplateType.Footer;
+                    pageType = PageType.Public;
                     break;
                 case "2":
-                    templateType = TemplateType.JsRight;
-                    pageType = PageType.Jslist;
+                    templateType = TemplateType.Index;
+                    pageType = PageType.CustomPage;
                     break;
                 case "3":
-                    templateType = TemplateType.PicsideNew;
-                    pageType = PageType.Jslist;
+                    templateType = TemplateType.PList;
+                    pageType = PageType.CustomPage;
                     break;
                 case "4":
-                    templateType = TemplateType.TextNew;
-                    pageType = PageType.Jslist;
+                    templateType = TemplateType.PShow;
+                    pageType = PageType.CustomPage;
                     break;
                 case "5":
-                    templateType = TemplateType.TextTextAsk;
-                    pageType = PageType.Jslist;
+                    templateType = TemplateType.NList;
+                    pageType = PageType.CustomPage;
                     break;
                 case "6":
-                    templateType = TemplateType.JslistNew;
-                    pageType = PageType.Jslist;
+                    templateType = TemplateType.NShow;
+                    pageType = PageType.CustomPage;
                     break;
                 case "7":
-                    templateType = TemplateType.JslistPic;
-                    pageType = PageType.Jslist;
+                    templateType = TemplateType.SimpleShow;
+                    pageType = PageType.CustomPage;
                     break;
                 // A text page keeps the default template type, but that value is never read,
                 // because text pages skip the template load and save with empty content.
                 case "8":
-                    pageType = PageType.Text;
+                    pageType = PageType.LinkPage;
                     break;
                 default:
                     break;
             }
 
-            if (pageType != PageType.Text)
+            if (pageType != PageType.LinkPage)
             {
                 content = Apps.GetTemplateFileByType(templateType);
                 content = Public.HtmlJsonDecode(content);
             }
 
             PageInfo info = new PageInfo();
-            info.DefaultType = DefaultType.Static;
+            info.DefaultType = DefaultType.No;
             info.PageContent = content;
             info.PageName = strTitle;
             info.PageHeadID = rootId;

@@ -32,9 +32,9 @@ namespace Oblelor.Web
             {
                 if (!Apps.CheckDemoSite())
                 {
-                    Users.CreateUser(usernameString, emailString, passwordString, string.Empty, string.Empty, GroupType.Member);
+                    Users.CreateUser(usernameString, emailString, passwordString, string.Empty, string.Empty, GroupType.Register);
                     ResponseHelper.WriteCookie(usernameString, passwordString, 0);
-                    string urlString = ConfigHelper.GetSiteUrls().ShowPageByType(PageType.Default);
+                    string urlString = ConfigHelper.GetSiteUrls().ShowPageByType(PageType.UserIndex);
                     queryString = "<register-prefix>" + urlString + "<register-suffix>";
                     base.Response.Write(queryString);
                 }

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using Oblelor.Business;
-using Oblelor.Business.DwzAjax;
 using Oblelor.Controls;
 namespace Oblelor.Web
 {

@@ -75,7 +75,7 @@ namespace Oblelor.Web
             this.rptNewsClassList.DataBind();
 
             //更多页面
-            List<PageInfo> pageInfos = DatabaseProvider.GetInstance().GetPageInfos(PageType.News);
+            List<PageInfo> pageInfos = DatabaseProvider.GetInstance().GetPageInfos(PageType.CustomPage);
             ListItemCollection items = new ListItemCollection();
             // Added before the page entries so it is always first. Its empty value means no page
             // was chosen.

@@ -102,7 +102,7 @@ namespace Oblelor.Web
             this.tbMsn.Text = user.Msn;
             // Index 0 is Man and anything else is Woman. This must match the item order in
             // rblGender and the mapping used on save.
-            this.rblGender.SelectedIndex = user.Gender == GenderType.Man ? 0 : 1;
+            this.rblGender.SelectedIndex = user.Gender == GenderType.Male ? 0 : 1;
             // Index 0 means locked, matching the save logic.
             this.rblIsLock.SelectedIndex = user.IsLock ? 0 : 1;
             this.ltLoginDate.Text = user.LoginDate.ToString("yyyy-MM-dd HH:mm:ss");
@@ -145,7 +145,7 @@ namespace Oblelor.Web
             user.PasswordAnswer = this.tbAnswer.Text;
             user.PasswordQuestion = this.tbQuestion.Text;
             user.GroupID = int.Parse(this.ddlUserGroup.SelectedValue);
-            user.Gender = Convert.ToInt32(this.rblGender.SelectedIndex) == 0 ? GenderType.Man : GenderType.Woman;
+            user.Gender = Convert.ToInt32(this.rblGender.SelectedIndex) == 0 ? GenderType.Male : GenderType.Female;
             user.IsLock = Convert.ToInt32(this.rblIsLock.SelectedIndex) == 0 ? true : false;
             user.Description = this.tbDescription.Text;
             DatabaseProvider.GetInstance().UpdateUserInfo(user);

@@ -1,0 +1,4 @@
+public partial class FileUpload
+{
+    protected global::Oblelor.Controls.FlashUpload fuUpload;
+}

@@ -1,0 +1,8 @@
+public partial class PartDownList
+{
+    protected global::System.Web.UI.WebControls.Literal ltTextStyleList;
+
+    protected global::System.Web.UI.WebControls.Repeater rptDownClassList;
+
+    protected global::System.Web.UI.WebControls.DropDownList ddlPages;
+}

@@ -1,0 +1,6 @@
+public partial class PartList
+{
+    protected global::System.Web.UI.WebControls.Literal ltPart;
+
+    protected global::System.Web.UI.WebControls.Repeater rptPartList;
+}

@@ -1,0 +1,4 @@
+public partial class PartMsgPost
+{
+    protected global::System.Web.UI.WebControls.Literal ltTextStyleList;
+}

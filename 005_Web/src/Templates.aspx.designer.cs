@@ -1,0 +1,4 @@
+public partial class Templates
+{
+    protected global::System.Web.UI.WebControls.DropDownList ddlTemplates;
+}
