@@ -84,7 +84,7 @@ public partial class NewsShowList : System.Web.UI.Page
         int nodeId = 0;
         // nodeId goes in as 0 and its value after the call by ref becomes the pager's record
         // count.
-        gvNewsShowList.DataSource = DatabaseProvider.GetInstance().GetNewsShowInfosByPage(CurrentPage, pageSize, out nodeId, ParId, RecommendType.All, string.Empty);
+        gvNewsShowList.DataSource = DatabaseProvider.GetInstance().GetNewsShowInfosByPage(CurrentPage, pageSize, ref nodeId, ParId, RecommendType.All, string.Empty);
         gvNewsShowList.DataBind();
 
         plPage.RecordCount = nodeId;
