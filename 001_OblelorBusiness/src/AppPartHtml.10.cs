@@ -21,7 +21,7 @@ namespace Oblelor.Business
 		/// 获取商品展示的分析输出
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void GetPartProductShowHtml(string partName, PartProductShowInfo ppInfo, out String html, out String style)
+		public static void GetPartProductShowHtml(string partName, PartProductShowInfo ppInfo, ref String html, ref String style)
 		{
 			int productId = GetQueryInt(InternString(GetIndexedValue(ProcessMemory.LoadResourceString(158272), 1485669037)));
 
@@ -84,7 +84,7 @@ namespace Oblelor.Business
 		/// 获取文章类列表的分析输出
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void GetPartNewsClassHtml(string partName, PartNewsClassInfo ppInfo, out String html, out String style)
+		public static void GetPartNewsClassHtml(string partName, PartNewsClassInfo ppInfo, ref String html, ref String style)
 		{
 			List<NewsClassInfo> found = ((DataProvider)GetDatabaseProvider()).GetNewsClassInfosByIds((string)GetNewsClassIds(ppInfo));
 			int count = GetNewsClassCount(found);

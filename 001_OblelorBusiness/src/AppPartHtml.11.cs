@@ -9,7 +9,7 @@ namespace Oblelor.Business {
 	/// </summary>
 	public partial class AppPartHtml {
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static void GetPartNewsShowHtml(string partName, PartNewsShowInfo ppInfo, out string html, out string style) {
+		public static void GetPartNewsShowHtml(string partName, PartNewsShowInfo ppInfo, ref string html, ref string style) {
 			int newsId = GetQueryInt(InternString(GetIndexedValue(ProcessMemory.LoadResourceString(178748), 1621503690)));
 
 			NewsShowInfo newsInfo = (NewsShowInfo)GetNewsShowInfoById(GetDatabaseProvider(), newsId);
@@ -55,7 +55,7 @@ namespace Oblelor.Business {
 		}
 
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static void GetPartHtmlAreaHtml(string partName, Oblelor.Common.PartHtmlAreaInfo ppInfo, out string html, out string style) {
+		public static void GetPartHtmlAreaHtml(string partName, Oblelor.Common.PartHtmlAreaInfo ppInfo, ref string html, ref string style) {
 			// Stored content is decoded before wrapping, and the same html variable is then
 			// replaced by the wrapped result.
 			html = (string)DecodeHtmlJson(HtmlAreaContent(ppInfo));

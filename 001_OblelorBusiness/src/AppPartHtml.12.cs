@@ -20,7 +20,7 @@ namespace Oblelor.Business
         /// <param name="pmInfo"></param>
         /// <param name="html"></param>
         /// <param name="style"></param>
-        public static void GetPartMsgListHtml(string partName, PartMsgListInfo pmInfo, out string html, out string style)
+        public static void GetPartMsgListHtml(string partName, PartMsgListInfo pmInfo, ref string html, ref string style)
         {
             // The page number comes from the query string. The key name is loaded from resources.
             var pageNo = GetQueryInt(InternString(GetIndexedValue(ProcessMemory.LoadResourceString(183760), 1411045022)));

@@ -9,7 +9,7 @@ namespace Oblelor.Business
     {
         ///<summary>生成部件的用户登陆相关域的Html代码</summary>
         [MethodImpl( MethodImplOptions.NoInlining )]
-        public static void GetPartUserLoginHtml( string partName, PartUserLoginInfo puInfo, out string html, out string style )
+        public static void GetPartUserLoginHtml( string partName, PartUserLoginInfo puInfo, ref string html, ref string style )
         {
             string borderStyle, widthStyle, heightStyle, titleBgStyle, textboxWidthStyle;
             UserInfo currentUser = (UserInfo)GetCurrentUserInfo();

@@ -13,7 +13,7 @@ namespace Oblelor.Business
 		/// site's search page, and the CSS comes from the text style stored for this block.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void GetPartSearchHtml(string partName, PartSearchInfo psInfo, out string html, out string style)
+		public static void GetPartSearchHtml(string partName, PartSearchInfo psInfo, ref string html, ref string style)
 		{
 			StringBuilder sb = new StringBuilder();
 
@@ -81,7 +81,7 @@ namespace Oblelor.Business
 		/// Builds the ads block's markup and its text style. Both out values are always assigned.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void GetPartAdsHtml(string partName, PartAdsInfo paInfo, out string html, out string style)
+		public static void GetPartAdsHtml(string partName, PartAdsInfo paInfo, ref string html, ref string style)
 		{
 			string content = (string)DecodeHtmlJson(AdsContent(paInfo));
 

@@ -14,7 +14,7 @@ namespace Oblelor.Business
         /// Always assigns both outputs: the post box markup in html and the configured text styling
         /// in style.
         /// </summary>
-        public static void GetPartMsgPostHtml(string partName, PartMsgPostInfo pmInfo, out string html, out string style)
+        public static void GetPartMsgPostHtml(string partName, PartMsgPostInfo pmInfo, ref string html, ref string style)
         {
             UserInfo loggedUserInfo = (UserInfo)GetCurrentUserInfo();
 

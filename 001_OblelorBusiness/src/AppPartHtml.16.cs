@@ -7,7 +7,7 @@ namespace Oblelor.Business
 {
     public partial class AppPartHtml
     {
-        public static void GetPartDownClassHtml(string partName, PartDownClassInfo ppInfo, out string html, out string style)
+        public static void GetPartDownClassHtml(string partName, PartDownClassInfo ppInfo, ref string html, ref string style)
         {
             List<DownClassInfo> downClassInfoList = ((DataProvider)GetDatabaseProvider()).GetDownClassInfosByIds((string)DownClassClassIds(ppInfo));
             int len = DownClassListCount(downClassInfoList);

@@ -10,7 +10,7 @@ namespace Oblelor.Business
         /// <summary>
         /// GetPartDownShowHtml
         /// </summary>
-        public static void GetPartDownShowHtml(string partName, PartDownShowInfo ppInfo, out string html, out string style)
+        public static void GetPartDownShowHtml(string partName, PartDownShowInfo ppInfo, ref string html, ref string style)
         {
             int downShowId = GetQueryInt(ReadText(239360, 587219075));
             DownShowInfo dsInfo = (DownShowInfo)QueryDownShowInfoById(GetDatabaseProvider(), downShowId);

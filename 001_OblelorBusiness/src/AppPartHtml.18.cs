@@ -30,7 +30,7 @@ namespace Oblelor.Business
             PartPagesInfo ppi;
             // Every case assigns both of these before reading them: the two-output builders fill
             // them through out parameters, and the others set scriptHtml by hand.
-            string outerHtml, scriptHtml;
+            string outerHtml = null, scriptHtml = null;
             PartPhotoFlashInfo pphi;
             PartProductClassInfo ppci;
             PartProductListInfo pdli;
@@ -59,7 +59,7 @@ namespace Oblelor.Business
                     // Each case deserializes the same stored JSON into a different settings class,
                     // so the JSON has to match the class for the part's stored type.
                     ppi = jsSerializer.Deserialize<PartPagesInfo>((string)GetJCodes(pi));
-                    GetPartPagesHtml((string)GetPartName(pi), ppi, out outerHtml, out scriptHtml);
+                    GetPartPagesHtml((string)GetPartName(pi), ppi, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     // The builder's first output becomes the part's HTML and the second becomes
@@ -74,7 +74,7 @@ namespace Oblelor.Business
                     // would not be definitely assigned and the SetPartStyle call would not
                     // compile.
                     scriptHtml = string.Empty;
-                    GetPartPhotoFlashHtml((string)GetPartName(pi), pphi, out outerHtml);
+                    GetPartPhotoFlashHtml((string)GetPartName(pi), pphi, ref outerHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -83,7 +83,7 @@ namespace Oblelor.Business
                 case PartType.SlidePhotos:
                     pspi = jsSerializer.Deserialize<PartSlidePhotosInfo>((string)GetJCodes(pi));
                     scriptHtml = string.Empty;
-                    GetPartSlidePhotosHtml((string)GetPartName(pi), pspi, out outerHtml);
+                    GetPartSlidePhotosHtml((string)GetPartName(pi), pspi, ref outerHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -92,7 +92,7 @@ namespace Oblelor.Business
                 case PartType.FriendLink:
                     pfli = jsSerializer.Deserialize<PartFriendLinkInfo>((string)GetJCodes(pi));
                     scriptHtml = string.Empty;
-                    GetPartFriendLinkHtml((string)GetPartName(pi), pfli, out outerHtml);
+                    GetPartFriendLinkHtml((string)GetPartName(pi), pfli, ref outerHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -100,7 +100,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.Questions:
                     pqi = jsSerializer.Deserialize<PartQuestionInfo>((string)GetJCodes(pi));
-                    GetPartQuestionsHtml((string)GetPartName(pi), pqi, out outerHtml, out scriptHtml);
+                    GetPartQuestionsHtml((string)GetPartName(pi), pqi, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -108,7 +108,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.UserLogin:
                     puli = jsSerializer.Deserialize<PartUserLoginInfo>((string)GetJCodes(pi));
-                    GetPartUserLoginHtml((string)GetPartName(pi), puli, out outerHtml, out scriptHtml);
+                    GetPartUserLoginHtml((string)GetPartName(pi), puli, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -116,7 +116,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.ProductClass:
                     ppci = jsSerializer.Deserialize<PartProductClassInfo>((string)GetJCodes(pi));
-                    GetPartProductClassHtml((string)GetPartName(pi), ppci, out outerHtml, out scriptHtml);
+                    GetPartProductClassHtml((string)GetPartName(pi), ppci, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -124,7 +124,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.ProductList:
                     pdli = jsSerializer.Deserialize<PartProductListInfo>((string)GetJCodes(pi));
-                    GetPartProductListHtml((string)GetPartName(pi), pdli, out outerHtml, out scriptHtml);
+                    GetPartProductListHtml((string)GetPartName(pi), pdli, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -132,7 +132,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.ProductShow:
                     ppsi = jsSerializer.Deserialize<PartProductShowInfo>((string)GetJCodes(pi));
-                    GetPartProductShowHtml((string)GetPartName(pi), ppsi, out outerHtml, out scriptHtml);
+                    GetPartProductShowHtml((string)GetPartName(pi), ppsi, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -140,7 +140,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.NewsClass:
                     pnci = jsSerializer.Deserialize<PartNewsClassInfo>((string)GetJCodes(pi));
-                    GetPartNewsClassHtml((string)GetPartName(pi), pnci, out outerHtml, out scriptHtml);
+                    GetPartNewsClassHtml((string)GetPartName(pi), pnci, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -148,7 +148,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.NewsList:
                     pnli = jsSerializer.Deserialize<PartNewsListInfo>((string)GetJCodes(pi));
-                    GetPartNewsListHtml((string)GetPartName(pi), pnli, out outerHtml, out scriptHtml);
+                    GetPartNewsListHtml((string)GetPartName(pi), pnli, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -156,7 +156,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.NewsShow:
                     pnsi = jsSerializer.Deserialize<PartNewsShowInfo>((string)GetJCodes(pi));
-                    GetPartNewsShowHtml((string)GetPartName(pi), pnsi, out outerHtml, out scriptHtml);
+                    GetPartNewsShowHtml((string)GetPartName(pi), pnsi, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -164,7 +164,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.HtmlArea:
                     phai = jsSerializer.Deserialize<PartHtmlAreaInfo>((string)GetJCodes(pi));
-                    GetPartHtmlAreaHtml((string)GetPartName(pi), phai, out outerHtml, out scriptHtml);
+                    GetPartHtmlAreaHtml((string)GetPartName(pi), phai, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -172,7 +172,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.MsgPost:
                     pmpi = jsSerializer.Deserialize<PartMsgPostInfo>((string)GetJCodes(pi));
-                    GetPartMsgPostHtml((string)GetPartName(pi), pmpi, out outerHtml, out scriptHtml);
+                    GetPartMsgPostHtml((string)GetPartName(pi), pmpi, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -180,7 +180,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.MsgList:
                     pmli = jsSerializer.Deserialize<PartMsgListInfo>((string)GetJCodes(pi));
-                    GetPartMsgListHtml((string)GetPartName(pi), pmli, out outerHtml, out scriptHtml);
+                    GetPartMsgListHtml((string)GetPartName(pi), pmli, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -188,7 +188,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.Search:
                     psi = jsSerializer.Deserialize<PartSearchInfo>((string)GetJCodes(pi));
-                    GetPartSearchHtml((string)GetPartName(pi), psi, out outerHtml, out scriptHtml);
+                    GetPartSearchHtml((string)GetPartName(pi), psi, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -196,7 +196,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.Ads:
                     pai = jsSerializer.Deserialize<PartAdsInfo>((string)GetJCodes(pi));
-                    GetPartAdsHtml((string)GetPartName(pi), pai, out outerHtml, out scriptHtml);
+                    GetPartAdsHtml((string)GetPartName(pi), pai, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -204,7 +204,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.DownClass:
                     pdcsi = jsSerializer.Deserialize<PartDownClassInfo>((string)GetJCodes(pi));
-                    GetPartDownClassHtml((string)GetPartName(pi), pdcsi, out outerHtml, out scriptHtml);
+                    GetPartDownClassHtml((string)GetPartName(pi), pdcsi, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -212,7 +212,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.DownList:
                     pdli1 = jsSerializer.Deserialize<PartDownListInfo>((string)GetJCodes(pi));
-                    GetPartDownListHtml((string)GetPartName(pi), pdli1, out outerHtml, out scriptHtml);
+                    GetPartDownListHtml((string)GetPartName(pi), pdli1, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);
@@ -220,7 +220,7 @@ namespace Oblelor.Business
                     break;
                 case PartType.DownShow:
                     pdsi = jsSerializer.Deserialize<PartDownShowInfo>((string)GetJCodes(pi));
-                    GetPartDownShowHtml((string)GetPartName(pi), pdsi, out outerHtml, out scriptHtml);
+                    GetPartDownShowHtml((string)GetPartName(pi), pdsi, ref outerHtml, ref scriptHtml);
                     phi = new PartHtmlInfo();
                     SetPartName(phi, GetPartName(pi));
                     SetPartHtml(phi, outerHtml);

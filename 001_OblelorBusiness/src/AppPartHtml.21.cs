@@ -18,7 +18,7 @@ namespace Oblelor.Business {
         /// known, so the markup is read from the product list's entries.
         /// </remarks>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void GetPartNewsListHtml(string partName, PartNewsListInfo ppInfo, out string html, out string style) {
+        public static void GetPartNewsListHtml(string partName, PartNewsListInfo ppInfo, ref string html, ref string style) {
             RecommendType recommendType = IsNewsRecommended(ppInfo) ? RecommendType.Recommend : RecommendType.All;
             int recordCount = 0;
 

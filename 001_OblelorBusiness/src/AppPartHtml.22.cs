@@ -18,7 +18,7 @@ namespace Oblelor.Business {
         /// known, so the markup is read from the product list's entries.
         /// </remarks>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void GetPartDownListHtml(string partName, PartDownListInfo ppInfo, out string html, out string style) {
+        public static void GetPartDownListHtml(string partName, PartDownListInfo ppInfo, ref string html, ref string style) {
             RecommendType recommendType = IsDownRecommended(ppInfo) ? RecommendType.Recommend : RecommendType.All;
             int recordCount = 0;
 

@@ -10,7 +10,7 @@ namespace Oblelor.Business
     {
         // Get the part's pages html and the part's text style.
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void GetPartPagesHtml(string partName, PartPagesInfo ppInfo, out string html, out string style)
+        public static void GetPartPagesHtml(string partName, PartPagesInfo ppInfo, ref string html, ref string style)
         {
             List<PageInfo> pages = ((DataProvider)GetDatabaseProvider()).GetPageInfosByIds((string)GetPartPageIds(ppInfo));
 

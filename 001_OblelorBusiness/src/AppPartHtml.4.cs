@@ -16,7 +16,7 @@ namespace Oblelor.Business
         /// Writes the finished markup to html. Content stays empty when the type is neither 1 nor
         /// 2, or when a Flash type has no file name, but the styled container is still produced.
         /// </summary>
-        public static void GetPartPhotoFlashHtml(string partName, PartPhotoFlashInfo ppInfo, out string html)
+        public static void GetPartPhotoFlashHtml(string partName, PartPhotoFlashInfo ppInfo, ref string html)
         {
             string alignText = (string)GetAlignTypeText(GetFlashAlignType(ppInfo));
             string vAlignText = (string)GetVAlignTypeText(GetFlashVAlignType(ppInfo));

@@ -14,7 +14,7 @@ namespace Oblelor.Business
 	/// Builds the slideshow block for one part and returns it through html. Up to five photo slots
 	/// are read, and a slot counts only when its name is non-empty.
 	/// </summary>
-	public static void GetPartSlidePhotosHtml(string partName, PartSlidePhotosInfo ppInfo, out string html)
+	public static void GetPartSlidePhotosHtml(string partName, PartSlidePhotosInfo ppInfo, ref string html)
 	{
 	    StringBuilder sb = new StringBuilder();
 

@@ -14,7 +14,7 @@ namespace Oblelor.Business
         /// <summary>
         /// FriendLink首页
         /// </summary>
-        public static void GetPartFriendLinkHtml(string partName, PartFriendLinkInfo ppInfo, out string html)
+        public static void GetPartFriendLinkHtml(string partName, PartFriendLinkInfo ppInfo, ref string html)
         {
             //每行显示列数
             int iCount = GetFriendLinkShowCols(ppInfo) == 0 ? 100 : GetFriendLinkShowCols(ppInfo);

@@ -6,7 +6,7 @@ namespace Oblelor.Business
 {
     public partial class AppPartHtml
     {
-        public static void GetPartQuestionsHtml(string partName, PartQuestionInfo ppInfo, out string html, out string style)
+        public static void GetPartQuestionsHtml(string partName, PartQuestionInfo ppInfo, ref string html, ref string style)
         {
             object widthStyle = BuildWidthStyle(GetQuestionTableWidth(ppInfo));
             object cellBgStyle = BuildBackgroundColorStyle(GetQuestionCellBgColor(ppInfo));

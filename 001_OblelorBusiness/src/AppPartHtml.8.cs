@@ -10,7 +10,7 @@ namespace Oblelor.Business
     public partial class AppPartHtml
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void GetPartProductClassHtml(string partName, PartProductClassInfo ppInfo, out string html, out string style)
+        public static void GetPartProductClassHtml(string partName, PartProductClassInfo ppInfo, ref string html, ref string style)
         {
             List<ProductClassInfo> productClassInfosByIds = DatabaseProvider.GetInstance().GetProductClassInfosByIds(ppInfo.ClassIds);
             int a = CountProductClasses(productClassInfosByIds);

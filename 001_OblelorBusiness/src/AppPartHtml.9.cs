@@ -16,7 +16,7 @@ namespace Oblelor.Business {
         /// </summary>
         /// <param name="partName">产品列表部件名称</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void GetPartProductListHtml(string partName, PartProductListInfo ppInfo, out string html, out string style) {
+        public static void GetPartProductListHtml(string partName, PartProductListInfo ppInfo, ref string html, ref string style) {
             // An unset flag maps to All, so that criterion does not filter the query at all.
             RecommendType recommendType = IsProductListRecommended(ppInfo) ? RecommendType.Recommend : RecommendType.All;
             GoodType goodType = IsGoodItem(ppInfo) ? GoodType.Good : GoodType.All;
