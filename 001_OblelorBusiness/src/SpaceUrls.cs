@@ -11,7 +11,7 @@ namespace Oblelor.Business
 	/// </summary>
 	public class SpaceUrls
 	{
-		private string _filePath = SiteHelper.MapPath("~/restore/url-rewrite.xml");
+		private string _filePath = System.Web.HttpContext.Current.Server.MapPath("~/restore/url-rewrite.xml");
 		private ArrayList _urls;
 		private NameValueCollection _paths;
 
