@@ -55,8 +55,20 @@ namespace Oblelor.Tests
             return request.Answer;
         }
 
-        /// <summary>Runs code inside the site's domain (to reach its data provider).</summary>
-        public object Run(Func<object> code) { return code(); }
+        static bool started;
+
+        /// <summary>Runs code inside the site's domain (to reach its data provider and settings): in a started
+        /// application (a first request runs its start-up) and in the context of a request to the site root.</summary>
+        public object Run(Func<object> code)
+        {
+            if (!started) { Request("/favicon.ico"); started = true; }
+            HttpContext.Current = new HttpContext(new SimpleWorkerRequest("", "", new StringWriter()));
+            try { return code(); }
+            finally { HttpContext.Current = null; }
+        }
+
+        /// <summary>The same, with an argument for the code.</summary>
+        public object Run(Func<object, object> code, object arg) { return Run(() => code(arg)); }
     }
 
     [Serializable]
@@ -70,7 +82,7 @@ namespace Oblelor.Tests
 
     class Request : SimpleWorkerRequest
     {
-        readonly string method, contentType, cookies;
+        readonly string path, method, contentType, cookies;
         readonly byte[] body;
         readonly MemoryStream output = new MemoryStream();
         public readonly Answer Answer = new Answer();
@@ -79,8 +91,15 @@ namespace Oblelor.Tests
         public Request(string path, string query, string method, string contentType, byte[] body, string cookies)
             : base(path.TrimStart('/'), query, new StringWriter())
         {
-            this.method = method; this.contentType = contentType; this.body = body; this.cookies = cookies;
+            this.path = "/" + path.TrimStart('/'); this.method = method; this.contentType = contentType; this.body = body; this.cookies = cookies;
         }
+
+        // SimpleWorkerRequest takes a page's first folder for the page and the rest for path info; a page in a folder
+        // (admin/...) keeps its whole path here.
+        public override string GetUriPath() { return path; }
+        public override string GetFilePath() { return path; }
+        public override string GetPathInfo() { return ""; }
+        public override string GetFilePathTranslated() { return Path.Combine(GetAppPathTranslated(), path.Substring(1).Replace('/', Path.DirectorySeparatorChar)); }
 
         public override string GetHttpVerbName() { return method; }
         public override string GetKnownRequestHeader(int index)
