@@ -24,7 +24,7 @@ namespace Oblelor.Business {
             }
             #endregion
             #region 头部、底部
-            // Normal pages get no header or footer. For other types, a header or footer id with no
+            // Public pages get no header or footer. For other types, a header or footer id with no
             // stored page adds nothing.
             if (_pageInfo.PageType != Common.PageType.Public) {
                 Common.PageInfo _headPageInfo = (Common.PageInfo)DatabaseProvider.GetInstance().GetPageInfoByID(_pageInfo.PageHeadID);

@@ -78,7 +78,7 @@ namespace Oblelor.Business
 		}
 
 		/// <summary>
-		/// Builds the ads block's markup and its text style. Both out values are always assigned.
+		/// Builds the ads block's markup and its text style. Both ref values are always assigned.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void GetPartAdsHtml(string partName, PartAdsInfo paInfo, ref string html, ref string style)

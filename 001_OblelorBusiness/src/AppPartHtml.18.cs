@@ -28,8 +28,8 @@ namespace Oblelor.Business
             }
 
             PartPagesInfo ppi;
-            // Every case assigns both of these before reading them: the two-output builders fill
-            // them through out parameters, and the others set scriptHtml by hand.
+            // Every case fills both of these before reading them: the two-output builders fill
+            // them through ref parameters, and the others set scriptHtml by hand.
             string outerHtml = null, scriptHtml = null;
             PartPhotoFlashInfo pphi;
             PartProductClassInfo ppci;
@@ -70,9 +70,7 @@ namespace Oblelor.Business
                 case PartType.PhotoFlash:
                     pphi = jsSerializer.Deserialize<PartPhotoFlashInfo>((string)GetJCodes(pi));
                     // The photo-flash, slide-photo and friend-link builders give only markup, so
-                    // the style is set to an empty string. Without this assignment scriptHtml
-                    // would not be definitely assigned and the SetPartStyle call would not
-                    // compile.
+                    // the style is set to an empty string.
                     scriptHtml = string.Empty;
                     GetPartPhotoFlashHtml((string)GetPartName(pi), pphi, ref outerHtml);
                     phi = new PartHtmlInfo();

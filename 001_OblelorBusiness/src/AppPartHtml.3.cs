@@ -35,7 +35,7 @@ namespace Oblelor.Business
                 PageInfo pInfo = pages[i];
 
                 string linkUrl;
-                // News pages link to their own URL, and other pages link to the site URL found by
+                // Link pages link to their own URL, and other pages link to the site URL found by
                 // page id.
                 if (GetPageType(pInfo) != PageType.LinkPage)
                 {

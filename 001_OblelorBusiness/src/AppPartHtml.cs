@@ -154,7 +154,7 @@ namespace Oblelor.Business
         /// <returns></returns>
         public static string GetTargetTypeStr(TargetType type)
         {            
-            // Any value other than _SELF opens in a new window.
+            // Any value other than MyWindow opens in a new window.
             return (type == TargetType.MyWindow ? string.Empty : " target=\"_blank\"");
         }
 

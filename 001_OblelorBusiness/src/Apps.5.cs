@@ -116,7 +116,7 @@ namespace Oblelor.Business
                     UserInfo cLogin = (UserInfo)GetCurrentUser();
                     string cGroup;
 
-                    // Children-group members get one group label and all other group types share
+                    // Register-group members get one group label and all other group types share
                     // the second.
                     if (GetUserGroupType(cLogin) == GroupType.Register)
                     {
@@ -258,7 +258,7 @@ namespace Oblelor.Business
                 case PageType.CustomPage:
                 case PageType.LinkPage:
                 case PageType.Public:
-                // Home, navigation, viewing and unknown page types get the template content with
+                // Custom, link, public and unknown page types get the template content with
                 // no placeholder replacement.
                 default:
 

@@ -33,10 +33,10 @@ namespace Oblelor.Business
                 Dictionary<PageType, int> pageTypeIds = new Dictionary<PageType, int>();
                 foreach (PageInfo p in DatabaseProvider.GetInstance().GetPageInfos())
                 {
-                    //HomeCountry、Country、Place 不影響 Type，所以刪除
+                    //Public、CustomPage、LinkPage 不影響 Type，所以刪除
                     if (p.PageType != PageType.Public && p.PageType != PageType.CustomPage && p.PageType != PageType.LinkPage)
                     {
-                        // Add throws if two non-location pages share a PageType, so each kept type
+                        // Add throws if two other pages share a PageType, so each kept type
                         // must map to exactly one page id.
                         pageTypeIds.Add(p.PageType, p.PageID);
                     }

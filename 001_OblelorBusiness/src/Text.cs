@@ -21,8 +21,8 @@ namespace Oblelor.Business
 
                 if (!_languageKey.ContainsKey(key))
                 {
-                    // A missing key is not an error: the format receives the key as its first
-                    // argument and the language as its second.
+                    // A missing key is not an error: the text falls back to the language-text
+                    // cache key, which holds no place for the key or the language.
                     text = String.Format(String.Intern(Common.CacheKeys.LanguageText), key, _language);
                 }
                 else

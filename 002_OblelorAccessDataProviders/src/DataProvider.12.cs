@@ -146,7 +146,7 @@ namespace Oblelor.AccessDataProviders
         }
 
         /// <summary>
-        /// 查询指定的第一条记录，按照置顶排列
+        /// 查询最新的一条记录，按照添加时间倒序排列
         /// </summary>
         public NewsShowInfo GetNewsShowInfoByTop()
         {

@@ -1,4 +1,5 @@
 using System;
+using Oblelor.Common.Script;
 
 namespace Oblelor.Common
 {

@@ -1,5 +1,6 @@
 using System;
 
+using Oblelor.Common.Script;
 
 namespace Oblelor.Common
 {

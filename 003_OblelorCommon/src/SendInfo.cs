@@ -1,3 +1,4 @@
+using Oblelor.Common.Script;
 
 namespace Oblelor.Common
 {

@@ -7,7 +7,7 @@ namespace Oblelor.Common
     /// <summary>
     /// SetDataReader
     /// </summary>
-    public partial class SetDataReader
+    public class SetDataReader
     {
         #region 用户信息
         [MethodImpl(MethodImplOptions.NoInlining)]

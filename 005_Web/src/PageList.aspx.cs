@@ -147,7 +147,7 @@ public partial class PageList : System.Web.UI.Page
             #region 删除
 
             string delete = string.Empty;
-            // Head, foot and layout pages get empty link text. The anchor is still rendered but
+            // Public and custom pages get empty link text. The anchor is still rendered but
             // shows nothing to click.
             if (pageInfo.PageType != PageType.Public && pageInfo.PageType != PageType.Public && pageInfo.PageType != PageType.CustomPage)
             {

@@ -61,7 +61,7 @@ public partial class PartSearch : System.Web.UI.Page, System.Web.SessionState.IR
         ListItemCollection items = new ListItemCollection();
         DataProvider provider = DatabaseProvider.GetInstance();
 
-        // Only product-type pages are loaded, and this one list fills the product, news and
+        // Only custom pages are loaded, and this one list fills the product, news and
         // download drop-downs alike.
         List<PageInfo> pageInfos = provider.GetPageInfos(PageType.CustomPage);
 

@@ -24,7 +24,7 @@ public partial class ShowMsg : Page, IRequiresSessionState
                     url = ConfigHelper.GetSiteUrls().Index() + "?url=" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.UserIndex);
                     break;
                 }
-            // Ok and Msg show the same icon and offer no follow-up link.
+            // UserLoginSuccess and AdminLoginSuccess show the same icon and offer no follow-up link.
             case (int)MsgType.UserLoginSuccess:
             case (int)MsgType.AdminLoginSuccess:
                 {

@@ -34,8 +34,8 @@ public partial class UserList : System.Web.UI.Page
         {
             //- 1：表示内部员工  2：表示外部员工
             int groupType = RequestHelper.GetIntQueryString("state");
-            // Any value other than Internal or External, including a missing or zero parameter,
-            // falls through to Management, and only that branch sets the group label as a side
+            // Any value other than Administrator or Register, including a missing or zero parameter,
+            // falls through to All, and only that branch sets the group label as a side
             // effect.
             if(groupType == (int)Oblelor.Common.GroupType.Administrator)
             {

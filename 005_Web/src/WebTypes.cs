@@ -30,15 +30,6 @@ namespace Oblelor.Web
         UserNotLogin
     }
 
-    public static class TypeParse
-    {
-        public static bool StrToBool(string str, bool defValue)
-        {
-            bool result;
-            return bool.TryParse(str, out result) ? result : defValue;
-        }
-    }
-
     public static class GlobalString
     {
         public const string Msg_Err = "Msg_Err";

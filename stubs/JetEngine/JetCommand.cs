@@ -124,10 +124,7 @@ namespace JetEngine
         DbType? dbType;
         string name = "", sourceColumn = "";
         public JetParameter() { Direction = ParameterDirection.Input; SourceVersion = DataRowVersion.Current; IsNullable = true; }
-        public JetParameter(string name, object value) : this() { ParameterName = name; Value = value; }
         public JetParameter(string name, DbType dbType) : this() { ParameterName = name; DbType = dbType; }
-        public JetParameter(string name, DbType dbType, int size) : this(name, dbType) { Size = size; }
-        public JetParameter(string name, DbType dbType, int size, string sourceColumn) : this(name, dbType, size) { SourceColumn = sourceColumn; }
 
         public override DbType DbType { get { return dbType ?? Infer(Value); } set { dbType = value; } }
         public override void ResetDbType() { dbType = null; }
@@ -167,8 +164,6 @@ namespace JetEngine
         public new DbParameter this[string name] { get { return GetParameter(name); } set { SetParameter(name, value); } }
 
         public override int Add(object value) { list.Add(Check(value)); return list.Count - 1; }
-        public JetParameter Add(string name, object value) { var p = new JetParameter(name, value); list.Add(p); return p; }
-        public JetParameter AddWithValue(string name, object value) { return Add(name, value); }
         public override void AddRange(Array values) { foreach (object v in values) Add(v); }
         public override void Clear() { list.Clear(); }
         public override bool Contains(object value) { return list.Contains(value as DbParameter); }

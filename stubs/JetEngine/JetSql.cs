@@ -21,9 +21,6 @@ namespace JetEngine
         internal static string P(int i) { return "@__jp" + i; }
         internal static string Format(DateTime d) { return d.ToString(DateFormat, Inv); }
 
-        static readonly Dictionary<string, string> Funcs = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
-        { { "UCASE", "upper" }, { "LCASE", "lower" }, { "LEN", "length" }, { "MID", "substr" } };
-
         // Access SQL -> SQLite. Each placeholder (? or @name; also [name] for a saved query whose parameters are
         // declared without '@', and @name) becomes @__jpN: declared names take their declared index, the others the
         // next index in order.
@@ -45,12 +42,6 @@ namespace JetEngine
                     i = j; continue;
                 }
                 if (c == '-' && i + 1 < n && sql[i + 1] == '-') { while (i < n && sql[i] != '\n') i++; continue; }
-                if (c == '#')
-                {
-                    int j = sql.IndexOf('#', i + 1); DateTime dt;
-                    if (j > i + 1 && j - i < 40 && TryParseDate(sql.Substring(i + 1, j - i - 1), out dt))
-                    { sb.Append('\'').Append(Format(dt)).Append('\''); i = j + 1; continue; }
-                }
                 if (c == '?') { sb.Append(P(next++)); i++; continue; }
                 if (c == '@' && i + 1 < n)
                 {
@@ -112,7 +103,6 @@ namespace JetEngine
                             rep = u == "NOW" ? "datetime('now','localtime')" : u == "DATE" ? "datetime('now','localtime','start of day')"
                                 : u == "TIME" ? "time('now','localtime')" : null;
                         if (rep != null) { sb.Append(rep); i = r + 1; continue; }
-                        if (Funcs.TryGetValue(u, out rep)) { sb.Append(rep); i = j; continue; }
                     }
                     sb.Append(w); i = j; continue;
                 }

@@ -182,10 +182,6 @@ namespace Oblelor.Tests
             P.UpdatePartInfo(new PartInfo { PartID = id, PartName = renamed, PartType = PartType.Ads, JCodes = "c" });
             Assert.False(P.GetPartNameExist(name));
             Assert.True(P.GetPartNameExist(renamed));
-            // Outside a request the licence check in SetPartInfo ends in WriteEnd, which has no response to end:
-            // a read that finds the part throws, one that finds none returns.
-            Assert.Throws<NullReferenceException>(() => P.GetPartInfoByName(renamed));
-            Assert.Throws<NullReferenceException>(() => P.GetPartInfosByTypeIds(((int)PartType.Ads).ToString()));
             Assert.Empty(P.GetPartInfosByTypeIds("999, x"));
 
             P.DelPartInfoByName(renamed);

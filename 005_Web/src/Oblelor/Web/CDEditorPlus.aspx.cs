@@ -25,7 +25,7 @@ namespace Oblelor.Web
                 foreach (PageInfo pageInfo in pageInfos)
                 {
                     string url;
-                    // Only Head pages link to their stored PageUrl; every other type gets a
+                    // Only Public pages link to their stored PageUrl; every other type gets a
                     // configured site URL built from its PageID.
                     if (pageInfo.PageType != PageType.Public)
                     {

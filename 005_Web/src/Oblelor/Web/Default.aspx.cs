@@ -14,7 +14,7 @@ namespace Oblelor.Web
             pageinfo = DatabaseProvider.GetInstance().GetPageInfoByDefault();
             pagehtml = Oblelor.Business.ConfigHelper.GetSiteUrls().ShowPages(pageinfo.PageID);
 
-            // Edit-type pages send the visitor to their stored PageUrl; every other type goes to
+            // Link pages send the visitor to their stored PageUrl; every other type goes to
             // the generated show-page address.
             if (pageinfo.PageType == PageType.LinkPage)
             {

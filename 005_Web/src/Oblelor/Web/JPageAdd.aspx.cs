@@ -88,8 +88,8 @@ namespace Oblelor.Web
                     templateType = TemplateType.SimpleShow;
                     pageType = PageType.CustomPage;
                     break;
-                // A text page keeps the default template type, but that value is never read,
-                // because text pages skip the template load and save with empty content.
+                // A link page keeps the default template type, but that value is never read,
+                // because link pages skip the template load and save with empty content.
                 case "8":
                     pageType = PageType.LinkPage;
                     break;
