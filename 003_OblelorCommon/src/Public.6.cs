@@ -77,7 +77,7 @@ namespace Oblelor.Common
             string[] arrayExt = exts.Split(new char[]{','});
             for(int i=0;i<arrayExt.Length;i++)
             {
-                arrayExt[i] = "*." + arrayExt[i] + ",";
+                arrayExt[i] = "*" + arrayExt[i] + ",";
             }
             return string.Concat(arrayExt);
         }
