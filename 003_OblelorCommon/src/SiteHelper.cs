@@ -24,9 +24,9 @@ namespace Oblelor.Common
 			string result = string.Empty;
 			try
 			{
-				// Server.MapPath("./") resolves against the current request's folder, so the
-				// result depends on which page calls this. Forward slashes become backslashes.
-				result = HttpContext.Current.Server.MapPath("./") + Path.Replace("/", "\\").Replace("\\", "\\");
+				// Server.MapPath("~/") resolves against the application root, whichever page calls
+				// this. Forward slashes become backslashes.
+				result = HttpContext.Current.Server.MapPath("~/") + Path.Replace("/", "\\").Replace("\\", "\\");
 				result = Public.Replace(result, "PATH_PATTERN_PLACEHOLDER", "PATH_REPLACEMENT_PLACEHOLDER");
 				// Strip one trailing backslash so MapPath("") yields the folder with no trailing
 				// separator.
