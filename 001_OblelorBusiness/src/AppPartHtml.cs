@@ -125,7 +125,7 @@ namespace Oblelor.Business
 
             // The folder passed to the format is the site path joined to BigPhotoPath, without
             // its trailing separator.
-            return string.Format(" background=\"{0}/{1}\"", SiteHelper.SitePath + "/"
+            return string.Format(" background=\"{0}/{1}\"", SiteHelper.SitePath
                 + webSiteConfig.BigPhotoPath.TrimEnd('/'), background);
         }
 
@@ -142,7 +142,7 @@ namespace Oblelor.Business
 
             SiteBaseConfigInfo webSiteConfig = SiteBaseConfigs.GetBaseConfig();
 
-            return string.Format("<img src=\"{0}/{1}\" />", SiteHelper.SitePath + "/"
+            return string.Format("<img src=\"{0}/{1}\" />", SiteHelper.SitePath
                 + webSiteConfig.BigPhotoPath.TrimEnd('/'), imgName);
         }
 
@@ -175,7 +175,7 @@ namespace Oblelor.Business
                 // the centring declarations. Whatever GetWidthStr and GetHeightStr return for them becomes part of
                 // that inline style.
                 return string.Format(" style=\"background-image: url({0}/{1});background-repeat: no-repeat;background-position: center center;{2}{3}\"",
-                    SiteHelper.SitePath + "/" + webSiteConfig.BigPhotoPath.TrimEnd('/'),
+                    SiteHelper.SitePath + webSiteConfig.BigPhotoPath.TrimEnd('/'),
                     imgFile,
                     GetWidthStr(width),
                     GetHeightStr(height));
@@ -213,7 +213,7 @@ namespace Oblelor.Business
                 SiteBaseConfigInfo webSiteConfig = SiteBaseConfigs.GetBaseConfig();
                 // No separator is inserted between SmallPhotoPath and imgFile, so the small photo
                 // folder setting must end with a separator, or the file name must start with one.
-                return " src=\"" + SiteHelper.SitePath + "/"
+                return " src=\"" + SiteHelper.SitePath
                     + webSiteConfig.SmallPhotoPath + imgFile + "\"" + GetWidthStr(width) + GetHeightStr(height);
             }
             else
@@ -238,7 +238,7 @@ namespace Oblelor.Business
                 // Folder and file are joined with "/", and the width and height fragments follow
                 // the closing quote of src.
                 return string.Format(" src=\"{0}/{1}\"{2}{3}",
-                    SiteHelper.SitePath + "/" + webSiteConfig.BigPhotoPath.TrimEnd('/'),
+                    SiteHelper.SitePath + webSiteConfig.BigPhotoPath.TrimEnd('/'),
                     imgFile,
                     GetWidthStr(width),
                     GetHeightStr(height)

@@ -110,11 +110,11 @@ namespace Oblelor.Business
             // -1, so Substring(0) tests the whole name. A null realName throws here.
             if (CheckIsPhoto(realName.Substring(realName.LastIndexOf(".") + 1)))
             {
-                // Parts are joined with one "/" after the site path, so SmallPhotoPath must carry
-                // its own trailing separator.
+                // Parts are joined with no separator added, so SmallPhotoPath must carry its own
+                // leading and trailing separators.
                 strTemp = string.
                     Concat(SiteHelper.SitePath,
-                     "/", GetSmallPhotoPath(GetBaseSiteConfig()),
+                     GetSmallPhotoPath(GetBaseSiteConfig()),
                     realName);
             }
             else { strTemp = string.Empty; }
@@ -134,7 +134,7 @@ namespace Oblelor.Business
                 // string.
                 strTemp = string.
                     Concat(SiteHelper.SitePath,
-                     "/", GetFilePath(GetBaseSiteConfig()),
+                     GetFilePath(GetBaseSiteConfig()),
                     realName);
             }
             else { strTemp = string.Empty; }
