@@ -15,7 +15,7 @@ namespace Oblelor.Tests
         {
             var p = TestDatabase.Provider;
             Assert.Equal(8, p.GetTemplateInfos().Count);
-            Assert.Equal("尾模版", p.GetTemplateInfoByType(TemplateType.Footer).TemplateName);
+            Assert.Equal("Footer.htm", p.GetTemplateInfoByType(TemplateType.Footer).TemplateName);
             Assert.Null(p.GetTemplateInfoByType(TemplateType.All));
         }
 
