@@ -1,0 +1,124 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Web;
+using System.Web.Compilation;
+using System.Web.UI;
+using Oblelor.AccessDataProviders;
+using Oblelor.Business;
+using Oblelor.Common;
+using Oblelor.Controls;
+using Xunit;
+
+namespace Oblelor.Tests
+{
+    [Collection("site")]
+    public class FilesPathsTests
+    {
+        static SiteHost Site { get { return SiteHost.Site; } }
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        // In the site's domain: the admin page at path (its controls built), in the context of a request to it;
+        // the test calls what the page runs after its login check.
+        static Page AdminPage(string path, string query = "")
+        {
+            HttpContext.Current = new HttpContext(new Request(path, query, "GET", null, null, null));
+            var page = (Page)BuildManager.CreateInstanceFromVirtualPath(path, typeof(Page));
+            typeof(Page).GetMethod("FrameworkInitialize", Any).Invoke(page, null);
+            return page;
+        }
+        static object Call(Page page, string method) { return page.GetType().BaseType.GetMethod(method, Any).Invoke(page, null); }
+        static T Field<T>(Page page, string name) { return (T)page.GetType().GetField(name, Any).GetValue(page); }
+
+        [Fact]
+        public void UploadPickersFilterByTheAllowedExtensions()
+        {
+            string types = (string)Site.Run(() =>
+            {
+                Page files = AdminPage("/admin/DialogFiles.aspx"), photos = AdminPage("/admin/DialogPhotos.aspx");
+                Call(files, "SetFlashUpload"); Call(photos, "SetExts");
+                return Field<FlashUpload>(files, "fuUpload").FileTypes + "|" + Field<FlashUpload>(photos, "fuUpload").FileTypes;
+            });
+            Assert.StartsWith("*.rar,*.zip,", types);
+            Assert.Contains("|*.jpg,*.jpeg,", types);
+        }
+
+        [Fact]
+        public void AFileUploadedAtTheRootIsDeletedFromAnAdminPage()
+        {
+            string name = "del" + Guid.NewGuid().ToString("N");
+            string body = "--b0\r\nContent-Disposition: form-data; name=\"Filedata\"; filename=\"" + name + ".txt\"\r\nContent-Type: text/plain\r\n\r\nx\r\n--b0--\r\n";
+            Site.Request("/FlashFileUpload.aspx", "uploadType=sys.file", "POST", "multipart/form-data; boundary=b0", Encoding.UTF8.GetBytes(body));
+            string[] row = ((string)Site.Run(n => DatabaseProvider.GetInstance().GetFilesInfos(".txt").Where(f => f.FileName == (string)n).Select(f => f.FileID + "|" + f.RealName).Single(), name)).Split('|');
+            string file = Path.Combine(SiteHost.Root, "UploadFiles", "Files", row[1]);
+            Assert.True(File.Exists(file));
+            // FileList's delete, in a request to the admin page.
+            Site.Run(id => { AdminPage("/admin/FileList.aspx"); DatabaseProvider.GetInstance().DelFilesInfoByIds((string)id); return null; }, row[0]);
+            Assert.False(File.Exists(file));
+        }
+
+        [Fact]
+        public void AnEditedItemsPhotoUrlOpensOnTheSite()
+        {
+            string photo = "ph" + Guid.NewGuid().ToString("N") + ".jpg";
+            SiteHost site = Site;
+            File.WriteAllText(Path.Combine(SiteHost.Root, "UploadFiles", "Photos", "Small", photo), "small photo");
+            string url = (string)site.Run(n =>
+            {
+                DataProvider p = DatabaseProvider.GetInstance();
+                p.AddProductShowInfo(new ProductShowInfo { Title = "t", Photo = (string)n, Description = "", ProductContent = "", AddTime = DateTime.Now });
+                // The page reads the product's id under the key "article.classid".
+                Page page = AdminPage("/admin/product_showedit.aspx", "article.classid=" + p.GetProductShowInfoByTop().ID);
+                Call(page, "BindShowInfo");
+                return Field<System.Web.UI.WebControls.Image>(page, "imgPhoto").ImageUrl;
+            }, photo);
+            Assert.Equal("http://localhost/UploadFiles/Photos/Small/" + photo, url);
+            Assert.Equal("small photo", Site.Request(new Uri(url).AbsolutePath).Text);
+        }
+
+        [Fact]
+        public void EachTemplateIsReadEmptyThenSavedAndReadBack()
+        {
+            string saved = (string)Site.Run(() =>
+            {
+                AdminPage("/admin/JTemplates.aspx");
+                return string.Join("|", Enumerable.Range(1, 8).Select(t => Apps.GetTemplateFileByType((TemplateType)t) + ","
+                    + Apps.UpdateTemplateFileByType((TemplateType)t, "<p>" + t + "</p>") + "," + Apps.GetTemplateFileByType((TemplateType)t)));
+            });
+            Assert.Equal(string.Join("|", Enumerable.Range(1, 8).Select(t => ",True,<p>" + t + "</p>")), saved);
+        }
+
+        [Fact]
+        public void TheStartedSitesRedirectKeepsItsPort()
+        {
+            Func<int> freePort = () => { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return p; };
+            int port = freePort(), fcgi = freePort();
+            string start = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "start.sh"));
+            string dir = Path.Combine(Path.GetTempPath(), "oblelor-start-" + port);
+            Action<string> run = arg => Process.Start(new ProcessStartInfo("bash", start + " " + arg) { UseShellExecute = false,
+                Environment = { ["OBLELOR_RUN"] = dir, ["OBLELOR_PORT"] = port.ToString(), ["OBLELOR_FCGI_PORT"] = fcgi.ToString() } }).WaitForExit();
+            run("start");
+            try
+            {
+                // CheckUser answers a login with a redirect to the site's address (the demo site's, while DemoHost is empty).
+                for (int i = 0; ; i++)
+                {
+                    var post = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + port + "/CheckUser.aspx");
+                    post.Method = "POST"; post.AllowAutoRedirect = false; post.ContentType = "application/x-www-form-urlencoded";
+                    try
+                    {
+                        using (var w = new StreamWriter(post.GetRequestStream())) w.Write("UserName=a&Password=b");
+                        using (var a = (HttpWebResponse)post.GetResponse()) { Assert.StartsWith("http://127.0.0.1:" + port + "/Default.aspx", a.Headers["Location"]); return; }
+                    }
+                    catch (WebException) when (i < 60) { System.Threading.Thread.Sleep(1000); }
+                }
+            }
+            finally { run("stop"); Directory.Delete(dir, true); }
+        }
+    }
+}
