@@ -71,8 +71,8 @@ namespace Oblelor.Common
             int port = HttpContext.Current.Request.Url.Port;
             cookieValue = port.ToString();
             myCookie = new HttpCookie(cookieUid + cookieValue);
-            myCookie["accor"] = Public.Encode(userName);
-            myCookie["Admin"] = Public.Encode(password);
+            myCookie["UserName"] = Public.Encode(userName);
+            myCookie["Password"] = Public.Encode(password);
             myCookie.HttpOnly = true;
             myCookie.Secure = HttpContext.Current.Request.IsSecureConnection;
             if (days != 0)
