@@ -30,14 +30,16 @@ namespace Oblelor.Common
         /// <param name="CacheValue"></param>
         public static void SetValue(string key, object CacheValue)
         {
-            // A null value is never stored: that call does nothing. An existing key is replaced
-            // through Insert with default priority, so it can be evicted under memory pressure. A
-            // new key goes through Add as NotRemovable.
+            // A null value is never stored: that call does nothing. An existing key is removed, then
+            // put back through Insert with default priority, so it can be evicted under memory
+            // pressure (Mono's Insert over a NotRemovable entry throws). A new key goes through Add
+            // as NotRemovable.
             if (GetValue(key) != null || CacheValue == null)
             {
                 if (CacheValue != null)
                 {
                     Cache objCache = HttpRuntime.Cache;
+                    objCache.Remove(key);
                     // A zero sliding span means reads never extend the entry: it expires 30
                     // minutes after this write, however often it is read.
                     objCache.Insert(key,
@@ -70,6 +72,7 @@ namespace Oblelor.Common
                 if (CacheValue != null)
                 {
                     Cache objCache = HttpRuntime.Cache;
+                    objCache.Remove(key);
                     objCache.Insert(key,
                         CacheValue, cd,
                         DateTime.Now.AddMinutes(30),
