@@ -105,15 +105,15 @@ namespace Oblelor.Tests
             run("start");
             try
             {
-                // CheckUser answers a login with a redirect to the site's address (the demo site's, while DemoHost is empty).
+                // CheckUser answers a login on the demo host with a redirect to the site's address.
                 for (int i = 0; ; i++)
                 {
                     var post = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + port + "/CheckUser.aspx");
-                    post.Method = "POST"; post.AllowAutoRedirect = false; post.ContentType = "application/x-www-form-urlencoded";
+                    post.Method = "POST"; post.AllowAutoRedirect = false; post.ContentType = "application/x-www-form-urlencoded"; post.Host = "demo.example.invalid";
                     try
                     {
                         using (var w = new StreamWriter(post.GetRequestStream())) w.Write("UserName=a&Password=b");
-                        using (var a = (HttpWebResponse)post.GetResponse()) { Assert.StartsWith("http://127.0.0.1:" + port + "/Default.aspx", a.Headers["Location"]); return; }
+                        using (var a = (HttpWebResponse)post.GetResponse()) { Assert.StartsWith("http://demo.example.invalid:" + port + "/Default.aspx", a.Headers["Location"]); return; }
                     }
                     catch (WebException) when (i < 60) { System.Threading.Thread.Sleep(1000); }
                 }
