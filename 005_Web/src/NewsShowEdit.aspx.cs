@@ -53,7 +53,7 @@ public partial class NewsShowEdit : System.Web.UI.Page
     {
         //绑定类别
         ddlNewsClass.DataTextField = "ClassName";
-        ddlNewsClass.DataValueField = "ClassID";
+        ddlNewsClass.DataValueField = "Id";
         ddlNewsClass.DataSource = Apps.GetNewsClassDataTable();
         ddlNewsClass.DataBind();
         //如果是二级菜单直接选定当前菜单
