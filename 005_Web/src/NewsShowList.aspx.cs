@@ -61,12 +61,12 @@ public partial class NewsShowList : System.Web.UI.Page
 
         items.Add(new ListItem("", ""));
         items.Add(new ListItem("推荐类型", "RecommendType"));
-        items.Add(new ListItem("普通", "NorCommon"));
-        items.Add(new ListItem("推荐", "IsRecommend"));
+        items.Add(new ListItem("普通", "bit_append"));
+        items.Add(new ListItem("推荐", "bit_appcomm"));
 
         for (int i = 0; i < dt.Rows.Count; i++)
         {
-            items.Add(new ListItem("注释" + dt.Rows[i]["nclassTitle"] + "--", dt.Rows[i]["nclassID"].ToString()));
+            items.Add(new ListItem("注释" + dt.Rows[i]["ClassName"] + "--", dt.Rows[i]["Id"].ToString()));
         }
 
         ddlOperate.DataSource = items;
