@@ -56,8 +56,8 @@ public partial class DownShowList : System.Web.UI.Page
         DataTable dt = Apps.GetDownClassDataTable();
         ListItemCollection items = new ListItemCollection();
         items.Add(new ListItem("请选择操作...", "选择操作"));
-        items.Add(new ListItem("设为推荐", "推荐"));
-        items.Add(new ListItem("取消推荐", "取消推荐"));
+        items.Add(new ListItem("设为推荐", "bit_appcomm"));
+        items.Add(new ListItem("取消推荐", "bit_append"));
         items.Add(new ListItem("下载类型：移动到", "选择栏目"));
         for (int i = 0; i < dt.Rows.Count; i++)
         {

@@ -54,8 +54,8 @@ public partial class ProductShowList : System.Web.UI.Page
 
         //获得产品信息推荐类型
         ListItemCollection items = new ListItemCollection();
-        items.Add(new ListItem("移除首页推荐", "NotRecommand"));
-        items.Add(new ListItem("加入首页推荐", "IndexPage"));
+        items.Add(new ListItem("移除首页推荐", "allcancel"));
+        items.Add(new ListItem("加入首页推荐", "update"));
         items.Add(new ListItem("升序_热点", "HitsAsc"));
         items.Add(new ListItem("降序_热点", "HitsDesc"));
         items.Add(new ListItem("上升", "Up"));

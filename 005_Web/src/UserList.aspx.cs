@@ -73,9 +73,9 @@ public partial class UserList : System.Web.UI.Page
             listItem.Add(new ListItem("行政部门", "9"));
             foreach (UserGroupInfo userGroupInfo in userGroupInfos)
             {
-                // Group entries carry a "group_" prefix so their values stay apart from the
+                // Group entries carry a "grpset" prefix so their values stay apart from the
                 // numeric codes above.
-                listItem.Add(new ListItem("[" + userGroupInfo.GroupName + "]", "group_" + userGroupInfo.GroupID));
+                listItem.Add(new ListItem("[" + userGroupInfo.GroupName + "]", "grpset" + userGroupInfo.GroupID));
             }
             //加入查询条件
             ddlOperate.DataValueField = "Value";

@@ -39,14 +39,15 @@ public partial class UserOrderList : System.Web.UI.Page
             liCol.Add(li);
             li = new ListItem("查看所有订单", "admin");
             liCol.Add(li);
-            // State items carry the enum's integer value as text.
-            li = new ListItem("预定", ((int)OrderStateType.UnPay).ToString());
+            // State items carry the keyword that Orders.UpdateOrderStateType maps to their state;
+            // Closed and ReturnRequest have none and keep the enum's integer value.
+            li = new ListItem("预定", "Paid");
             liCol.Add(li);
-            li = new ListItem("普通", ((int)OrderStateType.Payed).ToString());
+            li = new ListItem("普通", "Delivered");
             liCol.Add(li);
-            li = new ListItem("加急", ((int)OrderStateType.Shipment).ToString());
+            li = new ListItem("加急", "Suspended");
             liCol.Add(li);
-            li = new ListItem("忙", ((int)OrderStateType.Completed).ToString());
+            li = new ListItem("忙", "Confirmed");
             liCol.Add(li);
             li = new ListItem("有事", ((int)OrderStateType.Closed).ToString());
             liCol.Add(li);
