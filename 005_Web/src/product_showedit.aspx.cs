@@ -14,7 +14,7 @@ public partial class ProductShowEdit : System.Web.UI.Page
 {
 	#region Property
 	private int ClassID { get { return RequestHelper.GetIntQueryString("article.classid"); } }
-	private int ShowID { get { return RequestHelper.GetIntQueryString("article.classid"); } }
+	private int ShowID { get { return RequestHelper.GetIntQueryString("id"); } }
 	private string PrevPage { get{ return RequestHelper.GetStringQueryString("page"); } }
 
 	#endregion
