@@ -82,7 +82,7 @@ namespace Oblelor.Web
         {
             List<UserGroupInfo> collection = DatabaseProvider.GetInstance().GetUserGroupInfoByAll();
             this.ddlUserGroup.DataSource = collection;
-            this.ddlUserGroup.DataTextField = "Title";
+            this.ddlUserGroup.DataTextField = "GroupName";
             this.ddlUserGroup.DataValueField = "GroupID";
             this.ddlUserGroup.DataBind();
         }
