@@ -62,8 +62,8 @@ public partial class PartProductClass : System.Web.UI.Page
             wrangling.Add(new ListItem(item.PageName, item.PageID.ToString()));
         }
         this.ddlPages.DataSource = wrangling;
-        ddlPages.DataTextField = "PageName";
-        ddlPages.DataValueField = "PageID";
+        ddlPages.DataTextField = "Text";
+        ddlPages.DataValueField = "Value";
         ddlPages.DataBind();
     }
 

@@ -44,14 +44,14 @@ public partial class PageAdd : System.Web.UI.Page
             }
 
             ddlPageHeads.DataSource = items;
-            ddlPageHeads.DataTextField = "PageName";
-            ddlPageHeads.DataValueField = "pageID";
+            ddlPageHeads.DataTextField = "Text";
+            ddlPageHeads.DataValueField = "Value";
             ddlPageHeads.DataBind();
 
             //ddlPageFoots
             ddlPageFoots.DataSource = items;
-            ddlPageFoots.DataTextField = "PageName";
-            ddlPageFoots.DataValueField = "pageID";
+            ddlPageFoots.DataTextField = "Text";
+            ddlPageFoots.DataValueField = "Value";
             ddlPageFoots.DataBind();
         }
     }

@@ -38,8 +38,8 @@ public partial class Templates : System.Web.UI.Page
 		}
 
 		ddlTemplates.DataSource = items;
-		ddlTemplates.DataTextField = "";
-		ddlTemplates.DataValueField = "";
+		ddlTemplates.DataTextField = "Text";
+		ddlTemplates.DataValueField = "Value";
 		ddlTemplates.DataBind();
 	}
 }
