@@ -30,7 +30,7 @@ namespace Oblelor.Web
                     if (pageInfo.PageType != PageType.Public)
                     {
                         url = ConfigHelper.GetSiteUrls().ShowPages(pageInfo.PageID);
-                        int x = url.IndexOf("/Siteurl/");
+                        int x = url.IndexOf("/");
                         url = string.Concat("~", url.Substring(x));
                     }
                     else
