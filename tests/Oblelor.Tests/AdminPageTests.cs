@@ -24,7 +24,7 @@ namespace Oblelor.Tests
         static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
 
         // In the site's domain: the page of a view in a request with that query and posted form.
-        static Page Open(string view, string query, string form = "")
+        internal static Page Open(string view, string query = "", string form = "")
         {
             HttpContext.Current = new HttpContext(new Request(view, query, "POST", "application/x-www-form-urlencoded", Encoding.UTF8.GetBytes(form), null));
             var page = (Page)BuildManager.CreateInstanceFromVirtualPath(view, typeof(Page));
@@ -34,7 +34,7 @@ namespace Oblelor.Tests
         }
 
         // Calls a method of the page's code-behind class; the name of the exception it stops at, or "".
-        static string Call(Page page, string method, params object[] args)
+        internal static string Call(Page page, string method, params object[] args)
         {
             try { page.GetType().BaseType.GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly).Invoke(page, args); }
             catch (TargetInvocationException e) { return e.InnerException.GetType().Name; }
@@ -117,12 +117,12 @@ namespace Oblelor.Tests
         [Fact]
         public void PartAndTemplateListsCarryNamesAndNumbers()
         {
-            // The seeded custom page 1 "Home"; the seeded template type 3 "首页模版".
+            // The seeded custom page 1 "Home"; the seeded template type 3, file "Index.htm".
             Assert.Equal("|Home|3", Site.Run(() =>
             {
                 Page part = Open("/admin/PartProductClass.aspx", ""), templates = Open("/admin/Templates.aspx", "");
                 return Call(part, "InitDropDownList") + "|" + List(part, "ddlPages").Items.FindByValue("1") + "|"
-                    + Call(templates, "BindTemplates") + List(templates, "ddlTemplates").Items.FindByText("首页模版").Value;
+                    + Call(templates, "BindTemplates") + List(templates, "ddlTemplates").Items.FindByText("Index.htm").Value;
             }));
         }
     }

@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Web;
-using System.Web.Compilation;
 using System.Web.UI;
 using Oblelor.AccessDataProviders;
 using Oblelor.Business;
@@ -23,16 +22,6 @@ namespace Oblelor.Tests
         static SiteHost Site { get { return SiteHost.Site; } }
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-        // In the site's domain: the admin page at path (its controls built), in the context of a request to it;
-        // the test calls what the page runs after its login check.
-        static Page AdminPage(string path, string query = "")
-        {
-            HttpContext.Current = new HttpContext(new Request(path, query, "GET", null, null, null));
-            var page = (Page)BuildManager.CreateInstanceFromVirtualPath(path, typeof(Page));
-            typeof(Page).GetMethod("FrameworkInitialize", Any).Invoke(page, null);
-            return page;
-        }
-        static object Call(Page page, string method) { return page.GetType().BaseType.GetMethod(method, Any).Invoke(page, null); }
         static T Field<T>(Page page, string name) { return (T)page.GetType().GetField(name, Any).GetValue(page); }
 
         [Fact]
@@ -40,8 +29,8 @@ namespace Oblelor.Tests
         {
             string types = (string)Site.Run(() =>
             {
-                Page files = AdminPage("/admin/DialogFiles.aspx"), photos = AdminPage("/admin/DialogPhotos.aspx");
-                Call(files, "SetFlashUpload"); Call(photos, "SetExts");
+                Page files = AdminPageTests.Open("/admin/DialogFiles.aspx"), photos = AdminPageTests.Open("/admin/DialogPhotos.aspx");
+                AdminPageTests.Call(files, "SetFlashUpload"); AdminPageTests.Call(photos, "SetExts");
                 return Field<FlashUpload>(files, "fuUpload").FileTypes + "|" + Field<FlashUpload>(photos, "fuUpload").FileTypes;
             });
             Assert.StartsWith("*.rar,*.zip,", types);
@@ -58,7 +47,7 @@ namespace Oblelor.Tests
             string file = Path.Combine(SiteHost.Root, "UploadFiles", "Files", row[1]);
             Assert.True(File.Exists(file));
             // FileList's delete, in a request to the admin page.
-            Site.Run(id => { AdminPage("/admin/FileList.aspx"); DatabaseProvider.GetInstance().DelFilesInfoByIds((string)id); return null; }, row[0]);
+            Site.Run(id => { AdminPageTests.Open("/admin/FileList.aspx"); DatabaseProvider.GetInstance().DelFilesInfoByIds((string)id); return null; }, row[0]);
             Assert.False(File.Exists(file));
         }
 
@@ -72,9 +61,8 @@ namespace Oblelor.Tests
             {
                 DataProvider p = DatabaseProvider.GetInstance();
                 p.AddProductShowInfo(new ProductShowInfo { Title = "t", Photo = (string)n, Description = "", ProductContent = "", AddTime = DateTime.Now });
-                // The page reads the product's id under the key "article.classid".
-                Page page = AdminPage("/admin/product_showedit.aspx", "article.classid=" + p.GetProductShowInfoByTop().ID);
-                Call(page, "BindShowInfo");
+                Page page = AdminPageTests.Open("/admin/product_showedit.aspx", "id=" + p.GetProductShowInfoByTop().ID);
+                AdminPageTests.Call(page, "BindShowInfo");
                 return Field<System.Web.UI.WebControls.Image>(page, "imgPhoto").ImageUrl;
             }, photo);
             Assert.Equal("http://localhost/UploadFiles/Photos/Small/" + photo, url);
@@ -86,7 +74,7 @@ namespace Oblelor.Tests
         {
             string saved = (string)Site.Run(() =>
             {
-                AdminPage("/admin/JTemplates.aspx");
+                AdminPageTests.Open("/admin/JTemplates.aspx");
                 return string.Join("|", Enumerable.Range(1, 8).Select(t => Apps.GetTemplateFileByType((TemplateType)t) + ","
                     + Apps.UpdateTemplateFileByType((TemplateType)t, "<p>" + t + "</p>") + "," + Apps.GetTemplateFileByType((TemplateType)t)));
             });
