@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Web;
 using System.Web.UI;
@@ -20,20 +19,16 @@ namespace Oblelor.Tests
     public class FilesPathsTests
     {
         static SiteHost Site { get { return SiteHost.Site; } }
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T Field<T>(Page page, string name) { return (T)page.GetType().GetField(name, Any).GetValue(page); }
-
         [Fact]
         public void UploadPickersFilterByTheAllowedExtensions()
         {
             string types = (string)Site.Run(() =>
             {
                 Page files = AdminPageTests.Open("/admin/DialogFiles.aspx"), photos = AdminPageTests.Open("/admin/DialogPhotos.aspx");
-                AdminPageTests.Call(files, "SetFlashUpload"); AdminPageTests.Call(photos, "SetExts");
-                return Field<FlashUpload>(files, "fuUpload").FileTypes + "|" + Field<FlashUpload>(photos, "fuUpload").FileTypes;
+                return AdminPageTests.Call(files, "SetFlashUpload") + AdminPageTests.Call(photos, "SetExts") + "|"
+                    + ((FlashUpload)files.FindControl("fuUpload")).FileTypes + "|" + ((FlashUpload)photos.FindControl("fuUpload")).FileTypes;
             });
-            Assert.StartsWith("*.rar,*.zip,", types);
+            Assert.StartsWith("|*.rar,*.zip,", types);
             Assert.Contains("|*.jpg,*.jpeg,", types);
         }
 
@@ -62,8 +57,7 @@ namespace Oblelor.Tests
                 DataProvider p = DatabaseProvider.GetInstance();
                 p.AddProductShowInfo(new ProductShowInfo { Title = "t", Photo = (string)n, Description = "", ProductContent = "", AddTime = DateTime.Now });
                 Page page = AdminPageTests.Open("/admin/product_showedit.aspx", "id=" + p.GetProductShowInfoByTop().ID);
-                AdminPageTests.Call(page, "BindShowInfo");
-                return Field<System.Web.UI.WebControls.Image>(page, "imgPhoto").ImageUrl;
+                return AdminPageTests.Call(page, "BindShowInfo") + ((System.Web.UI.WebControls.Image)page.FindControl("imgPhoto")).ImageUrl;
             }, photo);
             Assert.Equal("http://localhost/UploadFiles/Photos/Small/" + photo, url);
             Assert.Equal("small photo", Site.Request(new Uri(url).AbsolutePath).Text);
