@@ -49,7 +49,7 @@ namespace Oblelor.Business
 
 			// The lazy match stops at the first closing brace, so "{P=a}x{P=b}" yields two
 			// placeholders rather than one.
-			Regex pageidreg=new Regex(@"{P=.+?}",RegexOptions.IgnoreCase); 
+			Regex pageidreg=new Regex(@"{P=(.+?)}",RegexOptions.IgnoreCase); 
 			MatchCollection mc=pageidreg.Matches(html);
 
 			string partstyle = string.Empty;
