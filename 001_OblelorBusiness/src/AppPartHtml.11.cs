@@ -25,7 +25,7 @@ namespace Oblelor.Business {
 			string title = (string)titleValue;
 			object contentValue = (newsInfo != null) ? NewsShowContent(newsInfo) : string.Empty;
 			string content = (string)contentValue;
-			string addTime = (string)FormatNewsDateTime(1, GetNewsAddTime(newsInfo));
+			string addTime = (newsInfo != null) ? (string)FormatNewsDateTime(1, GetNewsAddTime(newsInfo)) : string.Empty;
 
 			StringBuilder sb = new StringBuilder();
 			// Append order sets output order: background, title, date, content, then fixed
