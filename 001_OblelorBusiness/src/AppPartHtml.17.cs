@@ -20,6 +20,12 @@ namespace Oblelor.Business
             {
                 dsInfo = (DownShowInfo)QueryDownShowInfoByTop(GetDatabaseProvider());
             }
+            if (dsInfo == null)
+            {
+                html = string.Empty;
+                style = string.Empty;
+                return;
+            }
 
             string leftStyle = string.Empty;
             // The cell style stays empty when no colour is set, so its placeholder is still
