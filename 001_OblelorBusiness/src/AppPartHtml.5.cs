@@ -42,7 +42,7 @@ namespace Oblelor.Business
 		}
 		else
 		{
-		    urlsList = (string)ConcatThreeStrings(urlsList, GetSlidePhotoUrl1(ppInfo), InternString(GetIndexedValue(ProcessMemory.LoadResourceString(132668), 1617648849)));
+		    urlsList = (string)ConcatThreeStrings(urlsList, SafeSlideUrl((string)GetSlidePhotoUrl1(ppInfo)), InternString(GetIndexedValue(ProcessMemory.LoadResourceString(132668), 1617648849)));
 		}
 	    }
 
@@ -57,7 +57,7 @@ namespace Oblelor.Business
 		}
 		else
 		{
-		    urlsList = (string)ConcatThreeStrings(urlsList, GetSlidePhotoUrl2(ppInfo), InternString(GetIndexedValue(ProcessMemory.LoadResourceString(132420), 2020038866)));
+		    urlsList = (string)ConcatThreeStrings(urlsList, SafeSlideUrl((string)GetSlidePhotoUrl2(ppInfo)), InternString(GetIndexedValue(ProcessMemory.LoadResourceString(132420), 2020038866)));
 		}
 	    }
 
@@ -72,7 +72,7 @@ namespace Oblelor.Business
 		}
 		else
 		{
-		    urlsList = (string)ConcatThreeStrings(urlsList, GetSlidePhotoUrl3(ppInfo), InternString(GetIndexedValue(ProcessMemory.LoadResourceString(132172), 704582112)));
+		    urlsList = (string)ConcatThreeStrings(urlsList, SafeSlideUrl((string)GetSlidePhotoUrl3(ppInfo)), InternString(GetIndexedValue(ProcessMemory.LoadResourceString(132172), 704582112)));
 		}
 	    }
 
@@ -87,7 +87,7 @@ namespace Oblelor.Business
 		}
 		else
 		{
-		    urlsList = (string)ConcatThreeStrings(urlsList, GetSlidePhotoUrl4(ppInfo), InternString(GetIndexedValue(ProcessMemory.LoadResourceString(131924), 1805541449)));
+		    urlsList = (string)ConcatThreeStrings(urlsList, SafeSlideUrl((string)GetSlidePhotoUrl4(ppInfo)), InternString(GetIndexedValue(ProcessMemory.LoadResourceString(131924), 1805541449)));
 		}
 	    }
 
@@ -102,7 +102,7 @@ namespace Oblelor.Business
 		}
 		else
 		{
-		    urlsList = (string)ConcatStrings(urlsList, GetSlidePhotoUrl5(ppInfo));
+		    urlsList = (string)ConcatStrings(urlsList, SafeSlideUrl((string)GetSlidePhotoUrl5(ppInfo)));
 		}
 	    }
 
@@ -140,5 +140,11 @@ namespace Oblelor.Business
 	    // element id.
 	    html = (string)FormatWithArray(InternString(GetIndexedValue(ProcessMemory.LoadResourceString(130964), 1540634690)), htmlArgs);
         }
+
+	// Slide links are checked and encoded as the friend-link part does.
+	private static string SafeSlideUrl(string url)
+	{
+	    return IsWebLink(url) ? HttpUtility.HtmlAttributeEncode(url) : string.Empty;
+	}
     }
 }
