@@ -23,9 +23,9 @@ namespace Oblelor.Business
 			if(info != null)
 			{
 				StringBuilder sb = new StringBuilder();
-				// The outer block opened here wraps all four state rules and is closed by the
-				// final brace appended below, so the two must stay paired.
-				sb.AppendFormat(".StyleLi_{0}{{", info.StyleID);
+				// The class rule opened here is closed at once, so the four state rules
+				// below stand at top level.
+				sb.AppendFormat(".StyleLi_{0}{{}}", info.StyleID);
 				
 				string strLinkSize = GetSize(info.LinkSize);			
 				string strLinkColor = GetColor(info.LinkColor);		
@@ -71,8 +71,6 @@ namespace Oblelor.Business
 				sb.Append(strActiveColor);
 				sb.Append(activeStyle);
 				sb.Append(strActiveSize);			
-				sb.Append("}");
-				
 				sb.Append("}");
 				
 				textStyle = sb.ToString();
