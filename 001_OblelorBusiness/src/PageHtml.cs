@@ -23,6 +23,7 @@ namespace Oblelor.Business
         bool m_EnableUrlReWrite;
         string m_OldUrl;
         string m_NewUrl;
+        Regex m_RegURL;
         public PageHtml()
         {
         }
@@ -360,7 +361,8 @@ namespace Oblelor.Business
             m_CurrentURL = HttpContext.Current.Request.Path;
             m_Application = HttpContext.Current.Request.QueryString;
             strPageIndex = HttpContext.Current.Request.QueryString[(string)(Language.GetSQLResource(1782217290))];
-            regURL = new Regex(OldUrl, RegexOptions.IgnoreCase | RegexOptions.Compiled);
+            m_RegURL = new Regex(OldUrl, RegexOptions.IgnoreCase | RegexOptions.Compiled);
+            regURL = m_RegURL;
             try
             {
                 CurrentPageIndex = int.Parse(strPageIndex);
@@ -546,7 +548,7 @@ namespace Oblelor.Business
                 }
                 strUrl = strUrl + (string)(Language.GetSQLResource(583909836)) + sbRewrite.ToString().Substring(1);
                 strUrl = strUrl.Replace((string)(Language.GetSQLResource(1766019825)), (string)(Language.GetSQLResource(327965603)));
-                strReturn = regURL.Replace(strUrl, NewUrl);
+                strReturn = m_RegURL.Replace(strUrl, NewUrl);
             }
             else
             {
