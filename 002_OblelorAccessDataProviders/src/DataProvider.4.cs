@@ -116,6 +116,10 @@ namespace Oblelor.AccessDataProviders
             // request, so this only works while HttpContext.Current is set.
             SiteBaseConfigInfo siteInfo = SiteBaseConfigs.GetBaseConfig();
             PhotoInfo info = GetPhotoInfoByID(id);
+            if (info == null)
+            {
+                return;
+            }
             string bigPhotoPath = HttpContext.Current.Server.MapPath(siteInfo.BigPhotoPath);
             // The file name is appended with no separator added between folder and name.
             string picPath = string.Format("{0}{1}", bigPhotoPath, info.RealName);
