@@ -31,10 +31,10 @@ namespace Oblelor.AccessDataProviders
             paramArray[8] = DbHelper.MakeInParam("@Remark", (DbType) OleDbType.VarWChar, info.Description);
             paramArray[9] = DbHelper.MakeInParam("@IsCommend", DbType.Boolean, (object) info.ClickSum);
             paramArray[10] = DbHelper.MakeInParam("@Verify", (DbType) OleDbType.VarWChar, info.ProductContent);
-            // AddTime is sent as "yyyyMMdd" text, so its time of day is dropped.
-            paramArray[11] = DbHelper.MakeInParam("@VerifyPas", (DbType) OleDbType.DBTimeStamp, info.AddTime.ToString("yyyyMMdd"));
+            // AddTime is sent as a DateTime value.
+            paramArray[11] = DbHelper.MakeInParam("@VerifyPas", (DbType) OleDbType.DBTimeStamp, (object) info.AddTime);
             DbParameter[] parameterValue = paramArray;
-            DbHelper.ExecuteNonQuery(CommandType.Text, str, parameterValue);
+            DbHelper.ExecuteNonQuery(CommandType.StoredProcedure, str, parameterValue);
         }
     }
 }

@@ -112,7 +112,7 @@ namespace Oblelor.Tests
             p.AddProductShowInfo(new ProductShowInfo { Title = title, ClassID = classId, OrderID = 2, Price = 12.5, Photo = "p.jpg", RecommendType = RecommendType.Recommend,
                 GoodType = GoodType.Good, NewType = NewType.New, Description = "d", ClickSum = 7, ProductContent = "c", AddTime = new DateTime(2021, 3, 4, 5, 6, 7) });
             ProductShowInfo item = p.GetProductShowInfoByID(p.GetProductShowInfosByClassID(classId).Single().ID);
-            Assert.Equal(new object[] { title, 2, 12.5, "p.jpg", RecommendType.Recommend, GoodType.Good, NewType.New, "d", 7, "c", new DateTime(2021, 3, 4), className },
+            Assert.Equal(new object[] { title, 2, 12.5, "p.jpg", RecommendType.Recommend, GoodType.Good, NewType.New, "d", 7, "c", new DateTime(2021, 3, 4, 5, 6, 7), className },
                 new object[] { item.Title, item.OrderID, item.Price, item.Photo, item.RecommendType, item.GoodType, item.NewType, item.Description, item.ClickSum, item.ProductContent, item.AddTime, item.ClassName });
             Assert.NotNull(p.GetProductShowInfoByTop());
 
