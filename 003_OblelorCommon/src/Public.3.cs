@@ -188,9 +188,9 @@ namespace Oblelor.Common
                 //删除原图
                 DeleteFile(tempFullImagePath);
             }
-            catch { }
-            // Any failure is swallowed. The name is still returned, even if no image was written
-            // and the upload remains.
+            catch { result = string.Empty; }
+            // Any failure is swallowed and an empty string is returned. The upload remains in
+            // that case.
             return result;
         }
         #endregion
@@ -220,7 +220,7 @@ namespace Oblelor.Common
                 //删除原图
                 DeleteFile(tempFullImagePath);
             }
-            catch { }
+            catch { result = string.Empty; }
             return result;
         }
         #endregion
