@@ -31,7 +31,7 @@ namespace Oblelor.Common
 			string result;
 			if (content != null && "" != content)
 			{
-				content = Regex.Replace(content, ("<script(?:(?!</script>).)*</script>"), string.Empty, RegexOptions.IgnoreCase);
+				content = Regex.Replace(content, ("<script(?:(?!</script>).)*</script>"), string.Empty, RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
 				string pattern = ("(?<=(<[^>]+=[ \"\']?))javascript(?=:([^>]+)?>)");
 				string newValue = (string.Empty);
@@ -55,9 +55,10 @@ namespace Oblelor.Common
 			string result;
 			string pattern = ("(\\w*://[^ \r\n]*)");
 			MatchCollection mc = Regex.Matches(text, pattern, RegexOptions.IgnoreCase | RegexOptions.Compiled);
-			foreach (Match m in mc)
+			for (int i = mc.Count - 1; i >= 0; i--)
 			{
-				text = text.Replace(m.ToString(), ("<a href=\"" + m.ToString().Replace("\"", "&quot;") + "\" target=\"_blank\">" + m.ToString() + "</a>"));
+				Match m = mc[i];
+				text = text.Substring(0, m.Index) + ("<a href=\"" + m.ToString().Replace("\"", "&quot;") + "\" target=\"_blank\">" + m.ToString() + "</a>") + text.Substring(m.Index + m.Length);
 			}
 			result = text;
 
