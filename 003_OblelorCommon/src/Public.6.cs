@@ -51,7 +51,12 @@ namespace Oblelor.Common
         public static bool CheckImgFile(string fullPath)
         {
             bool flag = true;
-            string path = fullPath.Substring(fullPath.LastIndexOf(".")).ToLower();
+            int dotIndex = fullPath.LastIndexOf(".");
+            if (dotIndex < 0)
+            {
+                return false;
+            }
+            string path = fullPath.Substring(dotIndex).ToLower();
             if (path == ".gif" || path == ".jpg" || path == ".png")
             {
                 return flag;
@@ -93,8 +98,8 @@ namespace Oblelor.Common
             string pattern = @"\[(?i:img)\]\s*(?<dot>.*?)\s*\[/(?i:img)\]";
             foreach (Match m in Regex.Matches(text, pattern, RegexOptions.IgnoreCase | RegexOptions.Compiled))
             {
-                string icon = m.ToString().Substring(1);
-                icon = icon.Substring(0, icon.Length - 1);
+                string icon = m.Groups["dot"].Value;
+                icon = HttpUtility.HtmlAttributeEncode(icon);
                 text = text.Replace(m.ToString(), "<img src=\"" + HttpRuntime.AppDomainAppVirtualPath + "/" + icon + "\" border=\"0\" />");
             }
             return text;
