@@ -52,7 +52,7 @@ namespace Oblelor.Common {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string FilterHtmlWithout(string str) {
             string decontent = str;
-            string Text = "<(?!img|p|div|span|br|embed|param|/p|/div|/span|/embed|a|font|b|u|i|strong|/b|/u|/i|/a|/strong|/param|table|/table|tr|td|/tr|/td|th|/th|tbody|/tbody|thead|/thead|ul|/ul|li|/li|ol|/ol|tfoot|/tfoot|/font)[^>]*>";
+            string Text = "<(?!(?:img|p|div|span|br|embed|param|/p|/div|/span|/embed|a|font|b|u|i|strong|/b|/u|/i|/a|/strong|/param|table|/table|tr|td|/tr|/td|th|/th|tbody|/tbody|thead|/thead|ul|/ul|li|/li|ol|/ol|tfoot|/tfoot|/font)\\b(?![^>]*[\\s/]on\\w+\\s*=))[^>]*>";
             Regex re = new Regex(Text, RegexOptions.IgnoreCase);
             MatchCollection mc = re.Matches(decontent);
             int[] i = new int[mc.Count];
@@ -106,13 +106,11 @@ namespace Oblelor.Common {
                         } else {
                             builder.Append(chars[i]);
                             flength += 2;
-                            break;
                         }
                     } else {
                         if (b) {
                             builder.Append(chars[i]);
                             flength++;
-                            break;
                         } else {
                             builder.Append(chars[i]);
                             flength += 2;
