@@ -471,9 +471,9 @@ namespace Oblelor.Common
         {
             public uint OEMID;
             public uint PageSize;
-            public uint MinimumApplicationAddress;
-            public uint MaximumApplicationAddress;
-            public uint ActiveProcessorMask;
+            public UIntPtr MinimumApplicationAddress;
+            public UIntPtr MaximumApplicationAddress;
+            public UIntPtr ActiveProcessorMask;
             public uint Count;
             public uint Type;
             public uint AllocationGranularity;
