@@ -7,7 +7,7 @@ namespace Oblelor.Common
 	/// Maps data reader rows onto record types; each method reads one row and never advances the
 	/// reader.
 	/// </summary>
-	public class SetDataReader
+	public partial class SetDataReader
 	{
 		/// <summary>
 		/// Copies the reader's current row, so Read must already have returned true. NULL text
