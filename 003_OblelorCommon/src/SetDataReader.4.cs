@@ -21,7 +21,7 @@ namespace Oblelor.Common
     /// <summary>
     /// 设置读取器工厂
     /// </summary>
-    public class SetDataReader
+    public partial class SetDataReader
     {
         /// <summary>
         /// 设置部件信息
