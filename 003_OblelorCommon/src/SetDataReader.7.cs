@@ -12,7 +12,7 @@ namespace Oblelor.Common
     /// Maps one current row of a data reader into a FilesInfo or UserMsgInfo; every column named
     /// here must be present in the result set, even when its value is null.
     /// </summary>
-    public class SetDataReader
+    public partial class SetDataReader
     {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
