@@ -118,7 +118,7 @@ namespace Oblelor.Controls
       profileSection = (System.Web.Configuration.ProfileSection)configurationSectionGroup.Sections.Get("profile");
 
       string url = webConfig.FilePath;
-      url = url.Substring(0, url.LastIndexOf("/"));
+      url = url.Substring(0, url.LastIndexOfAny(new char[] { '/', '\\' }));
       result = url;
 
       return result;
