@@ -165,18 +165,18 @@ namespace Oblelor.Controls
             // assembly.
             string url = this.Page.ClientScript.GetWebResourceUrl(this.GetType(), FlashFileUploadResourceName);
 
-            // Each optional fragment opens its key and quote, and the format string closes it.
+            // Each optional fragment carries its leading comma, its key and its closing quote.
             // FileTypes "*.jpg; *.png" gives "fileTypes":"*.jpg%3b+*.png". Size limits of 0 are
             // left out entirely, so the uploader applies none.
-            string javascriptInitial = string.Format("<script type=\"text/javascript\">var jsFlashUpload_{5} = new jsFlashUpload(\"{5}\");jsFlashUpload_{5}.FlashUpload(\"{0}\",{1:D},{2:D},\"{3}\",\"{4}\",\"{5}\",\"{6}\",\"{7}\",{8:D},\"{9}\",\"{10}\",200,360);</script>",
+            string javascriptInitial = string.Format("<script type=\"text/javascript\">var jsFlashUpload_{12} = new jsFlashUpload(\"{12}\");jsFlashUpload_{12}.FlashUpload(\"{0}\",\"{1}\",\"{2}\",\"{10}\",\"{11}\",{{\"userName\":\"{13}\"{3}{4}{5}{6}{7}}}{8}{9});</script>",
                 url,
                 this.ResolveUrl(this.UploadPage),
                 System.Web.HttpContext.Current.Server.UrlEncode(this.QueryParameters),
-                (string.IsNullOrEmpty(this.OnUploadComplete)) ? "" : "\"onUploadFile\":\"" + this.OnUploadComplete,
-                (string.IsNullOrEmpty(this.FileTypes)) ? "" : "\"fileTypes\":\"" + System.Web.HttpContext.Current.Server.UrlEncode(this.FileTypes),
-                (string.IsNullOrEmpty(this.FileTypeDescription)) ? "" : "\"fileDescription\":\"" + System.Web.HttpContext.Current.Server.UrlEncode(this.FileTypeDescription),
-                (this.TotalUploadSizeLimit > 0) ? "\"totalUploadSizeLimit\":" + this.TotalUploadSizeLimit : "",
-                (this.UploadFileSizeLimit > 0) ? "\"uploadFileSizeLimit\":" + this.UploadFileSizeLimit : "",
+                (string.IsNullOrEmpty(this.OnUploadComplete)) ? "" : ",\"onUploadFile\":\"" + this.OnUploadComplete + "\"",
+                (string.IsNullOrEmpty(this.FileTypes)) ? "" : ",\"fileTypes\":\"" + System.Web.HttpContext.Current.Server.UrlEncode(this.FileTypes) + "\"",
+                (string.IsNullOrEmpty(this.FileTypeDescription)) ? "" : ",\"fileDescription\":\"" + System.Web.HttpContext.Current.Server.UrlEncode(this.FileTypeDescription) + "\"",
+                (this.TotalUploadSizeLimit > 0) ? ",\"totalUploadSizeLimit\":" + this.TotalUploadSizeLimit : "",
+                (this.UploadFileSizeLimit > 0) ? ",\"uploadFileSizeLimit\":" + this.UploadFileSizeLimit : "",
                 "",
                 "",
                 this.Width,
