@@ -164,7 +164,7 @@ namespace Oblelor.Controls
             System.Configuration.Configuration _config =
                  (System.Configuration.Configuration)_app.OpenWebConfiguration(true);
             ConfigurationSectionGroup group = _config.GetSectionGroup("system.web");
-            System.Web.Configuration.ProfileSection _profile = (System.Web.Configuration.ProfileSection)group.Sections.Get("anonymousIdentification");
+            System.Web.Configuration.AnonymousIdentificationSection _profile = (System.Web.Configuration.AnonymousIdentificationSection)group.Sections.Get("anonymousIdentification");
             string path;
 
             path = _config.FilePath;
