@@ -855,7 +855,7 @@ namespace Oblelor.Controls
 				// /User/Test.aspx\?UserName=(\w+)&PageIndex=(\d+) and NewUrl /$1/$2/TestPage.aspx,
 				// /User/Test.aspx?UserName=abc&PageIndex=3 becomes /abc/3/TestPage.aspx. A URL the
 				// pattern does not match is left as it is.
-				str = regURL.Replace(str, NewUrl);
+				str = Regex.Replace(str, OldUrl, NewUrl, RegexOptions.IgnoreCase);
 			}
 
 			// Encoded because the result goes into a single-quoted href attribute.
