@@ -41,7 +41,7 @@ public partial class CheckUser : System.Web.UI.Page
         {
             UserInfo uInfo = dp.GetUserInfoByUserName(userName);
 
-            bool notAdministrator = loginFrom == "user" ? uInfo.GroupType != GroupType.Administrator : true;
+            bool notAdministrator = loginFrom == "admin" ? uInfo.GroupType != GroupType.Administrator : true;
 
             if (!notAdministrator)
             {
