@@ -93,8 +93,8 @@ public class DownClassList : System.Web.UI.Page, IRequiresSessionState
             // Each link reopens this page with the child's ClassID as ParentID, going one level
             // deeper.
             ltClassID.Text = string.Format("<a href='DownClassList.aspx?ParentID={0}' style='color:#3072f3; text-decoration:none;'>{0}</a>", downClassInfo.ClassID, downClassInfo.ClassName);
-            ltSubCount.Text = string.Format("<div style='height:26px;'>{0}</div>", downClassInfo.ClassID, downClassInfo.SubCount);
-            ltFileCount.Text = string.Format("<div style='height:26px;'>{0}</div>", downClassInfo.ClassID, downClassInfo.FileCount);
+            ltSubCount.Text = string.Format("<div style='height:26px;'>{1}</div>", downClassInfo.ClassID, downClassInfo.SubCount);
+            ltFileCount.Text = string.Format("<div style='height:26px;'>{1}</div>", downClassInfo.ClassID, downClassInfo.FileCount);
         }
     }
 }
