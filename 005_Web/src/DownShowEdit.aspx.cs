@@ -181,7 +181,7 @@ public class DownShowEdit : System.Web.UI.Page, IRequiresSessionState {
 
         string gotoPage;
 
-        if (BackUrl != string.Empty)
+        if (BackUrl == string.Empty)
         {
             gotoPage = "DownShowList.aspx?cid=" + ClassID;
         }
