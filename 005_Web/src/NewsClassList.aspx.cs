@@ -55,6 +55,7 @@ public partial class NewsClassList : System.Web.UI.Page
         if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
         {
             NewsClassInfo info = e.Item.DataItem as NewsClassInfo;
+            if (info == null) return;
             Literal ltIndex = e.Item.FindControl("ltIndex") as Literal;
             Literal ltName = e.Item.FindControl("ltName") as Literal;
             Literal ltCount = e.Item.FindControl("ltCount") as Literal;
