@@ -58,6 +58,13 @@ namespace Oblelor.Web
                         s = "demo";
                         break;
                     }
+                    object oVerifyCode = SessionHelper.GetValue(SessionKeys.VerifyCode);
+                    if (oVerifyCode == null || oVerifyCode.ToString().ToLower() != inpVerifyCode.ToLower())
+                    {
+                        s = "fail";
+                        break;
+                    }
+                    SessionHelper.RemoveValue(SessionKeys.VerifyCode);
                     UserInfo mUser = Oblelor.Business.SessionStrategy.GetCurrentUserInfo();
                     UserMsgInfo mMsgInfo = new UserMsgInfo();
                     mMsgInfo.AddTime = DateTime.Now;
