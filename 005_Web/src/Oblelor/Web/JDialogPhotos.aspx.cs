@@ -28,7 +28,7 @@ namespace Oblelor.Web
             List<PhotoInfo> personPhotosByIDAndPath = ((DataProvider) DatabaseProvider.GetInstance()).GetPhotoInfos(str2);
             for (int i = 0; i < personPhotosByIDAndPath.Count; i++)
             {
-                str4 = str4 + string.Format("<img src=\"/{0}/{1}\" id=\"Photo{2}\" height=\"{3}\"  update=\"false\">", new object[] { HttpUtility.HtmlEncode((object) personPhotosByIDAndPath[i].PhotoID), HttpUtility.HtmlEncode((object) personPhotosByIDAndPath[i].RealName), HttpUtility.HtmlEncode((object) personPhotosByIDAndPath[i].PhotoName), HttpUtility.HtmlEncode((object) Apps.GetPhotoImgPath(personPhotosByIDAndPath[i].RealName)) });
+                str4 = str4 + string.Format("<img src=\"{0}\" id=\"Photo{1}\" alt=\"{2}\"  update=\"false\">", new object[] { HttpUtility.HtmlEncode((object) Apps.GetPhotoImgPath(personPhotosByIDAndPath[i].RealName)), HttpUtility.HtmlEncode((object) personPhotosByIDAndPath[i].PhotoID), HttpUtility.HtmlEncode((object) personPhotosByIDAndPath[i].PhotoName) });
                 if (i + 1 < personPhotosByIDAndPath.Count)
                 {
                     str4 = str4 + ",";
