@@ -75,10 +75,9 @@ namespace Oblelor.Web
                 // classID is reused to hold the id of the new record.
                 classID = dataProvider.AddNewsClassInfo(addClassInfo);
 
-                JavaScriptSerializer nodeSerializer = new JavaScriptSerializer();
                 string strNode;
-                // Doubled braces are literal braces in string.Format. The name is serialized so it
-                // becomes a quoted, escaped JSON string. SubCount fills both "SubCount" and
+                // Doubled braces are literal braces in string.Format. The "parent" field holds the
+                // id of the parent class. SubCount fills both "SubCount" and
                 // "children", so a new node gives 0 for each.
                 strNode = string.Format("{{" + "\r\n"
                     + "    \"id\": {0}," + "\r\n"
@@ -86,7 +85,7 @@ namespace Oblelor.Web
                     + "    \"SubCount\": {2}," + "\r\n"
                     + "    \"NewsCount\": {3}," + "\r\n"
                     + "    \"children\": {4}" + "\r\n"
-                    + "}}", classID, nodeSerializer.Serialize(addClassInfo.ClassName ?? string.Empty), addClassInfo.SubCount, addClassInfo.NewsCount, addClassInfo.SubCount);
+                    + "}}", classID, addClassInfo.ParentID, addClassInfo.SubCount, addClassInfo.NewsCount, addClassInfo.SubCount);
                 // The node is encoded before being wrapped in quotes below, because it is sent as
                 // a string value inside the reply.
                 strNode = Oblelor.Common.Public.HtmlJsonEncode(strNode);
