@@ -83,6 +83,7 @@ namespace Oblelor.Web
                 cssPath = Public.HtmlJsonEncode(cssPath);
                 string[] js_name = new string[] { JsonPrefix, jsPath, JsonSeparator, cssPath, JsonSuffix };
                 Response.Write(string.Concat(js_name));
+                return;
             }
             else if (oper == OperGetCode)
             {
