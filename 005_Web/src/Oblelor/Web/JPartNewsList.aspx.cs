@@ -64,7 +64,7 @@ namespace Oblelor.Web {
 				Response.Write(output);
 			} else if (action == "view") {
 				part = DatabaseProvider.GetInstance().GetPartInfoByName(partName);
-				string codes = part.JCodes;
+				string codes = HttpUtility.HtmlEncode(part.JCodes);
 				// Site URL followed by the configured file path, with no separator added between
 				// them.
 				string location = string.Format("{0}{1}", SiteHelper.SiteUrl, SiteBaseConfigs.GetBaseConfig().FilePath);
