@@ -75,12 +75,11 @@ namespace Oblelor.Web
                 resClassJson = Public.HtmlJsonEncode(resClassJson);
                 
                 string[] resMsg = new string[5];
-                resMsg[0] = string.Intern("{\"success\": \"yes\"");
-                // Element 1 comes straight after the success value with no key written here, so
-                // any text it holds must bring its own comma and key for the message to stay valid
-                // JSON.
+                resMsg[0] = string.Intern("{\"success\": \"yes\", \"table\": \"");
+                // Element 1 is written as the quoted value of the table key, so it must already be
+                // JSON-encoded for the message to stay valid JSON.
                 resMsg[1] = resClassTable;
-                resMsg[2] = string.Intern(", \"tableJson\": \"");
+                resMsg[2] = string.Intern("\", \"tableJson\": \"");
                 resMsg[3] = resClassJson;
                 resMsg[4] = string.Intern("\"}");
                 
@@ -98,7 +97,7 @@ namespace Oblelor.Web
                 resMsg[0] = string.Intern("{\"success\": \"yes\", \"url\": \"");
                 resMsg[1] = sUrl;
                 resMsg[2] = string.Intern("\", \"code\": \"");
-                resMsg[3] = sCodes;
+                resMsg[3] = HttpUtility.JavaScriptStringEncode(sCodes);
                 resMsg[4] = string.Intern("\"}");
 
                 sMessage = string.Concat(resMsg);
@@ -117,9 +116,9 @@ namespace Oblelor.Web
                 resClassJson = Public.HtmlJsonEncode(resClassJson);
 
                 string[] resMsg = new string[5];
-                resMsg[0] = string.Intern("{\"success\": \"yes\"");
+                resMsg[0] = string.Intern("{\"success\": \"yes\", \"table\": \"");
                 resMsg[1] = resClassTable;
-                resMsg[2] = string.Intern(", \"tableJson\": \"");
+                resMsg[2] = string.Intern("\", \"tableJson\": \"");
                 resMsg[3] = resClassJson;
                 resMsg[4] = string.Intern("\"}");
 
@@ -142,9 +141,9 @@ namespace Oblelor.Web
                 resClassJson = Public.HtmlJsonEncode(resClassJson);
                 
                 string[] resMsg = new string[5];
-                resMsg[0] = string.Intern("{\"success\": \"yes\"");
+                resMsg[0] = string.Intern("{\"success\": \"yes\", \"table\": \"");
                 resMsg[1] = resClassTable;
-                resMsg[2] = string.Intern(", \"tableJson\": \"");
+                resMsg[2] = string.Intern("\", \"tableJson\": \"");
                 resMsg[3] = resClassJson;
                 resMsg[4] = string.Intern("\"}");
                 
