@@ -66,9 +66,9 @@ namespace Oblelor.Web
                 json[0]="[{\"PayInfo\":{\"PayInfoID\":\"";
                 json[1]=PayInfoID;
                 json[2]="\",\"PayName\":\"";
-                json[3]=PayName;
+                json[3]=Public.HtmlJsonEncode(PayName);
                 json[4]="\",\"Description\":\"";
-                json[5]=Description;
+                json[5]=Public.HtmlJsonEncode(Description);
                 json[6]="\",\"TableID\":\"$修改账户配置表$\"}}]";
 
                 sJsonData=string.Concat(json);
@@ -89,9 +89,9 @@ namespace Oblelor.Web
                 json[0]="[{\"PayInfo\":{\"PayInfoID\":\"";
                 json[1]=PayInfoID;
                 json[2]="\",\"PayName\":\"";
-                json[3]=thePayInfo.PayName;
+                json[3]=Public.HtmlJsonEncode(thePayInfo.PayName);
                 json[4]="\",\"Description\":\"";
-                json[5]=thePayInfo.Description;
+                json[5]=Public.HtmlJsonEncode(thePayInfo.Description);
                 json[6]="\",\"TableID\":\"$添加账户配置表$\"}}]";
 
                 sJsonData=string.Concat(json);
