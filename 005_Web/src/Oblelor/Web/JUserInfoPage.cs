@@ -34,7 +34,7 @@ namespace Oblelor.Web
             bool flag2 = info != null;
             if (flag2)
             {
-                if (mode != "Read")
+                if (mode == "Read")
                 {
                     this.Response.Write(Intern("JUserInfoUrl"));
                     return;
