@@ -74,6 +74,10 @@ public partial class PageList : System.Web.UI.Page
         if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
         {
             PageInfo pageInfo = e.Item.DataItem as PageInfo;
+            if (pageInfo == null)
+            {
+                return;
+            }
 
             #region 页面名称/默认首页/页面类型
 
