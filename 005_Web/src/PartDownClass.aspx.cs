@@ -60,8 +60,8 @@ public partial class PartDownClass : System.Web.UI.Page
         }
         ddlPages.DataSource = items;
         
-        ddlPages.DataTextField = string.Intern("PageName");
-        ddlPages.DataValueField = string.Intern("PageID");
+        ddlPages.DataTextField = string.Intern("Text");
+        ddlPages.DataValueField = string.Intern("Value");
         ddlPages.DataBind();
     }
     protected void rptDownClassList_ItemCreated(object sender, RepeaterItemEventArgs e)
