@@ -64,8 +64,8 @@ public partial class PartDownList : System.Web.UI.Page
             lic.Add(new ListItem(pageInfo.PageName, pageInfo.PageID.ToString()));
         }
         ddlPages.DataSource = lic;
-        ddlPages.DataTextField = "ItemText";
-        ddlPages.DataValueField = "ItemValue";
+        ddlPages.DataTextField = "Text";
+        ddlPages.DataValueField = "Value";
         ddlPages.DataBind();
     }
 
