@@ -81,6 +81,10 @@ public partial class PartList : System.Web.UI.Page
         if ((e.Item.ItemType == ListItemType.Item | e.Item.ItemType == ListItemType.AlternatingItem))
         {
             PartInfo partInfo = e.Item.DataItem as PartInfo;
+            if (partInfo == null)
+            {
+                return;
+            }
             Literal ltEdit = e.Item.FindControl("ltEdit") as Literal;
             ltEdit.Text = HttpUtility.HtmlEncode(partInfo.PartName);
             Literal ltType = e.Item.FindControl("ltType") as Literal;
