@@ -75,8 +75,8 @@ public class PartProductList : System.Web.UI.Page, IRequiresSessionState
             pageItems.Add(new ListItem(pageInfo.PageName, pageInfo.PageID.ToString()));
 
         ddlPages.DataSource = pageItems;
-        ddlPages.DataTextField = "PAGE_TEXT_FIELD";
-        ddlPages.DataValueField = "PAGE_VALUE_FIELD";
+        ddlPages.DataTextField = "Text";
+        ddlPages.DataValueField = "Value";
         ddlPages.DataBind();
     }
 
