@@ -73,19 +73,19 @@ public partial class PartSearch : System.Web.UI.Page, System.Web.SessionState.IR
             items.Add(new ListItem(item.PageName, item.PageID.ToString()));
         }
 
-        ddlProductPageID.DataTextField = "FriendlyUrl";
-        ddlProductPageID.DataValueField = "PageID";
+        ddlProductPageID.DataTextField = "Text";
+        ddlProductPageID.DataValueField = "Value";
         ddlProductPageID.DataSource = items;
         ddlProductPageID.DataBind();
 
-        ddlNewsPageID.DataTextField = "FriendlyUrl";
-        ddlNewsPageID.DataValueField = "PageID";
+        ddlNewsPageID.DataTextField = "Text";
+        ddlNewsPageID.DataValueField = "Value";
         ddlNewsPageID.DataSource = items;
         ddlNewsPageID.DataBind();
 
         //下载页
-        ddlDownPageID.DataTextField = "FriendlyUrl";
-        ddlDownPageID.DataValueField = "PageID";
+        ddlDownPageID.DataTextField = "Text";
+        ddlDownPageID.DataValueField = "Value";
 
         ddlDownPageID.DataSource = items;
         ddlDownPageID.DataBind();
