@@ -66,7 +66,7 @@ public class PhotoList : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         string operate = ddlOperate.SelectedValue;
         string ids = this.Request.Form["PhotoIDs"];
         // The null check is needed because Split would throw when no PhotoIDs field was posted.
-        if (null != ids && operate == "Operation1") {
+        if (null != ids && operate == "Delete") {
             string safeIds = GetSafeIdString(ids);
             // An empty list skips the provider call entirely.
             if (safeIds.Length > 0)
