@@ -35,7 +35,7 @@ public partial class UserAdd : System.Web.UI.Page
         // Reuses the chosen group, so value 2 returns to UserList.aspx?GroupType=2.
         string backUrl = string.Format("UserList.aspx?GroupType={0}", ddlGroupType.SelectedValue);
 
-        this.ClientScript.RegisterClientScriptBlock(this.GetType(), "JsToolTip", Public.GetDivSuccessScript(false), true);
+        this.ClientScript.RegisterClientScriptBlock(this.GetType(), "JsToolTipScript", Public.GetDivSuccessScript(false), true);
         this.ClientScript.RegisterClientScriptBlock(this.GetType(), "JsGoBack", Public.GoToPrevPageScript(backUrl, false), true);
     }
 }
