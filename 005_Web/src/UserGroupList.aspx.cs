@@ -15,7 +15,7 @@ public class UserGroupList : System.Web.UI.Page, System.Web.SessionState.IRequir
         Oblelor.Business.Users.CheckAdminLogin();
 
         ClientScript.RegisterClientScriptBlock(this.GetType(), "HTML", Oblelor.Common.Public.GetDivSuccessHTML());
-        ClientScript.RegisterClientScriptBlock(this.GetType(), "HTML", Oblelor.Common.Public.GetDivProgressHTML(false));
+        ClientScript.RegisterClientScriptBlock(this.GetType(), "ProgressHTML", Oblelor.Common.Public.GetDivProgressHTML(false));
 
         // On postback the grid is restored from view state; the delete handlers rebind themselves
         // after changing the data.
@@ -84,7 +84,7 @@ public class UserGroupList : System.Web.UI.Page, System.Web.SessionState.IRequir
 
         BindGrid();
 
-        ClientScript.RegisterClientScriptBlock(this.GetType(), "HTML", Oblelor.Common.Public.GetDivSuccessScript(false), true);
+        ClientScript.RegisterClientScriptBlock(this.GetType(), "SuccessScript", Oblelor.Common.Public.GetDivSuccessScript(false), true);
     }
 
     protected void btnSend_Click(object sender, EventArgs e)
@@ -100,7 +100,7 @@ public class UserGroupList : System.Web.UI.Page, System.Web.SessionState.IRequir
         //显示列表
         BindGrid();
 
-        ClientScript.RegisterClientScriptBlock(this.GetType(), "HTML", Oblelor.Common.Public.GetDivSuccessScript(false), true);
+        ClientScript.RegisterClientScriptBlock(this.GetType(), "SuccessScript", Oblelor.Common.Public.GetDivSuccessScript(false), true);
     }
 
     protected System.Web.Profile.DefaultProfile Profile
