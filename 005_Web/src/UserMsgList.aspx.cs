@@ -126,7 +126,8 @@ public partial class UserMsgList : System.Web.UI.Page
         string userMsgIds = Request.Form["chbSelected"];
 
         // The field is absent when no box is ticked.
-        if (userMsgIds != null)
+        // Deletion runs only when the Delete option ("1") is chosen in the dropdown.
+        if (userMsgIds != null && this.ddlOperate.SelectedValue == "1")
         {
             List<string> validIds = new List<string>();
             foreach (string part in userMsgIds.Split(','))
