@@ -71,7 +71,7 @@ public partial class FileList : System.Web.UI.Page
             }
         }
         BindData();
-        ClientScript.RegisterClientScriptBlock(this.GetType(), "success", Public.GetDivSuccessScript(false), true);
+        ClientScript.RegisterClientScriptBlock(this.GetType(), "successScript", Public.GetDivSuccessScript(false), true);
     }
 
 
@@ -86,7 +86,7 @@ public partial class FileList : System.Web.UI.Page
         HiddenField hfFileID = (HiddenField)e.Item.FindControl(HiddenFieldFileID.Value);
         DatabaseProvider.GetInstance().DelFilesInfoByID(int.Parse(hfFileID.Value));
         BindData();
-        ClientScript.RegisterClientScriptBlock(this.GetType(), "success", Public.GetDivSuccessScript(false), true);
+        ClientScript.RegisterClientScriptBlock(this.GetType(), "successScript", Public.GetDivSuccessScript(false), true);
     }
     /// <summary>
     /// 绑定 列表项
