@@ -69,7 +69,7 @@ namespace Oblelor.Tests
         [Fact]
         public void ListBatchOptionsReachTheirUpdates()
         {
-            Assert.Equal("NotSupportedException Recommend NotSupportedException True NotSupportedException Recommend", Site.Run(() =>
+            Assert.Equal("NotSupportedException Recommend NotSupportedException True NotSupportedException Recommend NotSupportedException True", Site.Run(() =>
             {
                 string to = Unique("to");
                 int from = P.AddNewsClassInfo(new NewsClassInfo { ClassName = Unique("from") }), toId = P.AddNewsClassInfo(new NewsClassInfo { ClassName = to });
@@ -78,12 +78,16 @@ namespace Oblelor.Tests
                 int productClass = P.AddProductClassInfo(new ProductClassInfo { ClassName = Unique("p") });
                 P.AddProductShowInfo(new ProductShowInfo { Title = "p", ClassID = productClass, Description = "", ProductContent = "", Photo = "", AddTime = DateTime.Now });
                 int product = P.GetProductShowInfosByClassID(productClass).Single().ID;
+                string photoName = Unique("photo");
+                P.AddPhotoInfo(new PhotoInfo { PhotoName = photoName, RealName = photoName + ".gif", FileExt = ".gif", AddTime = DateTime.Now });
+                int photo = P.GetPhotoInfos("").Single(i => i.PhotoName == photoName).PhotoID;
 
                 string recommend = Batch("/admin/NewsShowList.aspx", "InitControl", t => t == "推荐", "idInput", news);
                 string recommended = P.GetNewsShowInfoByID(news).RecommendType.ToString();
                 string move = Batch("/admin/NewsShowList.aspx", "InitControl", t => t.Contains(to), "idInput", news);
                 return recommend + " " + recommended + " " + move + " " + (P.GetNewsShowInfoByID(news).ClassID == toId) + " "
-                    + Batch("/admin/product_showlist.aspx", "Fill", t => t == "加入首页推荐", "checkedValue", product) + " " + P.GetProductShowInfoByID(product).RecommendType;
+                    + Batch("/admin/product_showlist.aspx", "Fill", t => t == "加入首页推荐", "checkedValue", product) + " " + P.GetProductShowInfoByID(product).RecommendType + " "
+                    + Batch("/admin/PhotoList.aspx", "OperateListBind", t => t == "Delete", "PhotoIDs", photo) + " " + (P.GetPhotoInfoByID(photo) == null);
             }));
         }
 
@@ -118,12 +122,21 @@ namespace Oblelor.Tests
         public void PartAndTemplateListsCarryNamesAndNumbers()
         {
             // The seeded custom page 1 "Home"; the seeded template type 3, file "Index.htm".
-            Assert.Equal("|Home|3", Site.Run(() =>
+            Assert.Equal("|Home|Home|3", Site.Run(() =>
             {
-                Page part = Open("/admin/PartProductClass.aspx", ""), templates = Open("/admin/Templates.aspx", "");
+                Page part = Open("/admin/PartProductClass.aspx", ""), productList = Open("/admin/PartProductList.aspx", ""), templates = Open("/admin/Templates.aspx", "");
                 return Call(part, "InitDropDownList") + "|" + List(part, "ddlPages").Items.FindByValue("1") + "|"
+                    + Call(productList, "SetPageInfosDropDown") + List(productList, "ddlPages").Items.FindByValue("1") + "|"
                     + Call(templates, "BindTemplates") + List(templates, "ddlTemplates").Items.FindByText("Index.htm").Value;
             }));
+        }
+
+        [Fact]
+        public void ListRowsRebuiltOnPostbackWithoutTheirDataAreLeftAsTheyAre()
+        {
+            // On a postback the repeater rebuilds its rows from view state and raises ItemCreated with no DataItem.
+            Assert.Equal("||", Site.Run(() => string.Join("|", new[] { "PageList", "PartList", "NewsClassList" }.Select(view =>
+                Call(Open("/admin/" + view + ".aspx"), "rpt" + view + "_ItemCreated", null, new RepeaterItemEventArgs(new RepeaterItem(0, ListItemType.Item)))))));
         }
     }
 }

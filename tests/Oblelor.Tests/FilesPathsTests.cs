@@ -61,6 +61,17 @@ namespace Oblelor.Tests
             }, photo);
             Assert.Equal("http://localhost/UploadFiles/Photos/Small/" + photo, url);
             Assert.Equal("small photo", Site.Request(new Uri(url).AbsolutePath).Text);
+            // The photo dialog shows the same small image for a stored photo of that file.
+            string ext = "e" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            int id = (int)site.Run(n =>
+            {
+                string[] extAndFile = ((string)n).Split('|');
+                DataProvider p = DatabaseProvider.GetInstance();
+                p.AddPhotoInfo(new PhotoInfo { PhotoName = "name", RealName = extAndFile[1], FileExt = "." + extAndFile[0], AddTime = DateTime.Now });
+                return p.GetPhotoInfos(extAndFile[0]).Single().PhotoID;
+            }, ext + "|" + photo);
+            Assert.Contains("<img src=\"" + new Uri(url).AbsolutePath + "\" id=\"Photo" + id + "\" alt=\"name\"",
+                Site.Request("/JDialogPhotos.aspx", "", "POST", "application/x-www-form-urlencoded", Encoding.UTF8.GetBytes("PLinkURL=mywebactive2.v2.temp&JPID=" + ext)).Text);
         }
 
         [Fact]
