@@ -13,10 +13,10 @@ namespace Oblelor.AccessDataProviders
 
         public void DelPhotoInfoByIds(string ids)
         {
-            string[] strArray = ids.Split(new char[] { ',' });
-            for (int i = 0; i < strArray.Length; i++)
+            string[] idList = ids.Split(new char[] { ',' });
+            for (int i = 0; i < idList.Length; i++)
             {
-                DelPhotoInfoByID(ParseInt(strArray[i]));
+                DelPhotoInfoByID(ParseInt(idList[i]));
             }
         }
 
@@ -42,15 +42,15 @@ namespace Oblelor.AccessDataProviders
             builder.AppendFormat(string.Concat(new object[] { "SELECT [ID], [PhotoName], [RealName], [FileExt], [PhotoWidth], [PhotoHeight], [PhotoSize], [AddTime] ", "FROM [PhotoInfo] WHERE 1=1 " }), new object[0]);
             if (exts.Trim() != string.Empty)
             {
-                string[] strArray = exts.Split(new char[] { '|' });
-                string str = " AND (";
-                for (int index = 0; index < strArray.Length; index++)
+                string[] extensions = exts.Split(new char[] { '|' });
+                string extFilter = " AND (";
+                for (int index = 0; index < extensions.Length; index++)
                 {
-                    string str2 = strArray[index];
-                    str = str + string.Format("[FileExt]='.{0}' OR ", str2.Replace("'", "''"));
+                    string ext = extensions[index];
+                    extFilter = extFilter + string.Format("[FileExt]='.{0}' OR ", ext.Replace("'", "''"));
                 }
-                str = str.Substring(0, str.Length - 3) + ")";
-                builder.Append(str);
+                extFilter = extFilter.Substring(0, extFilter.Length - 3) + ")";
+                builder.Append(extFilter);
             }
             string cmdText = builder.ToString();
             using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, cmdText))
@@ -67,29 +67,29 @@ namespace Oblelor.AccessDataProviders
         public List<PhotoInfo> GetPhotoInfosByPage(int CurrentPage, int PageSize, ref int Count, string exts)
         {
             List<PhotoInfo> list = new List<PhotoInfo>();
-            PagerClass class2 = new PagerClass();
-            class2.TableNames = "PhotoInfo";
-            class2.Fields = "[ID], [PhotoName], [RealName], [FileExt], [PhotoWidth], [PhotoHeight], [PhotoSize], [AddTime] ";
-            class2.MainField = "ID";
-            class2.OrderExpression = "[ID] DESC";
-            class2.PageSize = PageSize;
-            class2.CurrentPage = CurrentPage;
-            class2.Condition = "1=1 ";
+            PagerClass pager = new PagerClass();
+            pager.TableNames = "PhotoInfo";
+            pager.Fields = "[ID], [PhotoName], [RealName], [FileExt], [PhotoWidth], [PhotoHeight], [PhotoSize], [AddTime] ";
+            pager.MainField = "ID";
+            pager.OrderExpression = "[ID] DESC";
+            pager.PageSize = PageSize;
+            pager.CurrentPage = CurrentPage;
+            pager.Condition = "1=1 ";
             if (exts.Trim() != string.Empty)
             {
-                string[] strArray = exts.Split(new char[] { '|' });
-                string str = " AND (";
-                for (int index = 0; index < strArray.Length; index++)
+                string[] extensions = exts.Split(new char[] { '|' });
+                string extFilter = " AND (";
+                for (int index = 0; index < extensions.Length; index++)
                 {
-                    string str2 = strArray[index];
-                    str = str + string.Format("[FileExt]='.{0}' OR ", str2.Replace("'", "''"));
+                    string ext = extensions[index];
+                    extFilter = extFilter + string.Format("[FileExt]='.{0}' OR ", ext.Replace("'", "''"));
                 }
-                str = str.Substring(0, str.Length - 3) + ")";
-                class2.Condition += str;
+                extFilter = extFilter.Substring(0, extFilter.Length - 3) + ")";
+                pager.Condition += extFilter;
             }
-            using (DbDataReader reader = class2.ExecuteReader())
+            using (DbDataReader reader = pager.ExecuteReader())
             {
-                Count = class2.Count;
+                Count = pager.Count;
                 while (reader.Read())
                 {
                     list.Add(SetDataReader.SetPhotoInfo(reader));
@@ -105,8 +105,8 @@ namespace Oblelor.AccessDataProviders
             info.Password = Public.MD5(info.Password);
             string cmdText = "sp_MembershipUsers_Add";
             DbParameter[] cmdParms = new DbParameter[] { DbHelper.MakeInParam("@UserName", (DbType)OleDbType.VarWChar, info.UserName), DbHelper.MakeInParam("@Password", (DbType)OleDbType.VarWChar, info.Password), DbHelper.MakeInParam("@Email", (DbType)OleDbType.VarWChar, info.Email), DbHelper.MakeInParam("@PasswordQuestion", (DbType)OleDbType.VarWChar, info.PasswordQuestion), DbHelper.MakeInParam("@PasswordAnswer", (DbType)OleDbType.VarWChar, info.PasswordAnswer), DbHelper.MakeInParam("@CreateDate", (DbType)OleDbType.DBTimeStamp, info.CreateDate.ToString("yyyy-MM-dd HH:mm:ss")) };
-            DbHelper.ExecuteNonQuery(out int num, CommandType.Text, cmdText, cmdParms);
-            return num;
+            DbHelper.ExecuteNonQuery(out int newId, CommandType.Text, cmdText, cmdParms);
+            return newId;
         }
         #endregion
     }

@@ -41,9 +41,9 @@ namespace Oblelor.AccessDataProviders
             string cmdText = ResolveText(41336, 2075103678);
             // This is set by ExecuteNonQuery through the out argument, and that value is what the
             // method returns.
-            int num = 0;
-            DbHelper.ExecuteNonQuery(out num, CommandType.Text, cmdText, commandParameters);
-            return num;
+            int newId = 0;
+            DbHelper.ExecuteNonQuery(out newId, CommandType.Text, cmdText, commandParameters);
+            return newId;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -59,15 +59,15 @@ namespace Oblelor.AccessDataProviders
         {
             // An empty string, or a stray or trailing comma, gives an empty entry that int.Parse
             // rejects. A null list throws here.
-            string[] strArray = ids.Split(new char[] { ',' });
+            string[] idList = ids.Split(new char[] { ',' });
             // There is no transaction, so if a later id fails to parse, the styles already deleted
             // stay deleted.
-            for (int i = 0; i < strArray.Length; i++)
+            for (int i = 0; i < idList.Length; i++)
             {
-                string s = strArray[i];
+                string idText = idList[i];
                 // int.Parse allows spaces around a number, so "1, 2" works. A duplicate id just
                 // runs a second delete that matches nothing.
-                this.DelTextStyleInfoByID(int.Parse(s));
+                this.DelTextStyleInfoByID(int.Parse(idText));
             }
         }
 
