@@ -21,18 +21,18 @@ namespace Oblelor.AccessDataProviders
             DbParameter[] param;
             // Keep this order in step with the placeholders in the command text, since OleDb text
             // commands bind parameters by position rather than by name.
-            DbParameter[] array = new DbParameter[7];
-            array[0] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68624), 1226656338)), (DbType)OleDbType.VarWChar, info.UserName);
-            array[1] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68700), 851968294)), (DbType)OleDbType.VarWChar, info.Password);
-            array[2] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68432), 1888499892)), (DbType)OleDbType.VarWChar, info.Email);
-            array[3] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68484), 1564877593)), (DbType)OleDbType.VarWChar, info.PasswordQuestion);
-            array[4] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68308), 407188360)), (DbType)OleDbType.VarWChar, info.PasswordAnswer);
+            DbParameter[] paramArray = new DbParameter[7];
+            paramArray[0] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68624), 1226656338)), (DbType)OleDbType.VarWChar, info.UserName);
+            paramArray[1] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68700), 851968294)), (DbType)OleDbType.VarWChar, info.Password);
+            paramArray[2] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68432), 1888499892)), (DbType)OleDbType.VarWChar, info.Email);
+            paramArray[3] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68484), 1564877593)), (DbType)OleDbType.VarWChar, info.PasswordQuestion);
+            paramArray[4] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68308), 407188360)), (DbType)OleDbType.VarWChar, info.PasswordAnswer);
             // CreateDate is sent as a formatted string, not a DateTime, so this format string
             // decides how the database reads the date.
-            array[5] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68000), 724807803)), (DbType)OleDbType.DBTimeStamp, info.CreateDate.ToString(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68092), 341538604))));
+            paramArray[5] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68000), 724807803)), (DbType)OleDbType.DBTimeStamp, info.CreateDate.ToString(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68092), 341538604))));
             // The user id goes last, after the six values being written.
-            array[6] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68248), 646575851)), DbType.Boolean, info.UserId);
-            param = array;
+            paramArray[6] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68248), 646575851)), DbType.Boolean, info.UserId);
+            param = paramArray;
             DbHelper.ExecuteNonQuery(CommandType.Text, sqlCommand, param);
         }
 
@@ -43,9 +43,9 @@ namespace Oblelor.AccessDataProviders
         {
             string sqlCommand = string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(68776), 1813334356));
             DbParameter[] param;
-            DbParameter[] array = new DbParameter[1];
-            array[0] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(69212), 1953096082)), DbType.Boolean, userId);
-            param = array;
+            DbParameter[] paramArray = new DbParameter[1];
+            paramArray[0] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(69212), 1953096082)), DbType.Boolean, userId);
+            param = paramArray;
             DbHelper.ExecuteNonQuery(CommandType.Text, sqlCommand, param);
         }
 
@@ -57,9 +57,9 @@ namespace Oblelor.AccessDataProviders
         {
             string sqlCommand = string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(69272), 1225677038));
             DbParameter[] param;
-            DbParameter[] array = new DbParameter[1];
-            array[0] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(69740), 629309501)), (DbType)OleDbType.VarWChar, userName);
-            param = array;
+            DbParameter[] paramArray = new DbParameter[1];
+            paramArray[0] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(69740), 629309501)), (DbType)OleDbType.VarWChar, userName);
+            param = paramArray;
             DbHelper.ExecuteNonQuery(CommandType.Text, sqlCommand, param);
         }
 
@@ -70,9 +70,9 @@ namespace Oblelor.AccessDataProviders
         {
             Oblelor.Common.MembershipInfo info = null;
             string sqlCommand = string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(69876), 1766019825));
-            DbParameter[] array = new DbParameter[1];
-            array[0] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(69816), 1782217290)), DbType.Boolean, userId);
-            DbParameter[] param = array;
+            DbParameter[] paramArray = new DbParameter[1];
+            paramArray[0] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(69816), 1782217290)), DbType.Boolean, userId);
+            DbParameter[] param = paramArray;
             DbDataReader dr = DbHelper.ExecuteReader(CommandType.Text, sqlCommand, param);
             try
             {
@@ -96,9 +96,9 @@ namespace Oblelor.AccessDataProviders
         {
             Oblelor.Common.MembershipInfo info = null;
             string sqlCommand = string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(70956), 583909836));
-            DbParameter[] array = new DbParameter[1];
-            array[0] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(70880), 327965603)), (DbType)OleDbType.VarWChar, userName);
-            DbParameter[] param = array;
+            DbParameter[] paramArray = new DbParameter[1];
+            paramArray[0] = DbHelper.MakeInParam(string.Intern(StringDecoder.DecodeString(ResourceStrings.DOehxFLVV(70880), 327965603)), (DbType)OleDbType.VarWChar, userName);
+            DbParameter[] param = paramArray;
             DbDataReader dr = DbHelper.ExecuteReader(CommandType.Text, sqlCommand, param);
             try
             {

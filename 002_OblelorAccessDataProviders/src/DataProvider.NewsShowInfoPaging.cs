@@ -93,13 +93,13 @@ namespace Oblelor.AccessDataProviders
                 pager.Condition += string.Format(" and " + Constant.VarTable_News_NewsClassID + " in ({0})", FilterIdList(classIDs));
             }
         #endregion
-            string cont = string.Empty;
+            string topClause = string.Empty;
             // A showCount of 0 means no row limit; 5 yields "top 5 " in the field list.
             if (showCount != 0)
             {
-                cont = string.Format("top {0} ", showCount);
+                topClause = string.Format("top {0} ", showCount);
             }
-            pager.Fields = string.Format(Constant.NewsInfo_BASIC_PAGE_FIELDS, cont);
+            pager.Fields = string.Format(Constant.NewsInfo_BASIC_PAGE_FIELDS, topClause);
             pager.MainField = Constant.VarTable_News_ID;
             pager.OrderExpression = Constant.VarTable_News_ORDERID + " desc";
             pager.PageSize = PageSize;
@@ -153,18 +153,18 @@ namespace Oblelor.AccessDataProviders
 
             int orderID = 1;
             string strSql;
-            int overValue = 0;
+            int newClassId = 0;
 
             // The new class goes after its siblings: a sibling maximum of 4 gives order 5. With no
             // siblings the maximum is DBNull, and a non-numeric result also leaves order at 1.
-            object o = DbHelper.ExecuteScalar(CommandType.Text, Constant.QUERY_PRODUCTCLASS_MAX_ORDER + info.ParentID);
-            if (o != null)
+            object maxOrder = DbHelper.ExecuteScalar(CommandType.Text, Constant.QUERY_PRODUCTCLASS_MAX_ORDER + info.ParentID);
+            if (maxOrder != null)
             {
-                if (o != System.DBNull.Value)
+                if (maxOrder != System.DBNull.Value)
                 {
-                    if (IsNumericValue(o))
+                    if (IsNumericValue(maxOrder))
                     {
-                        orderID = ToInt32Value(o) + 1;
+                        orderID = ToInt32Value(maxOrder) + 1;
                     }
                 }
             }
@@ -184,9 +184,9 @@ namespace Oblelor.AccessDataProviders
             DataParameters[2] = (DbParameter)MakeInParam(Constant.INPUT_YYT_PRODUCTCLASS_ISUSERULE, DbType.Boolean, GetProductClassSubCount(info));
             DataParameters[3] = (DbParameter)MakeInParam(Constant.INPUT_YYT_PRODUCTCLASS_CLASSNAME, (DbType)OleDbType.VarWChar, info.ClassName);
 
-            DbHelper.ExecuteNonQuery(out overValue, CommandType.Text, strSql, DataParameters);
+            DbHelper.ExecuteNonQuery(out newClassId, CommandType.Text, strSql, DataParameters);
 
-            return overValue;
+            return newClassId;
 
         }
         /// <param name="info">商品分类信息类</param>

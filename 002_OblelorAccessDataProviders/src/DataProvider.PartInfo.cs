@@ -20,15 +20,15 @@ namespace Oblelor.AccessDataProviders
         }
         public bool GetPartNameExist(string partName)
         {
-            bool flag = false;
+            bool exists = false;
             string sql = "select PartName from PartInfo where PartName=?";
             using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, sql, new DbParameter[]{ DbHelper.CreateDbParameter("@PartName", DbType.String, partName)}))
             {
                 // Any matching row means the name exists. Only the first row is read.
                 if (reader.Read())
-                    flag = true;
+                    exists = true;
             }
-            return flag;
+            return exists;
         }
         public PartInfo GetPartInfoByName(string partName)
         {

@@ -71,13 +71,13 @@ namespace Oblelor.AccessDataProviders
         /// </summary>
         public void DelUserMsgInfoByIds(string ids)
         {
-            string[] tmp;
-            string temp;
-            tmp = ids.Split(',');
-            for (int i = 0; i < tmp.Length; i++)
+            string[] idList;
+            string idText;
+            idList = ids.Split(',');
+            for (int i = 0; i < idList.Length; i++)
             {
-                temp = tmp[i];
-                this.DelUserMsgInfoByID(Int32.Parse(temp));
+                idText = idList[i];
+                this.DelUserMsgInfoByID(Int32.Parse(idText));
             }
         }
 
