@@ -93,7 +93,7 @@ namespace Oblelor.AccessDataProviders
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<DownShowInfo> GetDownShowInfosByPage(int CurrentPage, int PageSize, ref int Count, int showCount, string classIDs, RecommendType rType)
         {
-            string temp;
+            string topClause;
             List<DownShowInfo> list = new List<DownShowInfo>();
 
             PagerClass pager = new PagerClass();
@@ -123,14 +123,14 @@ namespace Oblelor.AccessDataProviders
             // Zero means no TOP clause; for example 5 gives "Top 5 *".
             if (showCount != 0)
             {
-                temp = "Top " + showCount;
+                topClause = "Top " + showCount;
             }
             else
             {
-                temp = "";
+                topClause = "";
             }
 
-            pager.Fields = string.Format("{0} *", temp);
+            pager.Fields = string.Format("{0} *", topClause);
             pager.MainField = "ID";
             // Rows with [Count] above zero use the first branch; the rest rank by ID alone, less
             // a fixed amount.

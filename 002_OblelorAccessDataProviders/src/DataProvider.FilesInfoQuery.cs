@@ -26,24 +26,24 @@ namespace Oblelor.AccessDataProviders
 
             if (exts.Trim() != String.Empty)
             {
-                string[] termsbig = exts.Split('|');
+                string[] extensions = exts.Split('|');
                 // "1=0" starts the OR chain, so every ending is added the same way as " OR ...".
                 // An empty piece, as in "a||b", becomes Like '%' and matches every file.
                 sb.Append(@" and (1=0 ");
                 int i = 0;
                 while (true)
                 {
-                    if (i >= termsbig.Length)
+                    if (i >= extensions.Length)
                     {
-                        String s = sb.ToString();
-                        sb = new StringBuilder().Append(s.Substring(0, s.Length - 1));
+                        String sqlText = sb.ToString();
+                        sb = new StringBuilder().Append(sqlText.Substring(0, sqlText.Length - 1));
                         sb.Append(@" ) ");
                         break;
                     }
-                    String Rexproct = termsbig[i];
+                    String ext = extensions[i];
                     // Quotes are doubled to keep the ending inside its SQL literal, but % and _ in
                     // an ending still act as Like wildcards.
-                    sb.AppendFormat(@" OR  FileExt Like '%{0}' ", Rexproct.Replace("'", "''"));
+                    sb.AppendFormat(@" OR  FileExt Like '%{0}' ", ext.Replace("'", "''"));
                     i++;
                 }
             }
@@ -77,16 +77,16 @@ namespace Oblelor.AccessDataProviders
 
             if (exts.Trim() != String.Empty)
             {
-                string[] termsbig = exts.Split('|');
+                string[] extensions = exts.Split('|');
                 pages.Condition += " and (1=0 ";
 
-                String s = pages.Condition;
-                for (int i = 0; i < termsbig.Length; i++)
+                String condition = pages.Condition;
+                for (int i = 0; i < extensions.Length; i++)
                 {
-                    string Rexproct = termsbig[i];
-                    s += String.Format(@" or FileExt like '%{0}' ", Rexproct.Replace("'", "''"));
+                    string ext = extensions[i];
+                    condition += String.Format(@" or FileExt like '%{0}' ", ext.Replace("'", "''"));
                 }
-                pages.Condition = s.Substring(0, s.Length - 1) + " ) ";
+                pages.Condition = condition.Substring(0, condition.Length - 1) + " ) ";
             }
 
             using (DbDataReader dr = pages.ExecuteReader())
@@ -111,12 +111,12 @@ namespace Oblelor.AccessDataProviders
 
             // A ParentId of 0 marks a top-level category, which has no parent whose child count
             // needs a bump.
-            bool one = GetDownClassParentId(info) == 0;
-            if (!one)
+            bool isTopLevel = GetDownClassParentId(info) == 0;
+            if (!isTopLevel)
             {
-                DownClassInfo old = GetDownClassInfoByID(GetDownClassParentId(info));
-                SetDownClassSubCount(old, GetDownClassSubCount(old) + 1);
-                UpdateDownClassInfo(old);
+                DownClassInfo parentInfo = GetDownClassInfoByID(GetDownClassParentId(info));
+                SetDownClassSubCount(parentInfo, GetDownClassSubCount(parentInfo) + 1);
+                UpdateDownClassInfo(parentInfo);
             }
 
             int orderId = 1;
@@ -130,16 +130,16 @@ namespace Oblelor.AccessDataProviders
             }
 
             string cmdText = @"insert into DownClass ( ParentID , OrderID , SubCount , ClassName ) values ( @ParentID,@OrderID,@SubCount,@ClassName) ";
-            DbParameter[] p = {
+            DbParameter[] parms = {
                                     (DbParameter)MakeInParam(@"@ParentID", (DbType)OleDbType.Integer, GetDownClassParentId(info)),
                                     (DbParameter)MakeInParam(@"@OrderID", (DbType)OleDbType.Integer, orderId),
                                     (DbParameter)MakeInParam(@"@SubCount", (DbType)OleDbType.Integer, GetDownClassSubCount(info)),
                                     (DbParameter)MakeInParam(@"@ClassName", (DbType)OleDbType.VarWChar, GetDownClassName(info))
                                };
 
-            int n;
-            DbHelper.ExecuteNonQuery(out n, CommandType.Text, cmdText, p);
-            result = n;
+            int newClassId;
+            DbHelper.ExecuteNonQuery(out newClassId, CommandType.Text, cmdText, parms);
+            result = newClassId;
             return result;
         }
 
@@ -148,7 +148,7 @@ namespace Oblelor.AccessDataProviders
         {
             string cmdText = @"update DownClass set ParentID=@ParentID,OrderID=@OrderID,SubCount=@SubCount,ClassName=@ClassName where ClassID=@ClassID ";
 
-            DbParameter[] p = {
+            DbParameter[] parms = {
                                         (DbParameter)MakeInParam(@"@ParentID", (DbType)OleDbType.Integer, GetDownClassParentId(info)),
                                         (DbParameter)MakeInParam(@"@OrderID", (DbType)OleDbType.Integer, info.OrderID),
                                         (DbParameter)MakeInParam(@"@SubCount", (DbType)OleDbType.Integer, GetDownClassSubCount(info)),
@@ -156,7 +156,7 @@ namespace Oblelor.AccessDataProviders
                                         (DbParameter)MakeInParam(@"@ClassID", (DbType)OleDbType.Integer, info.ClassID)
                                    };
 
-            DbHelper.ExecuteNonQuery(CommandType.Text, cmdText, p);
+            DbHelper.ExecuteNonQuery(CommandType.Text, cmdText, parms);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

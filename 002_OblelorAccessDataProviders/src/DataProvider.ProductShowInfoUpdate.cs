@@ -17,24 +17,24 @@ namespace Oblelor.AccessDataProviders
             // LastUpdateTime is set from the add time held in info, while the bulk updates below
             // use the database's now().
             strOleDb = "UPDATE ProductShowInfo SET Title=@Title,ClassID=@ClassID,OrderID=@OrderID,BuyPrice=@BuyPrice,Photo=@Photo,IsRecommend=@IsRecommend,IsGoood=@IsGoood,IsNew=@IsNew,Description=@Description,ClickSum=@ClickSum,Content=@Content,LastUpdateTime=@LastUpdateTime WHERE ProductID=@ProductID";
-            DbParameter[] o = new DbParameter[13];
-            o[0] = (DbParameter)MakeInParam("@Title", OleDbType.VarWChar, info.Title);
-            o[1] = (DbParameter)MakeInParam("@ClassID", OleDbType.Integer, info.ClassID);
-            o[2] = (DbParameter)MakeInParam("@OrderID", OleDbType.Integer, info.OrderID);
-            o[3] = (DbParameter)MakeInParam("@BuyPrice", OleDbType.Double, info.Price);
-            o[4] = (DbParameter)MakeInParam("@Photo", OleDbType.VarWChar, info.Photo);
+            DbParameter[] paramArray = new DbParameter[13];
+            paramArray[0] = (DbParameter)MakeInParam("@Title", OleDbType.VarWChar, info.Title);
+            paramArray[1] = (DbParameter)MakeInParam("@ClassID", OleDbType.Integer, info.ClassID);
+            paramArray[2] = (DbParameter)MakeInParam("@OrderID", OleDbType.Integer, info.OrderID);
+            paramArray[3] = (DbParameter)MakeInParam("@BuyPrice", OleDbType.Double, info.Price);
+            paramArray[4] = (DbParameter)MakeInParam("@Photo", OleDbType.VarWChar, info.Photo);
             // The enum values are cast to int to match the Integer columns.
-            o[5] = (DbParameter)MakeInParam("@IsRecommend", OleDbType.Integer, (int)info.RecommendType);
-            o[6] = (DbParameter)MakeInParam("@IsGoood", OleDbType.Integer, (int)info.GoodType);
-            o[7] = (DbParameter)MakeInParam("@IsNew", OleDbType.Integer, (int)info.NewType);
-            o[8] = (DbParameter)MakeInParam("@Description", OleDbType.VarWChar, info.Description);
-            o[9] = (DbParameter)MakeInParam("@ClickSum", OleDbType.Integer, info.ClickSum);
-            o[10] = (DbParameter)MakeInParam("@Content", OleDbType.VarWChar, info.ProductContent);
+            paramArray[5] = (DbParameter)MakeInParam("@IsRecommend", OleDbType.Integer, (int)info.RecommendType);
+            paramArray[6] = (DbParameter)MakeInParam("@IsGoood", OleDbType.Integer, (int)info.GoodType);
+            paramArray[7] = (DbParameter)MakeInParam("@IsNew", OleDbType.Integer, (int)info.NewType);
+            paramArray[8] = (DbParameter)MakeInParam("@Description", OleDbType.VarWChar, info.Description);
+            paramArray[9] = (DbParameter)MakeInParam("@ClickSum", OleDbType.Integer, info.ClickSum);
+            paramArray[10] = (DbParameter)MakeInParam("@Content", OleDbType.VarWChar, info.ProductContent);
             // The add time is sent as text formatted with a pattern taken from the resource
             // strings, not as a DateTime value.
-            o[11] = (DbParameter)MakeInParam("@LastUpdateTime", OleDbType.DBTimeStamp, info.AddTime.ToString((string)InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(147612), 1409889228))));
-            o[12] = (DbParameter)MakeInParam("@ProductID", OleDbType.Integer, info.ID);
-            DbParameter[] cmdParms = o;
+            paramArray[11] = (DbParameter)MakeInParam("@LastUpdateTime", OleDbType.DBTimeStamp, info.AddTime.ToString((string)InternString(ResolveEncodedString(ResourceStrings2.ResourceStrings.DOehxFLVV(147612), 1409889228))));
+            paramArray[12] = (DbParameter)MakeInParam("@ProductID", OleDbType.Integer, info.ID);
+            DbParameter[] cmdParms = paramArray;
             DbHelper.ExecuteNonQuery(CommandType.Text, strOleDb, cmdParms);
         }
 
@@ -97,11 +97,11 @@ namespace Oblelor.AccessDataProviders
         {
             // A null ids throws here. Each ID runs as its own DELETE, so IDs deleted before a
             // failing one stay deleted.
-            string[] array = ids.Split(new char[] { ',' });
-            for (int i = 0; i < array.Length; i++)
+            string[] idList = ids.Split(new char[] { ',' });
+            for (int i = 0; i < idList.Length; i++)
             {
-                string text = array[i];
-                this.DelProductShowInfoByID(ParseInt(text));
+                string idText = idList[i];
+                this.DelProductShowInfoByID(ParseInt(idText));
             }
         }
 
