@@ -70,11 +70,11 @@ namespace Oblelor.AccessDataProviders
         public List<UserGroupInfo> GetUserGroupInfoByAll()
         {
             List<UserGroupInfo> list = new List<UserGroupInfo>();
-            string[] strArrays = new string[] { "SELECT ", SiteDataConfigs.GetTablePrefix, "UserGroup.* FROM ", SiteDataConfigs.GetTablePrefix, "UserGroup" };
-            string itemJoin = string.Concat(strArrays);
+            string[] sqlParts = new string[] { "SELECT ", SiteDataConfigs.GetTablePrefix, "UserGroup.* FROM ", SiteDataConfigs.GetTablePrefix, "UserGroup" };
+            string cmdText = string.Concat(sqlParts);
             // No placeholders, so an empty parameter array is passed; an empty table yields an
             // empty list, never null.
-            using (DbDataReader dataReader = DbHelper.ExecuteReader(CommandType.Text, itemJoin, new DbParameter[0]))
+            using (DbDataReader dataReader = DbHelper.ExecuteReader(CommandType.Text, cmdText, new DbParameter[0]))
             {
                 while (dataReader.Read())
                 {

@@ -20,16 +20,16 @@ namespace Oblelor.AccessDataProviders
 		/// </summary>
 		public int AddUser( UserInfo user )
 		{
-			MembershipInfo ability = new MembershipInfo();
-			ability.CreateDate = user.CreateDate;
-			ability.Email = user.Email;
-			ability.Password = user.Password;
-			ability.PasswordAnswer = user.PasswordAnswer;
-			ability.PasswordQuestion = user.PasswordQuestion;
-			ability.UserName = user.UserName;
+			MembershipInfo membership = new MembershipInfo();
+			membership.CreateDate = user.CreateDate;
+			membership.Email = user.Email;
+			membership.Password = user.Password;
+			membership.PasswordAnswer = user.PasswordAnswer;
+			membership.PasswordQuestion = user.PasswordQuestion;
+			membership.UserName = user.UserName;
 			// The profile row takes its UserID from the sign-in record, so this call must come
 			// before the insert below.
-			user.UserID = AddMembershipInfo( ability );
+			user.UserID = AddMembershipInfo( membership );
 
 			string sqlText = @"INSERT INTO [Oblelor_Users] ( [UserID], [UserName], [CompanyName], [SiteUrl], [UserGroupID], [QQ], [MSN], [Gender], [Province], [City], [LoginDate], [CreateDate], [LogIP], [RegIP], [IsLock], [Description] ) 
 				VALUES ( @UserID,@UserName,@CompanyName,@SiteUrl,@UserGroupID,@QQ,@MSN,@Gender,@Province,@City,@LoginDate,@CreateDate,@LogIP,@RegIP,@IsLock,@Description )";

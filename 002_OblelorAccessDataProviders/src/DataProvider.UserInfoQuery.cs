@@ -135,24 +135,24 @@ namespace Oblelor.AccessDataProviders
 
         public bool ModifyPassword(string userName, string oldPassword, string newPassword)
         {
-            bool flag;
+            bool succeeded;
             MembershipInfo membershipInfo;
             string oldPwd;
             string newPwd;
 
-            flag = true;
+            succeeded = true;
             oldPwd = Public.MD5(oldPassword);
             newPwd = Public.MD5(newPassword);
             membershipInfo = GetMembershipInfoByUserName(userName);
             if ((membershipInfo == null) || (!membershipInfo.Password.Equals(oldPwd)))
             {
-                flag = false;
+                succeeded = false;
             }
             else
             {
                 membershipInfo.Password = newPwd;
                 UpdateMembershipInfo(membershipInfo);
-                return flag;
+                return succeeded;
             }
             return false;
         }

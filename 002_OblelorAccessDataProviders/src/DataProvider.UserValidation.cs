@@ -37,11 +37,11 @@ namespace Oblelor.AccessDataProviders
 		public bool ValidateUser(string username, string password)
 		{
 			string sCommandTxt = "SELECT u.UserID FROM (SELECT UserID FROM Oblelor_Users WHERE UserName=@UserName AND IsLock=0) u INNER JOIN (SELECT UserID FROM Web_UserMembership WHERE Password=@Password) m ON m.UserID=u.UserID";
-			string password2 = (Public.MD5(password));
+			string passwordHash = (Public.MD5(password));
 			DbParameter[] cmdParms =
 			{
 				DbHelper.CreateDbParameter("@UserName",DbType.String ,username),
-				DbHelper.CreateDbParameter("@Password",DbType.String ,password2)
+				DbHelper.CreateDbParameter("@Password",DbType.String ,passwordHash)
 			};
 
 			bool result = false;
