@@ -10,7 +10,7 @@ namespace Oblelor.Business
 	public partial class AppPartHtml
 	{
 		/// <summary>
-		/// The helpers the part builders call, in the form of those in AppPartHtml.19: each takes
+		/// The helpers the part builders call, in the form of those in AppPartHtml.ProductNewsAccessors: each takes
 		/// object and casts to one fixed type, so any other type throws InvalidCastException.
 		/// </summary>
 		internal static object GetIndexedValue(object data, int key) { return global::Text.Decoding.PackedStringReader.ReadPackedString(data, key); }
