@@ -13,50 +13,50 @@ namespace Oblelor.Business
         public static void GetPartProductClassHtml(string partName, PartProductClassInfo ppInfo, ref string html, ref string style)
         {
             List<ProductClassInfo> productClassInfosByIds = DatabaseProvider.GetInstance().GetProductClassInfosByIds(ppInfo.ClassIds);
-            int a = CountProductClasses(productClassInfosByIds);
+            int classCount = CountProductClasses(productClassInfosByIds);
             // A column count of zero is treated as 100 columns, so up to 100 items stay on one
             // row.
-            int num2 = (GetProductClassShowCols(ppInfo) != 0) ? GetProductClassShowCols(ppInfo) : 100;
+            int columns = (GetProductClassShowCols(ppInfo) != 0) ? GetProductClassShowCols(ppInfo) : 100;
             string widthStyle = (string)BuildWidthStyle(GetProductClassTableWidth(ppInfo));
             string alignText = (string)GetAlignTypeText(GetProductClassAlignType(ppInfo));
             string heightStyle = (string)BuildHeightStyle(GetProductClassCellHeight(ppInfo));
             string titlePreImg = (string)BuildTitlePreImgTag(GetProductClassTitlePreImage(ppInfo));
             string backgroundStyle = (string)BuildBackgroundStyle(GetProductClassCellBgImage(ppInfo));
             html = string.Format((string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(143796), 309572237)), widthStyle);
-            for (int i = 0; i < a; i++)
+            for (int i = 0; i < classCount; i++)
             {
                 ProductClassInfo info = productClassInfosByIds[i];
-                string str3 = (string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(143696), 2020812405));
+                string linkUrl = (string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(143696), 2020812405));
                 // A link page id of zero keeps the default link string.
                 if (GetProductClassLinkPageId(ppInfo) != 0)
                 {
-                    str3 = (string)ListProductsByPage(LoadSiteUrls(), GetProductClassLinkPageId(ppInfo), GetProductClassId(info));
+                    linkUrl = (string)ListProductsByPage(LoadSiteUrls(), GetProductClassLinkPageId(ppInfo), GetProductClassId(info));
                 }
-                string str2 = string.Format((string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(143332), 1093801252)), new object[] { GetProductClassName(info), alignText, heightStyle, titlePreImg, backgroundStyle, str3 });
+                string cellHtml = string.Format((string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(143332), 1093801252)), new object[] { GetProductClassName(info), alignText, heightStyle, titlePreImg, backgroundStyle, linkUrl });
                 if (i == 0)
                 {
-                    str2 = (string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(143296), 1816410098)) + str2;
+                    cellHtml = (string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(143296), 1816410098)) + cellHtml;
                     // With one column, the first cell gets its suffix here because the else-if
                     // below is never reached for index 0.
-                    if (num2 == 1)
+                    if (columns == 1)
                     {
-                        str2 = str2 + (string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(143220), 1603869569));
+                        cellHtml = cellHtml + (string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(143220), 1603869569));
                     }
                 }
-                else if (((i + 1) % num2 == 0) && (i + 1 != a))
+                else if (((i + 1) % columns == 0) && (i + 1 != classCount))
                 {
-                    // The separator follows every num2-th cell except the last item.
-                    str2 = str2 + (string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(143144), 1222097519));
+                    // The separator follows every columns-th cell except the last item.
+                    cellHtml = cellHtml + (string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(143144), 1222097519));
                 }
-                html = html + str2;
+                html = html + cellHtml;
             }
             // Padding is added only when the items span more than one row and the last row is
             // short, so a single short row is never padded. For example, 7 items in 3 columns
             // leave 7 % 3 = 1, so 3 - 1 = 2 empty cells are added.
-            if ((a % num2 != 0) && (a > num2))
+            if ((classCount % columns != 0) && (classCount > columns))
             {
-                int num3 = num2 - a % num2;
-                for (int j = 0; j < num3; j++)
+                int emptyCells = columns - classCount % columns;
+                for (int j = 0; j < emptyCells; j++)
                 {
                     html = html + string.Format((string)InternString(GetIndexedValue(ProcessMemory.LoadResourceString(142956), 780568845)), alignText, heightStyle);
                 }
