@@ -14,7 +14,7 @@ namespace Oblelor.Business
             object cellBorderStyle = BuildBorderStyle(GetQuestionCellBorderColor(ppInfo));
             object tableBorderStyle = BuildBorderStyle(GetQuestionTableBorderColor(ppInfo));
 
-            List<JsonQuestionInfo> list = ppInfo.List;
+            List<JsonQuestionInfo> questions = ppInfo.List;
 
             html = string.Format("<table width=\"100%\" class=\"wordtable_titletop\" style=\"{0}{1}{2}\">", tableBgStyle, tableBorderStyle, widthStyle);
 
@@ -22,19 +22,19 @@ namespace Oblelor.Business
 
             html += string.Format("<tr width=\"100%\"><td style=\"{1}{2}\">{0}</td></tr>", GetQuestionTitle(ppInfo), cellBgStyle, cellBorderStyle);
 
-            for (int j = 0; j < list.Count; j++)
+            for (int j = 0; j < questions.Count; j++)
             {
-                JsonQuestionInfo info = list[j];
+                JsonQuestionInfo question = questions[j];
 
                 string ssId = "";
 
                 if (GetQuestionShowType(ppInfo) != 1)
                 {
-                    ssId = string.Format(" id='{0}_{1}_{2}'", HttpUtility.HtmlAttributeEncode(GetQuestionName(info)), code, j);
+                    ssId = string.Format(" id='{0}_{1}_{2}'", HttpUtility.HtmlAttributeEncode(GetQuestionName(question)), code, j);
                 }
                 else
                 {
-                    ssId = string.Format(" name='{0}_{1}_{2}'", HttpUtility.HtmlAttributeEncode(GetQuestionName(info)), code, j);
+                    ssId = string.Format(" name='{0}_{1}_{2}'", HttpUtility.HtmlAttributeEncode(GetQuestionName(question)), code, j);
                 }
 
                 string textHtml = string.Format("<tr><td{0} style=\"{1}{2}\"></td></tr>", ssId, cellBgStyle, cellBorderStyle);
@@ -49,9 +49,9 @@ namespace Oblelor.Business
 
             html = string.Format("<div id='{0}' class='{3}' _index='{2}'>{1}</div>", new object[] { code, html, HttpUtility.HtmlAttributeEncode(partName), "wordbreak" });
 
-            TextStyleInfo style1 = LoadTextStyleInfo(GetDatabaseProvider(), GetQuestionTextStyleId(ppInfo)) as TextStyleInfo;
+            TextStyleInfo textStyleInfo = LoadTextStyleInfo(GetDatabaseProvider(), GetQuestionTextStyleId(ppInfo)) as TextStyleInfo;
 
-            style = GetTextStyleForPart(style1) as string;
+            style = GetTextStyleForPart(textStyleInfo) as string;
         }
     }
 }
