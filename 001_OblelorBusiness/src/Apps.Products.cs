@@ -93,31 +93,31 @@ namespace Oblelor.Business
 
             DataTable dataTable = new DataTable();
 
-            DataColumn dataColumn = dataTable.Columns.Add("ClassID");
+            DataColumn classIdColumn = dataTable.Columns.Add("ClassID");
 
-            DataColumn dataColumn2 = dataTable.Columns.Add("ParentID");
+            DataColumn parentIdColumn = dataTable.Columns.Add("ParentID");
 
-            DataColumn dataColumn3 = dataTable.Columns.Add("ClassName");
+            DataColumn classNameColumn = dataTable.Columns.Add("ClassName");
 
             List<ProductClassInfo> productClassInfos = DatabaseProvider.GetInstance().GetProductClassInfos();
 
-            foreach (ProductClassInfo current in Apps.GetChildClasses(0, productClassInfos))
+            foreach (ProductClassInfo rootClass in Apps.GetChildClasses(0, productClassInfos))
 
             {
 
                 DataRow dataRow = dataTable.NewRow();
 
-                dataRow["ClassID"] = current.ClassID;
+                dataRow["ClassID"] = rootClass.ClassID;
 
-                dataRow["ParentID"] = current.OrderID;
+                dataRow["ParentID"] = rootClass.OrderID;
 
-                dataRow["ClassName"] = current.ClassName;
+                dataRow["ClassName"] = rootClass.ClassName;
 
                 dataTable.Rows.Add(dataRow);
 
                 // Children are looked up only when GetProductSubCount is positive. Otherwise the
                 // row stays without descendants.
-                if (GetProductSubCount(current) <= 0)
+                if (GetProductSubCount(rootClass) <= 0)
 
                 {
 
@@ -125,27 +125,27 @@ namespace Oblelor.Business
 
                 }
 
-                List<ProductClassInfo> childClasses = Apps.GetChildClasses(current.ClassID, productClassInfos);
+                List<ProductClassInfo> childClasses = Apps.GetChildClasses(rootClass.ClassID, productClassInfos);
 
                 // Direct children of a root get this prefix. FillClassRows adds "│" for each
                 // deeper level.
-                string text = "├";
+                string prefix = "├";
 
-                foreach (ProductClassInfo current2 in childClasses)
+                foreach (ProductClassInfo childClass in childClasses)
 
                 {
 
                     dataRow = dataTable.NewRow();
 
-                    dataRow["ClassID"] = current2.ClassID;
+                    dataRow["ClassID"] = childClass.ClassID;
 
-                    dataRow["ParentID"] = current2.OrderID;
+                    dataRow["ParentID"] = childClass.OrderID;
 
-                    dataRow["ClassName"] = text + current2.ClassName;
+                    dataRow["ClassName"] = prefix + childClass.ClassName;
 
                     dataTable.Rows.Add(dataRow);
 
-                    if (GetProductSubCount(current2) <= 0)
+                    if (GetProductSubCount(childClass) <= 0)
 
                     {
 
@@ -153,7 +153,7 @@ namespace Oblelor.Business
 
                     }
 
-                    Apps.FillClassRows(text, dataTable, current2.ClassID, productClassInfos);
+                    Apps.FillClassRows(prefix, dataTable, childClass.ClassID, productClassInfos);
 
                 }
 
@@ -175,25 +175,25 @@ namespace Oblelor.Business
 
         {
 
-            foreach (ProductClassInfo current in Apps.GetChildClasses(parentClassID, list))
+            foreach (ProductClassInfo childClass in Apps.GetChildClasses(parentClassID, list))
 
             {
 
                 // Each level prepends one "│" to its parent's prefix, so a grandchild of a root
                 // shows as "│├Name" and the next level down as "││├Name".
-                string text = string.Concat("│" + tag);
+                string prefix = string.Concat("│" + tag);
 
                 DataRow dataRow = ((DataTable)dtAppend).NewRow();
 
-                dataRow["ClassID"] = current.ClassID;
+                dataRow["ClassID"] = childClass.ClassID;
 
-                dataRow["ParentID"] = current.OrderID;
+                dataRow["ParentID"] = childClass.OrderID;
 
-                dataRow["ClassName"] = text + current.ClassName;
+                dataRow["ClassName"] = prefix + childClass.ClassName;
 
                 ((DataTable)dtAppend).Rows.Add(dataRow);
 
-                Apps.FillClassRows(text, dtAppend, current.ClassID, list);
+                Apps.FillClassRows(prefix, dtAppend, childClass.ClassID, list);
 
             }
 
@@ -210,23 +210,23 @@ namespace Oblelor.Business
 
         {
 
-            List<ProductClassInfo> list2 = new List<ProductClassInfo>();
+            List<ProductClassInfo> children = new List<ProductClassInfo>();
 
-            foreach (ProductClassInfo current in list)
+            foreach (ProductClassInfo classInfo in list)
 
             {
 
-                if (current.ParentID == parentClassID)
+                if (classInfo.ParentID == parentClassID)
 
                 {
 
-                    list2.Add(current);
+                    children.Add(classInfo);
 
                 }
 
             }
 
-            return list2;
+            return children;
 
         }
 
