@@ -69,22 +69,22 @@ namespace Oblelor.Business
 				return string.Empty;
 			}
 
-			StringBuilder s = new StringBuilder();
+			StringBuilder resultsHtml = new StringBuilder();
 
 			if (AreStringsEqual(searchType, InternString(GetElementAt(ProcessMemory.LoadResourceString(100636), 1774505395))))
 			{
 				// recordCount is filled through ref here. The header and pager below read it, so
 				// this call must come first.
-				List<ProductShowInfo> list = ((DataProvider)GetDataProvider()).GetProductShowInfosByPage(pageIndex, pageSize, ref recordCount, 0, RecommendType.Normal, GoodType.All, NewType.All, keyword);
-				AppendText(s, InternString(GetElementAt(ProcessMemory.LoadResourceString(99348), 1903731321)));
+				List<ProductShowInfo> products = ((DataProvider)GetDataProvider()).GetProductShowInfosByPage(pageIndex, pageSize, ref recordCount, 0, RecommendType.Normal, GoodType.All, NewType.All, keyword);
+				AppendText(resultsHtml, InternString(GetElementAt(ProcessMemory.LoadResourceString(99348), 1903731321)));
 				// The keyword comes from the request, so it is HTML-encoded before it is written
 				// into the page.
-				AppendFormatTwo(s, InternString(GetElementAt(ProcessMemory.LoadResourceString(99928), 986806894)), HttpUtility.HtmlEncode(keyword), recordCount);
+				AppendFormatTwo(resultsHtml, InternString(GetElementAt(ProcessMemory.LoadResourceString(99928), 986806894)), HttpUtility.HtmlEncode(keyword), recordCount);
 
-				foreach (ProductShowInfo product in list)
+				foreach (ProductShowInfo product in products)
 				{
 					string url = (string)BuildProductShowUrl(GetSiteUrlList(), siteIndex, GetProductShowId(product));
-					AppendFormatThree(s, InternString(GetElementAt(ProcessMemory.LoadResourceString(96720), 907651428)), GetProductShowTitle(product), GetProductShowDescription(product), url);
+					AppendFormatThree(resultsHtml, InternString(GetElementAt(ProcessMemory.LoadResourceString(96720), 907651428)), GetProductShowTitle(product), GetProductShowDescription(product), url);
 				}
 
 				string urlSuffix = string.Empty;
@@ -111,21 +111,21 @@ namespace Oblelor.Business
 
 				string pageContents = (string)RenderPageContents(pageHtml);
 				string pagerHtml = (string)FormatString(InternString(GetElementAt(ProcessMemory.LoadResourceString(95528), 1012664493)), pageContents);
-				AppendFormatArray(s, pagerHtml, new object[0]);
-				AppendText(s, InternString(GetElementAt(ProcessMemory.LoadResourceString(95396), 1940282215)));
+				AppendFormatArray(resultsHtml, pagerHtml, new object[0]);
+				AppendText(resultsHtml, InternString(GetElementAt(ProcessMemory.LoadResourceString(95396), 1940282215)));
 			}
 			else if (AreStringsEqual(searchType, InternString(GetElementAt(ProcessMemory.LoadResourceString(95360), 2113908366))))
 			{
 				// This branch follows the same sequence as the product branch: fetch the count by
 				// ref, then write the header, items and pager.
-				List<NewsShowInfo> list = ((DataProvider)GetDataProvider()).GetNewsShowInfosByPage(pageIndex, pageSize, ref recordCount, 0, RecommendType.Normal, keyword);
-				AppendText(s, InternString(GetElementAt(ProcessMemory.LoadResourceString(94780), 1792866565)));
-				AppendFormatTwo(s, InternString(GetElementAt(ProcessMemory.LoadResourceString(94072), 812321887)), HttpUtility.HtmlEncode(keyword), recordCount);
+				List<NewsShowInfo> newsItems = ((DataProvider)GetDataProvider()).GetNewsShowInfosByPage(pageIndex, pageSize, ref recordCount, 0, RecommendType.Normal, keyword);
+				AppendText(resultsHtml, InternString(GetElementAt(ProcessMemory.LoadResourceString(94780), 1792866565)));
+				AppendFormatTwo(resultsHtml, InternString(GetElementAt(ProcessMemory.LoadResourceString(94072), 812321887)), HttpUtility.HtmlEncode(keyword), recordCount);
 
-				foreach (NewsShowInfo news in list)
+				foreach (NewsShowInfo news in newsItems)
 				{
 					string url = (string)BuildProductShowUrl(GetSiteUrlList(), siteIndex, GetNewsShowId(news));
-					AppendFormatThree(s, InternString(GetElementAt(ProcessMemory.LoadResourceString(91444), 2007408890)), GetNewsShowTitle(news), GetNewsShowDescription(news), url);
+					AppendFormatThree(resultsHtml, InternString(GetElementAt(ProcessMemory.LoadResourceString(91444), 2007408890)), GetNewsShowTitle(news), GetNewsShowDescription(news), url);
 				}
 
 				string urlSuffix = string.Empty;
@@ -148,21 +148,21 @@ namespace Oblelor.Business
 
 				string pageContents = (string)RenderPageContents(pageHtml);
 				string pagerHtml = (string)FormatString(InternString(GetElementAt(ProcessMemory.LoadResourceString(90252), 267623268)), pageContents);
-				AppendFormatArray(s, pagerHtml, new object[0]);
-				AppendText(s, InternString(GetElementAt(ProcessMemory.LoadResourceString(90120), 1994478148)));
+				AppendFormatArray(resultsHtml, pagerHtml, new object[0]);
+				AppendText(resultsHtml, InternString(GetElementAt(ProcessMemory.LoadResourceString(90120), 1994478148)));
 			}
 			else if (AreStringsEqual(searchType, InternString(GetElementAt(ProcessMemory.LoadResourceString(90084), 441564722))))
 			{
 				// This branch follows the same sequence as the product branch: fetch the count by
 				// ref, then write the header, items and pager.
-				List<DownShowInfo> list = ((DataProvider)GetDataProvider()).GetDownShowInfosByPage(pageIndex, pageSize, ref recordCount, 0, RecommendType.Normal, keyword);
-				AppendText(s, InternString(GetElementAt(ProcessMemory.LoadResourceString(88796), 785517065)));
-				AppendFormatTwo(s, InternString(GetElementAt(ProcessMemory.LoadResourceString(89376), 75955981)), HttpUtility.HtmlEncode(keyword), recordCount);
+				List<DownShowInfo> downItems = ((DataProvider)GetDataProvider()).GetDownShowInfosByPage(pageIndex, pageSize, ref recordCount, 0, RecommendType.Normal, keyword);
+				AppendText(resultsHtml, InternString(GetElementAt(ProcessMemory.LoadResourceString(88796), 785517065)));
+				AppendFormatTwo(resultsHtml, InternString(GetElementAt(ProcessMemory.LoadResourceString(89376), 75955981)), HttpUtility.HtmlEncode(keyword), recordCount);
 
-				foreach (DownShowInfo down in list)
+				foreach (DownShowInfo down in downItems)
 				{
 					string url = (string)BuildDownShowUrl(GetSiteUrlList(), siteIndex, GetDownShowId(down));
-					AppendFormatThree(s, InternString(GetElementAt(ProcessMemory.LoadResourceString(86168), 164900335)), GetDownShowTitle(down), GetDownShowDescription(down), url);
+					AppendFormatThree(resultsHtml, InternString(GetElementAt(ProcessMemory.LoadResourceString(86168), 164900335)), GetDownShowTitle(down), GetDownShowDescription(down), url);
 				}
 
 				string urlSuffix = string.Empty;
@@ -185,12 +185,12 @@ namespace Oblelor.Business
 
 				string pageContents = (string)RenderPageContents(pageHtml);
 				string pagerHtml = (string)FormatString(InternString(GetElementAt(ProcessMemory.LoadResourceString(84976), 1993005081)), pageContents);
-				AppendFormatArray(s, pagerHtml, new object[0]);
-				AppendText(s, InternString(GetElementAt(ProcessMemory.LoadResourceString(84844), 306595917)));
+				AppendFormatArray(resultsHtml, pagerHtml, new object[0]);
+				AppendText(resultsHtml, InternString(GetElementAt(ProcessMemory.LoadResourceString(84844), 306595917)));
 			}
 
 			// When no branch matched, the builder is still empty and an empty string is returned.
-			return s.ToString();
+			return resultsHtml.ToString();
 		}
     }
 }
