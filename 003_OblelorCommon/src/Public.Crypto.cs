@@ -20,16 +20,16 @@ namespace Oblelor.Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 public static string MD5(string str)
 		{
-			byte[] array = new MD5CryptoServiceProvider().ComputeHash(Encoding.ASCII.GetBytes(str));
-			string text = "";
+			byte[] hash = new MD5CryptoServiceProvider().ComputeHash(Encoding.ASCII.GetBytes(str));
+			string hex = "";
 			int i = 0;
-			while (i < array.Length)
+			while (i < hash.Length)
 			{
-				string str2 = text;
-				text = str2 + array[i].ToString("x2").PadLeft(2, '0');
+				string previous = hex;
+				hex = previous + hash[i].ToString("x2").PadLeft(2, '0');
 				i++;
 			}
-			return text;
+			return hex;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -110,11 +110,11 @@ public static string Encrypt(string pToEncrypt, string sKey)
 		[MethodImpl(MethodImplOptions.NoInlining)]
 public static string EncodeBase64(string code)
 		{
-			byte[] array = Encoding.Default.GetBytes(code);
+			byte[] bytes = Encoding.Default.GetBytes(code);
 			string result;
 			try
 			{
-				return Convert.ToBase64String(array);
+				return Convert.ToBase64String(bytes);
 			}
 			catch
 			{
@@ -169,23 +169,23 @@ public static string TagsToString(List<string> tags)
 		[MethodImpl(MethodImplOptions.NoInlining)]
 public static string GetFileSize(long size)
 		{
-			string text;
+			string sizeText;
 			if (size <= 1048576L)
 			{
 				if (size <= 1024L)
 				{
-					text = size + "B";
+					sizeText = size + "B";
 				}
 				else
 				{
-					text = Math.Round(size / 1024.0, 2) + "K";
+					sizeText = Math.Round(size / 1024.0, 2) + "K";
 				}
 			}
 			else
 			{
-				text = Math.Round(size / 1048576.0, 2) + "M";
+				sizeText = Math.Round(size / 1048576.0, 2) + "M";
 			}
-			return text;
+			return sizeText;
 		}
 
 		/// <summary>
