@@ -15,32 +15,32 @@ namespace Oblelor.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string SaveNormalPhoto(HttpPostedFile file, StructNormalPhoto photo)
         {
-            string str = null, str2 = null, str3 = null;
-            str = file.FileName;
-            str = str.Replace("/", "\\");
-            str = Public.GetFileName(str, true);
-            str2 = photo.FilePath + photo.PhotoPath.Replace("/", "\\") + "\\" + str;
-            str3 = photo.FilePath + "\\temp_" + str;
+            string fileName = null, photoPath = null, tempPath = null;
+            fileName = file.FileName;
+            fileName = fileName.Replace("/", "\\");
+            fileName = Public.GetFileName(fileName, true);
+            photoPath = photo.FilePath + photo.PhotoPath.Replace("/", "\\") + "\\" + fileName;
+            tempPath = photo.FilePath + "\\temp_" + fileName;
             try
             {
-                file.SaveAs(str3);
-                SaveSpecialImage(str3, str2, photo.Width, photo.Height, 80);
-                System.IO.File.Delete(str3);
+                file.SaveAs(tempPath);
+                SaveSpecialImage(tempPath, photoPath, photo.Width, photo.Height, 80);
+                System.IO.File.Delete(tempPath);
             }
             catch
             {
             }
-            return str;
+            return fileName;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string SaveNormalFile(HttpPostedFile file, StructNormalFile normalfile)
         {
-            string str = null;
-            str = file.FileName;
-            str = str.Replace("/", "\\");
-            str = Public.GetFileName(str, true);
-            string filepath = normalfile.FilePath + normalfile.FileSitePath.Replace("/", "\\") + "\\" + str;
+            string fileName = null;
+            fileName = file.FileName;
+            fileName = fileName.Replace("/", "\\");
+            fileName = Public.GetFileName(fileName, true);
+            string filepath = normalfile.FilePath + normalfile.FileSitePath.Replace("/", "\\") + "\\" + fileName;
             try
             {
                 file.SaveAs(filepath);
@@ -48,7 +48,7 @@ namespace Oblelor.Common
             catch
             {
             }
-            return str;
+            return fileName;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -73,10 +73,10 @@ namespace Oblelor.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetRandomName(string ext)
         {
-            string str = DateTime.Now.ToString("yyyyMMddhhmmssff");
+            string name = DateTime.Now.ToString("yyyyMMddhhmmssff");
             Random rnd = new Random();
-            str += rnd.Next(100);
-            return str + ext;
+            name += rnd.Next(100);
+            return name + ext;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -98,8 +98,8 @@ namespace Oblelor.Common
         public static string GetExtension(string filename)
         {
             string TempFileName = string.Empty;
-            bool b = filename.LastIndexOf(".") == -1;
-            if (!b)
+            bool noExtension = filename.LastIndexOf(".") == -1;
+            if (!noExtension)
             {
                 TempFileName = filename.ToLower().Substring(filename.LastIndexOf("."));
             }
