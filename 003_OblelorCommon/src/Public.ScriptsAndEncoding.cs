@@ -50,7 +50,7 @@ namespace Oblelor.Common
 
         public static bool CheckImgFile(string fullPath)
         {
-            bool flag = true;
+            bool isImage = true;
             int dotIndex = fullPath.LastIndexOf(".");
             if (dotIndex < 0)
             {
@@ -59,7 +59,7 @@ namespace Oblelor.Common
             string path = fullPath.Substring(dotIndex).ToLower();
             if (path == ".gif" || path == ".jpg" || path == ".png")
             {
-                return flag;
+                return isImage;
             }
             else
             {
@@ -69,8 +69,8 @@ namespace Oblelor.Common
 
         public static string ConvertUrlToPath(string relativeUrl)
         {
-            string path1 = relativeUrl.Replace("/", @"\");
-            return path1;
+            string path = relativeUrl.Replace("/", @"\");
+            return path;
         }
         /// <summary>
         /// 将，分隔的扩展名为，分隔并以*.开头的字符串
