@@ -195,15 +195,15 @@ namespace Oblelor.AccessDataProviders
             {
                 pager.Condition += string.Format(SelectData.SelectData_Class_Block, GetSafeIdList(classIDs));
             }
-            string pName = string.Empty;
-            // A showCount of 0 leaves pName empty, so the field list gets no top limit.
+            string topClause = string.Empty;
+            // A showCount of 0 leaves topClause empty, so the field list gets no top limit.
             if (showCount != 0)
             {
-                pName = string.Format(SelectData.SelectDataParams_ProTop, showCount);
+                topClause = string.Format(SelectData.SelectDataParams_ProTop, showCount);
             }
-            // Fields is rebuilt from the top template every call, so pName must be set before this
+            // Fields is rebuilt from the top template every call, so topClause must be set before this
             // line.
-            pager.Fields = string.Format(SelectData.SelectDataFields_ProInfoTop, pName);
+            pager.Fields = string.Format(SelectData.SelectDataFields_ProInfoTop, topClause);
             pager.MainField = SelectData.SelectDataMainField_ProInfo;
             pager.OrderExpression = SelectData.SelectDataOrder_ProInfo;
             pager.PageSize = PageSize;

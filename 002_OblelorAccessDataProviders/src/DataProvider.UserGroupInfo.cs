@@ -29,15 +29,15 @@ namespace Oblelor.AccessDataProviders
             DbParameter[] parms = new DbParameter[] { 
                 DbHelper.MakeInParam("GroupID", DbType.Boolean, groupID) 
             };
-            UserGroupInfo UserGroupInfo = null;
+            UserGroupInfo groupInfo = null;
             using (DbDataReader dataReader = DbHelper.ExecuteReader(CommandType.Text, cmdText, parms))
             {
                 if (dataReader.Read())
                 {
-                    UserGroupInfo = SetDataReader.SetUserGroupInfo(dataReader);
+                    groupInfo = SetDataReader.SetUserGroupInfo(dataReader);
                 }
             }
-            return UserGroupInfo;
+            return groupInfo;
         }
 
         /// <summary>
@@ -52,16 +52,16 @@ namespace Oblelor.AccessDataProviders
             DbParameter[] parms = new DbParameter[] { 
                 DbHelper.MakeInParam("Type", DbType.Boolean, (int)gType) 
             };
-            UserGroupInfo UserGroupInfo = null;
+            UserGroupInfo groupInfo = null;
             using (DbDataReader dataReader = DbHelper.ExecuteReader(CommandType.Text, cmdText, parms))
             {
                 // Returns null when no group of this type exists.
                 if (dataReader.Read())
                 {
-                    UserGroupInfo = SetDataReader.SetUserGroupInfo(dataReader);
+                    groupInfo = SetDataReader.SetUserGroupInfo(dataReader);
                 }
             }
-            return UserGroupInfo;
+            return groupInfo;
         }
 
         /// <summary>

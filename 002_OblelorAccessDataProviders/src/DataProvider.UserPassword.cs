@@ -132,8 +132,8 @@ namespace Oblelor.AccessDataProviders
         public void DelUserGroupInfoByIds(string ids)
         {
 
-            string[] arrGuid = ids.Split(',');
-            foreach (string strId in arrGuid)
+            string[] idList = ids.Split(',');
+            foreach (string strId in idList)
             {
                 DelUserGroupInfoByID(ParseInt(strId));
             }

@@ -92,8 +92,8 @@ namespace Oblelor.AccessDataProviders
             }
             else
                 throw new ArgumentNullException("spName");
-            object dr = ExecuteScalar(CommandType.StoredProcedure, spName);
-            return dr;
+            object result = ExecuteScalar(CommandType.StoredProcedure, spName);
+            return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -113,8 +113,8 @@ namespace Oblelor.AccessDataProviders
                 }
                 else
                     throw new ArgumentNullException("spName");
-                object dr = ExecuteScalar(connection, CommandType.StoredProcedure, spName);
-                return dr;
+                object result = ExecuteScalar(connection, CommandType.StoredProcedure, spName);
+                return result;
             }
         }
     }

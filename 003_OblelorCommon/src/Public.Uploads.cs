@@ -97,13 +97,13 @@ namespace Oblelor.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetExtension(string filename)
         {
-            string TempFileName = string.Empty;
+            string extension = string.Empty;
             bool noExtension = filename.LastIndexOf(".") == -1;
             if (!noExtension)
             {
-                TempFileName = filename.ToLower().Substring(filename.LastIndexOf("."));
+                extension = filename.ToLower().Substring(filename.LastIndexOf("."));
             }
-            return TempFileName;
+            return extension;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
