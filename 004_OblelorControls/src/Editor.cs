@@ -36,15 +36,15 @@ namespace Oblelor.Controls
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postData)
         {
-            string str = (string)GetPostValue(postData, postDataKey);
-            if (str != null)
+            string postedText = (string)GetPostValue(postData, postDataKey);
+            if (postedText != null)
             {
-                bool str2 = IsDifferent(str, string.Empty);
-                if (str2)
+                bool changed = IsDifferent(postedText, string.Empty);
+                if (changed)
                 {
-                    text = str;
+                    text = postedText;
                 }
-                return str2;
+                return changed;
             }
             return false;
         }
@@ -61,8 +61,7 @@ namespace Oblelor.Controls
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                string str = text;
-                return str;
+                return text;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -79,8 +78,7 @@ namespace Oblelor.Controls
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool flag = design;
-                return flag;
+                return design;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -97,8 +95,7 @@ namespace Oblelor.Controls
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool flag = showSwitch;
-                return flag;
+                return showSwitch;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -118,8 +115,7 @@ namespace Oblelor.Controls
             {
                 Unit unit;
                 Unit width = base.Width;
-                bool flag = !width.IsEmpty;
-                if (flag)
+                if (!width.IsEmpty)
                 {
                     unit = width;
                 }
@@ -163,8 +159,7 @@ namespace Oblelor.Controls
             {
                 Unit unit;
                 Unit h = base.Height;
-                bool flag = !h.IsEmpty;
-                if (flag)
+                if (!h.IsEmpty)
                 {
                     unit = h;
                 }
@@ -207,9 +202,8 @@ namespace Oblelor.Controls
             get
             {
                 object obj = GetStateValue(GetViewState(this), InternString(GetItemAt(StringTable.ResourceStrings.QH4fcW7Dk(170048), 1766956574)));
-                bool flag = obj == null;
                 int result;
-                if (flag)
+                if (obj == null)
                 {
                     result = 0;
                 }
@@ -236,9 +230,8 @@ namespace Oblelor.Controls
             get
             {
                 object obj = GetStateValue(GetViewState(this), InternString(GetItemAt(StringTable.ResourceStrings.QH4fcW7Dk(170216), 576939463)));
-                bool flag = obj != null;
                 string result;
-                if (flag)
+                if (obj != null)
                 {
                     result = (string)obj;
                 }
@@ -264,11 +257,9 @@ namespace Oblelor.Controls
             get
             {
                 object obj = GetStateValue(GetViewState(this), InternString(GetItemAt(StringTable.ResourceStrings.QH4fcW7Dk(170412), 971811805)));
-                bool flag = obj == null;
-                if (flag)
+                if (obj == null)
                 {
-                    EditorType editorType = Oblelor.Controls.EditorType.Full;
-                    return editorType;
+                    return Oblelor.Controls.EditorType.Full;
                 }
                 return (EditorType)obj;
             }
@@ -362,8 +353,7 @@ namespace Oblelor.Controls
             }
             Text = (string)ReplaceText(Text, InternString(GetItemAt(StringTable.ResourceStrings.QH4fcW7Dk(169660), 1708452117)), InternString(GetItemAt(StringTable.ResourceStrings.QH4fcW7Dk(169672), 1239435073)));
             string scode = (string)ConcatStrings(GetRootPath(), SkinPath);
-            bool flag2 = this.EditorType == Oblelor.Controls.EditorType.Full;
-            if (flag2)
+            if (this.EditorType == Oblelor.Controls.EditorType.Full)
             {
                 AppendText(stringBuilder, InternString(GetItemAt(StringTable.ResourceStrings.QH4fcW7Dk(146092), 652895444)));
                 AppendFormatted(stringBuilder, InternString(GetItemAt(StringTable.ResourceStrings.QH4fcW7Dk(146248), 1650457487)), (object)GetWidth(this), (object)GetHeight(this), GetUniqueId(this));
@@ -381,8 +371,7 @@ namespace Oblelor.Controls
             }
             else
             {
-                bool flag3 = this.EditorType == Oblelor.Controls.EditorType.AutoSites;
-                if (flag3)
+                if (this.EditorType == Oblelor.Controls.EditorType.AutoSites)
                 {
                     AppendText(stringBuilder, InternString(GetItemAt(StringTable.ResourceStrings.QH4fcW7Dk(142184), 2057867702)));
                     AppendFormatted(stringBuilder, InternString(GetItemAt(StringTable.ResourceStrings.QH4fcW7Dk(114488), 689436303)), (object)GetWidth(this), (object)GetHeight(this), GetUniqueId(this));
@@ -399,8 +388,7 @@ namespace Oblelor.Controls
                 }
                 else
                 {
-                    bool flag4 = this.EditorType == Oblelor.Controls.EditorType.Normal;
-                    if (flag4)
+                    if (this.EditorType == Oblelor.Controls.EditorType.Normal)
                     {
                         AppendText(stringBuilder, InternString(GetItemAt(StringTable.ResourceStrings.QH4fcW7Dk(114176), 117713338)));
                         AppendFormatted(stringBuilder, InternString(GetItemAt(StringTable.ResourceStrings.QH4fcW7Dk(97156), 1180302037)), (object)GetWidth(this), (object)GetHeight(this), GetUniqueId(this));
@@ -418,8 +406,7 @@ namespace Oblelor.Controls
                     }
                     else
                     {
-                        bool flag5 = this.EditorType == Oblelor.Controls.EditorType.Simple;
-                        if (flag5)
+                        if (this.EditorType == Oblelor.Controls.EditorType.Simple)
                         {
                             AppendText(stringBuilder, InternString(GetItemAt(StringTable.ResourceStrings.QH4fcW7Dk(93248), 413027189)));
                             AppendFormatted(stringBuilder, InternString(GetItemAt(StringTable.ResourceStrings.QH4fcW7Dk(83556), 14529368)), (object)GetWidth(this), (object)GetHeight(this), GetUniqueId(this));
