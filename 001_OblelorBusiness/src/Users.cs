@@ -267,7 +267,7 @@ public static void GetRamdomCodeImg()
 
             Size size = Size.Empty;//建立图片大小结构对象
 
-            int num1 = 0, num2 = 0, num3 = 0, num4 = 0, num5 = 0;
+            int dotX = 0, dotY = 0, red = 0, green = 0, blue = 0;
 
             int radius = 0;
 
@@ -340,20 +340,20 @@ public static void GetRamdomCodeImg()
 
                 for (int j1 = 0; j1 < radius; j1++)
                 {
-                    num1 = r.Next(size.Width);
+                    dotX = r.Next(size.Width);
 
-                    num2 = r.Next(size.Height);
+                    dotY = r.Next(size.Height);
 
                     // Next(255) yields 0 to 254 for each colour channel.
-                    num3 = r.Next(255);
+                    red = r.Next(255);
 
-                    num4 = r.Next(255);
+                    green = r.Next(255);
 
-                    num5 = r.Next(255);
+                    blue = r.Next(255);
 
                     // SetPixel writes to the bitmap directly, so it works after the Graphics
                     // object has been disposed.
-                    photo.SetPixel(num1, num2, Color.FromArgb(num3, num4, num5));//随机噪点
+                    photo.SetPixel(dotX, dotY, Color.FromArgb(red, green, blue));//随机噪点
                 }
 
                 MemoryStream mstrm = new MemoryStream();
