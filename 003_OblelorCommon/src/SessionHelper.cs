@@ -10,16 +10,16 @@ namespace Oblelor.Common
         /// </summary>
         public static object GetValue(string name)
         {
-            object obj2;
+            object value;
             if (System.Web.HttpContext.Current.Session != null)
             {
-                obj2 = System.Web.HttpContext.Current.Session[name];
+                value = System.Web.HttpContext.Current.Session[name];
             }
             else
             {
-                obj2 = null;
+                value = null;
             }
-            return obj2;
+            return value;
         }
 
         public static void SetValue(string name, object sValue)
