@@ -20,31 +20,30 @@ namespace Oblelor.AccessDataProviders
             // Products are removed one at a time through DelProductShowInfoByID before the
             // category row goes, so each product goes through that method rather than a bulk
             // delete.
-            List<ProductShowInfo> infos = this.GetProductShowInfosByClassID(classID);
-            foreach (ProductShowInfo info in infos)
+            List<ProductShowInfo> products = this.GetProductShowInfosByClassID(classID);
+            foreach (ProductShowInfo product in products)
             {
-                this.DelProductShowInfoByID(info.ID);
+                this.DelProductShowInfoByID(product.ID);
             }
             // The category is read before its DELETE runs, because its ParentID can no longer be
             // looked up once the row is gone.
-            ProductClassInfo info2 = this.GetProductClassInfoByID(classID);
-            if (info2 != null)
+            ProductClassInfo classInfo = this.GetProductClassInfoByID(classID);
+            if (classInfo != null)
             {
-                ProductClassInfo info3 = this.GetProductClassInfoByID(info2.ParentID);
+                ProductClassInfo parentInfo = this.GetProductClassInfoByID(classInfo.ParentID);
                 // Null when classID matches no row or no row has that ParentID; the child count is
                 // then left alone.
-                if (info3 != null)
+                if (parentInfo != null)
                 {
                     // Lowered by exactly one per deleted category, e.g. a SubCount of 3 becomes 2.
-                    info3.SubCount = info3.SubCount - 1;
-                    this.UpdateProductClassInfo(info3);
+                    parentInfo.SubCount = parentInfo.SubCount - 1;
+                    this.UpdateProductClassInfo(parentInfo);
                 }
             }
-            string str = "DELETE FROM PinfoProductClass WHERE ClassID=@classID";
-            DbParameter[] paramArray = new DbParameter[1];
-            paramArray[0] = DbHelper.MakeInParam("@classID", DbType.Boolean, (object) classID);
-            DbParameter[] paramList = paramArray;
-            DbHelper.ExecuteNonQuery(CommandType.Text, str, paramList);
+            string sql = "DELETE FROM PinfoProductClass WHERE ClassID=@classID";
+            DbParameter[] parameters = new DbParameter[1];
+            parameters[0] = DbHelper.MakeInParam("@classID", DbType.Boolean, (object) classID);
+            DbHelper.ExecuteNonQuery(CommandType.Text, sql, parameters);
         }
 
         /// <summary>
@@ -54,10 +53,10 @@ namespace Oblelor.AccessDataProviders
         {
             // A null ids throws. An empty entry such as in "1,,2" makes int.Parse throw, and
             // categories already deleted earlier in the loop stay deleted.
-            string[] strArray = ids.Split(new char[] { ',' });
-            for (int i = 0; i < strArray.Length; i++)
+            string[] idParts = ids.Split(new char[] { ',' });
+            for (int i = 0; i < idParts.Length; i++)
             {
-                this.DelProductClassInfoByID(int.Parse(strArray[i]));
+                this.DelProductClassInfoByID(int.Parse(idParts[i]));
             }
         }
 
@@ -68,19 +67,18 @@ namespace Oblelor.AccessDataProviders
         public ProductClassInfo GetProductClassInfoByID(int classID)
         {
             // Returns null when no row matches classID.
-            ProductClassInfo info = null;
-            string str = "SELECT * FROM PInfoProductClass WHERE (classID=@classID)";
-            DbParameter[] paramArray = new DbParameter[1];
-            paramArray[0] = DbHelper.MakeInParam("@classID", DbType.Boolean, (object) classID);
-            DbParameter[] paramList = paramArray;
-            using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, str, paramList))
+            ProductClassInfo classInfo = null;
+            string sql = "SELECT * FROM PInfoProductClass WHERE (classID=@classID)";
+            DbParameter[] parameters = new DbParameter[1];
+            parameters[0] = DbHelper.MakeInParam("@classID", DbType.Boolean, (object) classID);
+            using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, sql, parameters))
             {
                 if (reader.Read())
                 {
-                    info = SetDataReader.SetProductClassInfo(reader);
+                    classInfo = SetDataReader.SetProductClassInfo(reader);
                 }
             }
-            return info;
+            return classInfo;
         }
 
         /// <summary>
@@ -88,19 +86,18 @@ namespace Oblelor.AccessDataProviders
         /// </summary>
         public List<ProductClassInfo> GetProductClassInfoByParentID(int parentID)
         {
-            List<ProductClassInfo> list = new List<ProductClassInfo>();
-            string str = "SELECT * FROM PInfoProductClass WHERE (parentID=@parentID) ORDER BY orderNum";
-            DbParameter[] paramArray = new DbParameter[1];
-            paramArray[0] = DbHelper.MakeInParam("@parentID", DbType.Boolean, (object) parentID);
-            DbParameter[] paramList = paramArray;
-            using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, str, paramList))
+            List<ProductClassInfo> classes = new List<ProductClassInfo>();
+            string sql = "SELECT * FROM PInfoProductClass WHERE (parentID=@parentID) ORDER BY orderNum";
+            DbParameter[] parameters = new DbParameter[1];
+            parameters[0] = DbHelper.MakeInParam("@parentID", DbType.Boolean, (object) parentID);
+            using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, sql, parameters))
             {
                 while (reader.Read())
                 {
-                    list.Add(SetDataReader.SetProductClassInfo(reader));
+                    classes.Add(SetDataReader.SetProductClassInfo(reader));
                 }
             }
-            return list;
+            return classes;
         }
 
         /// <summary>
@@ -108,16 +105,16 @@ namespace Oblelor.AccessDataProviders
         /// </summary>
         public List<ProductClassInfo> GetProductClassInfos()
         {
-            List<ProductClassInfo> list = new List<ProductClassInfo>();
-            string str = "SELECT * FROM PinfoProductClass ORDER BY orderNum";
-            using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, str, new DbParameter[0]))
+            List<ProductClassInfo> classes = new List<ProductClassInfo>();
+            string sql = "SELECT * FROM PinfoProductClass ORDER BY orderNum";
+            using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, sql, new DbParameter[0]))
             {
                 while (reader.Read())
                 {
-                    list.Add(SetDataReader.SetProductClassInfo(reader));
+                    classes.Add(SetDataReader.SetProductClassInfo(reader));
                 }
             }
-            return list;
+            return classes;
         }
 
         /// <summary>
@@ -125,7 +122,7 @@ namespace Oblelor.AccessDataProviders
         /// </summary>
         public List<ProductClassInfo> GetProductClassInfosByIds(string ids)
         {
-            List<ProductClassInfo> list = new List<ProductClassInfo>();
+            List<ProductClassInfo> classes = new List<ProductClassInfo>();
             StringBuilder safeIds = new StringBuilder();
             // Null is treated as empty, and entries that do not parse are skipped, so "3, x,7"
             // becomes "3,7".
@@ -146,18 +143,18 @@ namespace Oblelor.AccessDataProviders
             // Returns early because an empty "IN ()" is not valid SQL.
             if (safeIds.Length == 0)
             {
-                return list;
+                return classes;
             }
             // A repeated id returns its row only once.
-            string str = string.Format("SELECT * FROM PInfoProductClass WHERE ClassID in ({0}) ORDER By OrderNum,ClassID", safeIds.ToString());
-            using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, str, new DbParameter[0]))
+            string sql = string.Format("SELECT * FROM PInfoProductClass WHERE ClassID in ({0}) ORDER By OrderNum,ClassID", safeIds.ToString());
+            using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, sql, new DbParameter[0]))
             {
                 while (reader.Read())
                 {
-                    list.Add(SetDataReader.SetProductClassInfo(reader));
+                    classes.Add(SetDataReader.SetProductClassInfo(reader));
                 }
             }
-            return list;
+            return classes;
         }
     }
 }
