@@ -58,32 +58,32 @@ public class UserOrderEdit : System.Web.UI.Page, IRequiresSessionState
     private void GetData()
     {
         #region
-        OrderInfo info = DatabaseProvider.GetInstance().GetOrderInfoByID(ID);
-        if (info == null)
+        OrderInfo order = DatabaseProvider.GetInstance().GetOrderInfoByID(ID);
+        if (order == null)
         {
             // An unknown id leaves the form empty.
             return;
         }
 
-        ltUserName.Text = info.UserName;
-        tbTelephone.Text = info.Telephone;
-        tbSendType.Text = info.SendType;
-        ltAddTime.Text = info.AddTime.ToString("yyyy-MM-dd hh:mm:ss");
+        ltUserName.Text = order.UserName;
+        tbTelephone.Text = order.Telephone;
+        tbSendType.Text = order.SendType;
+        ltAddTime.Text = order.AddTime.ToString("yyyy-MM-dd hh:mm:ss");
 
         // The list must hold an item whose value is the state's integer, such as "2" for state 2.
-        ddlOrderStateType.Items.FindByValue(((int)info.OrderStateType).ToString()).Selected = true;
+        ddlOrderStateType.Items.FindByValue(((int)order.OrderStateType).ToString()).Selected = true;
 
-        tbTotalPrice.Text = info.TotalPrice.ToString("0.00");
-        tbSendFee.Text = info.SendFee.ToString("0.00");
-        tbAddress.Text = info.Address;
-        tbPayType.Text = info.PayType;
-        tbPostCode.Text = info.PostCode;
-        tbPhone.Text = info.Phone;
-        tbDescription.Text = info.Description;
+        tbTotalPrice.Text = order.TotalPrice.ToString("0.00");
+        tbSendFee.Text = order.SendFee.ToString("0.00");
+        tbAddress.Text = order.Address;
+        tbPayType.Text = order.PayType;
+        tbPostCode.Text = order.PostCode;
+        tbPhone.Text = order.Phone;
+        tbDescription.Text = order.Description;
 
         JavaScriptSerializer jsSerializer = new JavaScriptSerializer();
         // JCodes holds a JSON array of cart entries; each entry becomes one repeater row.
-        List<JsonBuyCartInfo> jList = jsSerializer.Deserialize<List<JsonBuyCartInfo>>(info.JCodes);
+        List<JsonBuyCartInfo> jList = jsSerializer.Deserialize<List<JsonBuyCartInfo>>(order.JCodes);
         rptBuyCart.DataSource = jList;
         rptBuyCart.DataBind();
         #endregion
@@ -111,23 +111,23 @@ public class UserOrderEdit : System.Web.UI.Page, IRequiresSessionState
         #region
         // Start from the stored record so fields not on the form, like UserName, AddTime and
         // JCodes, are saved unchanged.
-        OrderInfo info = DatabaseProvider.GetInstance().GetOrderInfoByID(ID);
+        OrderInfo order = DatabaseProvider.GetInstance().GetOrderInfoByID(ID);
 
-        info.SendType = tbSendType.Text;
+        order.SendType = tbSendType.Text;
         // Fee and total must be numeric text; Parse throws on anything else before the update
         // runs.
-        info.SendFee = double.Parse(tbSendFee.Text);
-        info.TotalPrice = double.Parse(tbTotalPrice.Text);
-        info.Address = tbAddress.Text;
-        info.PayType = tbPayType.Text;
-        info.PostCode = tbPostCode.Text;
-        info.Phone = tbPhone.Text;
-        info.Description = tbDescription.Text;
-        info.Telephone = tbTelephone.Text;
+        order.SendFee = double.Parse(tbSendFee.Text);
+        order.TotalPrice = double.Parse(tbTotalPrice.Text);
+        order.Address = tbAddress.Text;
+        order.PayType = tbPayType.Text;
+        order.PostCode = tbPostCode.Text;
+        order.Phone = tbPhone.Text;
+        order.Description = tbDescription.Text;
+        order.Telephone = tbTelephone.Text;
 
-        info.OrderStateType = (OrderStateType)(int.Parse(ddlOrderStateType.SelectedValue));
+        order.OrderStateType = (OrderStateType)(int.Parse(ddlOrderStateType.SelectedValue));
 
-        DatabaseProvider.GetInstance().UpdateOrderInfo(info);
+        DatabaseProvider.GetInstance().UpdateOrderInfo(order);
 
         // Reload from the store so the form shows the values as saved, for example a fee typed as
         // "5" shown as "5.00".
