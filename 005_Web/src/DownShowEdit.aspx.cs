@@ -62,7 +62,7 @@ public class DownShowEdit : System.Web.UI.Page, IRequiresSessionState {
 
             BindAppInfo();
 
-            DownClassInfo classInfo = (DownClassInfo)DatabaseProvider.GetInstance().GetDownClassInfoByID(ClassID);
+            DownClassInfo classInfo = DatabaseProvider.GetInstance().GetDownClassInfoByID(ClassID);
 
             if (classInfo != null)
             {
@@ -103,23 +103,23 @@ public class DownShowEdit : System.Web.UI.Page, IRequiresSessionState {
 
             SiteBaseConfigInfo config = SiteBaseConfigs.GetBaseConfig();
 
-            DownShowInfo info = (DownShowInfo)DatabaseProvider.GetInstance().GetDownShowInfoByID(DownShowID);
+            DownShowInfo download = DatabaseProvider.GetInstance().GetDownShowInfoByID(DownShowID);
 
-            tbTitle.Text = info.Title;
-            cbRecommendType.Checked = info.RecommendType == RecommendType.Recommend ? true : false;
-            tbDownCount.Text = info.DownCount.ToString();
-            tbUploadDate.Text = info.UploadDate.ToString("yyyy-MM-dd");
-            tbDescription.Text = info.Description;
-            hdPhoto.Value = info.Photo;
-            tbRealName.Value = info.RealName;
-            eDownContent.Text = info.DownContent;
+            tbTitle.Text = download.Title;
+            cbRecommendType.Checked = download.RecommendType == RecommendType.Recommend ? true : false;
+            tbDownCount.Text = download.DownCount.ToString();
+            tbUploadDate.Text = download.UploadDate.ToString("yyyy-MM-dd");
+            tbDescription.Text = download.Description;
+            hdPhoto.Value = download.Photo;
+            tbRealName.Value = download.RealName;
+            eDownContent.Text = download.DownContent;
 
             
-            if (info.Photo != string.Empty)
+            if (download.Photo != string.Empty)
             {
                 // The three parts are joined with no separator, so the configured paths must carry
                 // their own slashes.
-                imgPhoto.ImageUrl = string.Format("{0}{1}{2}", SiteHelper.SiteUrl, config.SmallPhotoPath, info.Photo);
+                imgPhoto.ImageUrl = string.Format("{0}{1}{2}", SiteHelper.SiteUrl, config.SmallPhotoPath, download.Photo);
             }
             else
             {
@@ -139,41 +139,41 @@ public class DownShowEdit : System.Web.UI.Page, IRequiresSessionState {
 
     protected void btnSave_Click(object sender, EventArgs e) {
 
-        DownShowInfo info;
+        DownShowInfo download;
 
         // On edit, the stored record is reloaded so members not on this form keep their saved
         // values.
         if (DownShowID > 0)
         {
-            info = (DownShowInfo)DatabaseProvider.GetInstance().GetDownShowInfoByID(DownShowID);
+            download = DatabaseProvider.GetInstance().GetDownShowInfoByID(DownShowID);
             
         }
         else
         {
-            info = new DownShowInfo();
+            download = new DownShowInfo();
         }
 
-        info.RecommendType = cbRecommendType.Checked ? RecommendType.Recommend : RecommendType.Normal;
+        download.RecommendType = cbRecommendType.Checked ? RecommendType.Recommend : RecommendType.Normal;
 
-        info.Title = tbTitle.Text;
-        info.RealName = tbRealName.Value;
+        download.Title = tbTitle.Text;
+        download.RealName = tbRealName.Value;
         // DateTime.Parse and int.Parse throw on empty or malformed text.
-        info.UploadDate = DateTime.Parse(tbUploadDate.Text);
-        info.Description = tbDescription.Text;
-        info.DownContent = eDownContent.Text;
-        info.DownCount = int.Parse(tbDownCount.Text);
-        info.ClassID = int.Parse(ddlDownClass.SelectedValue);
-        info.Photo = hdPhoto.Value;
+        download.UploadDate = DateTime.Parse(tbUploadDate.Text);
+        download.Description = tbDescription.Text;
+        download.DownContent = eDownContent.Text;
+        download.DownCount = int.Parse(tbDownCount.Text);
+        download.ClassID = int.Parse(ddlDownClass.SelectedValue);
+        download.Photo = hdPhoto.Value;
         // OrderID is set to 0 on every save, edits included.
-        info.OrderID = 0;
+        download.OrderID = 0;
 
         if (DownShowID > 0)
         {
-            DatabaseProvider.GetInstance().UpdateDownShowInfo(info);
+            DatabaseProvider.GetInstance().UpdateDownShowInfo(download);
         }
         else
         {
-            DatabaseProvider.GetInstance().AddDownShowInfo(info);
+            DatabaseProvider.GetInstance().AddDownShowInfo(download);
         }
 
         // Registered before the navigation script, so it is emitted first.
