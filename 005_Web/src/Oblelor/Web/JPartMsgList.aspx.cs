@@ -52,7 +52,7 @@ namespace Oblelor.Web
             string jsonText = Oblelor.Business.RequestHelper.GetStringForm("json");
             string partname = Oblelor.Business.RequestHelper.GetStringForm("partname");
             int partType = Oblelor.Business.RequestHelper.GetIntForm("type");
-            string text = string.Empty;
+            string reply = string.Empty;
 
             JavaScriptSerializer jsSerializer = new JavaScriptSerializer();
             PartInfo pInfo = null;
@@ -69,12 +69,12 @@ namespace Oblelor.Web
                 pInfo.JCodes = jsonText;
                 DatabaseProvider.GetInstance().AddPartInfo(pInfo);
 
-                text = "添加成功！";
-                Response.Write(text);
+                reply = "添加成功！";
+                Response.Write(reply);
             }
             else if (action == "edit")
             {
-                pInfo = (PartInfo)DatabaseProvider.GetInstance().GetPartInfoByName(partname);
+                pInfo = DatabaseProvider.GetInstance().GetPartInfoByName(partname);
                 pInfo.JCodes = jsonText;
                 // The new settings are saved before they are parsed below, so if Deserialize
                 // throws, the text is already stored.
@@ -89,33 +89,33 @@ namespace Oblelor.Web
 
                 // The "html" key carries the func output and the "func" key carries the id output
                 // of GetPartMsgListHtml.
-                string[] ss = new string[5];
-                ss[0] = "{\"html\":\"";
-                ss[1] = func;
-                ss[2] = "\",\"func\":\"";
-                ss[3] = id;
-                ss[4] = "\"}";
-                text = string.Concat(ss);
-                Response.Write(text);
+                string[] replyParts = new string[5];
+                replyParts[0] = "{\"html\":\"";
+                replyParts[1] = func;
+                replyParts[2] = "\",\"func\":\"";
+                replyParts[3] = id;
+                replyParts[4] = "\"}";
+                reply = string.Concat(replyParts);
+                Response.Write(reply);
             }
             else if (action == "js")
             {
-                pInfo = (PartInfo)DatabaseProvider.GetInstance().GetPartInfoByName(partname);
+                pInfo = DatabaseProvider.GetInstance().GetPartInfoByName(partname);
                 string partcodes = pInfo.JCodes;
                 // The pieces are joined with no separator, so any slash must come from SiteUrl or
                 // FilePath.
                 string jSPath = string.Format("{0}{1}JPartMsgList.js", SiteHelper.SiteUrl, SiteBaseConfigs.GetBaseConfig().FilePath);
 
-                string[] ss = new string[5];
-                ss[0] = "{\"path\":\"";
-                ss[1] = jSPath;
-                ss[2] = "\",\"json\":";
+                string[] replyParts = new string[5];
+                replyParts[0] = "{\"path\":\"";
+                replyParts[1] = jSPath;
+                replyParts[2] = "\",\"json\":";
                 // The stored settings are inserted unquoted as the value of "json", so JCodes must
                 // already be valid JSON text or the reply will not parse.
-                ss[3] = partcodes;
-                ss[4] = "}";
-                text = string.Concat(ss);
-                Response.Write(text);
+                replyParts[3] = partcodes;
+                replyParts[4] = "}";
+                reply = string.Concat(replyParts);
+                Response.Write(reply);
             }
             else if (action == "view")
             {
@@ -129,18 +129,18 @@ namespace Oblelor.Web
                 func = Public.HtmlJsonEncode(func);
                 id = Public.HtmlJsonEncode(id);
 
-                string[] ss = new string[5];
-                ss[0] = "{\"html\":\"";
-                ss[1] = func;
-                ss[2] = "\",\"func\":\"";
-                ss[3] = id;
-                ss[4] = "\"}";
-                text = string.Concat(ss);
-                Response.Write(text);
+                string[] replyParts = new string[5];
+                replyParts[0] = "{\"html\":\"";
+                replyParts[1] = func;
+                replyParts[2] = "\",\"func\":\"";
+                replyParts[3] = id;
+                replyParts[4] = "\"}";
+                reply = string.Concat(replyParts);
+                Response.Write(reply);
             }
             else if (action == "get")
             {
-                pInfo = (PartInfo)DatabaseProvider.GetInstance().GetPartInfoByName(partname);
+                pInfo = DatabaseProvider.GetInstance().GetPartInfoByName(partname);
                 mListInfo = jsSerializer.Deserialize<PartMsgListInfo>(pInfo.JCodes);
                 func = string.Empty;
                 id = string.Empty;
@@ -149,25 +149,25 @@ namespace Oblelor.Web
                 func = Public.HtmlJsonEncode(func);
                 id = Public.HtmlJsonEncode(id);
 
-                object[] objs = new object[7];
-                objs[0] = "{\"html\":\"";
-                objs[1] = func;
-                objs[2] = "\",\"func\":\"";
-                objs[3] = id;
-                objs[4] = "\",\"textStyleId\":";
+                object[] replyParts = new object[7];
+                replyParts[0] = "{\"html\":\"";
+                replyParts[1] = func;
+                replyParts[2] = "\",\"func\":\"";
+                replyParts[3] = id;
+                replyParts[4] = "\",\"textStyleId\":";
                 // TextStyleID goes in through its ToString form without quotes, so it appears as a
                 // bare JSON value.
-                objs[5] = mListInfo.TextStyleID;
-                objs[6] = "}";
-                text = string.Concat(objs);
-                Response.Write(text);
+                replyParts[5] = mListInfo.TextStyleID;
+                replyParts[6] = "}";
+                reply = string.Concat(replyParts);
+                Response.Write(reply);
             }
             else if (action == "del")
             {
                 DatabaseProvider.GetInstance().DelPartInfoByName(partname);
 
-                text = "删除成功！";
-                Response.Write(text);
+                reply = "删除成功！";
+                Response.Write(reply);
             }
             else
             {
