@@ -62,38 +62,38 @@ public class UserGroupEdit : System.Web.UI.Page, IRequiresSessionState
 
     private void ShowForm()
     {
-        UserGroupInfo info = DatabaseProvider.GetInstance().GetUserGroupInfoByID(this.GroupID);
-        tbGroupName.Text = info.GroupName;
+        UserGroupInfo group = DatabaseProvider.GetInstance().GetUserGroupInfoByID(this.GroupID);
+        tbGroupName.Text = group.GroupName;
         // The dropdown index is the group type minus one, so its items must start at type 1 and
         // stay in enum order; type 3 selects index 2.
-        ddlGroupType.SelectedIndex = (int)info.GroupType-1;
-        tbDescription.Text = info.Description;
+        ddlGroupType.SelectedIndex = (int)group.GroupType-1;
+        tbDescription.Text = group.Description;
     }
 
     protected void btnSend_Click(object sender, EventArgs e)
     {
-        UserGroupInfo info;
+        UserGroupInfo group;
         String message;
         if (GroupID <= 0)
         {
-            info = new UserGroupInfo();
-            info.GroupType = (GroupType)int.Parse(ddlGroupType.SelectedValue);
-            info.Description = tbDescription.Text;
-            info.GroupPoint = 0;
-            info.GroupName = tbGroupName.Text;
+            group = new UserGroupInfo();
+            group.GroupType = (GroupType)int.Parse(ddlGroupType.SelectedValue);
+            group.Description = tbDescription.Text;
+            group.GroupPoint = 0;
+            group.GroupName = tbGroupName.Text;
             
-            DatabaseProvider.GetInstance().AddUserGroupInfo(info);
+            DatabaseProvider.GetInstance().AddUserGroupInfo(group);
         }
         else
         {
            // Editing reloads the stored record, so fields not on the form, such as GroupPoint,
            // keep their saved values.
-           info = DatabaseProvider.GetInstance().GetUserGroupInfoByID(this.GroupID);
-           info.GroupType = (GroupType)int.Parse(ddlGroupType.SelectedValue);
-           info.Description = tbDescription.Text;
-           info.GroupName = tbGroupName.Text;
+           group = DatabaseProvider.GetInstance().GetUserGroupInfoByID(this.GroupID);
+           group.GroupType = (GroupType)int.Parse(ddlGroupType.SelectedValue);
+           group.Description = tbDescription.Text;
+           group.GroupName = tbGroupName.Text;
            
-           DatabaseProvider.GetInstance().UpdateUserGroupInfo(info);
+           DatabaseProvider.GetInstance().UpdateUserGroupInfo(group);
         }
         message = "Save Success";
 
