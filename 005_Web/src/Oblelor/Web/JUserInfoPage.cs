@@ -13,7 +13,7 @@ namespace Oblelor.Web
     {
         protected DefaultProfile Profile => (DefaultProfile)base.Context.Profile;
 
-        protected HttpApplication ApplicationInstance => (HttpApplication)this.Context.ApplicationInstance;
+        protected HttpApplication ApplicationInstance => this.Context.ApplicationInstance;
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -30,28 +30,26 @@ namespace Oblelor.Web
             string qq = RequestHelper.GetStringForm("QQ");
             string msn = RequestHelper.GetStringForm("Msn");
             string message = string.Empty;
-            UserInfo info = (UserInfo)SessionStrategy.GetCurrentUserInfo();
-            bool flag2 = info != null;
-            if (flag2)
+            UserInfo user = SessionStrategy.GetCurrentUserInfo();
+            if (user != null)
             {
                 if (mode == "Read")
                 {
                     this.Response.Write(Intern("JUserInfoUrl"));
                     return;
                 }
-                bool flag3 = reqMode == "ChagePasswordAllSite";
-                if (flag3)
+                if (reqMode == "ChagePasswordAllSite")
                 {
-                    DatabaseProvider.GetInstance().ModifyPassword(info.UserName, password);
+                    DatabaseProvider.GetInstance().ModifyPassword(user.UserName, password);
                 }
-                MembershipInfo info2 = DatabaseProvider.GetInstance().GetMembershipInfoByUserName(info.UserName);
-                info2.Email = email;
-                DatabaseProvider.GetInstance().UpdateMembershipInfo(info2);
-                info.CompanyName = comanyName;
-                info.SiteUrl = siteUrl;
-                info.QQ = qq;
-                info.Msn = msn;
-                DatabaseProvider.GetInstance().UpdateUserInfo(info);
+                MembershipInfo membership = DatabaseProvider.GetInstance().GetMembershipInfoByUserName(user.UserName);
+                membership.Email = email;
+                DatabaseProvider.GetInstance().UpdateMembershipInfo(membership);
+                user.CompanyName = comanyName;
+                user.SiteUrl = siteUrl;
+                user.QQ = qq;
+                user.Msn = msn;
+                DatabaseProvider.GetInstance().UpdateUserInfo(user);
                 SessionHelper.RemoveValue(SessionKeys.MyUserName);
                 message = Intern("修改成功!");
                 this.Response.Write(message);
