@@ -34,16 +34,16 @@ namespace Oblelor.Web
                 Double sendFee = Double.Parse(RequestHelper.GetStringForm("sendFee"));
                 string sendName = RequestHelper.GetStringForm("sendName");
 
-                Oblelor.Common.SendInfo info = new SendInfo();
-                info.SendFee = sendFee;
-                info.SendName = sendName;
-                info.Description = desc;
-                int id = DatabaseProvider.GetInstance().AddSendInfo(info);
+                Oblelor.Common.SendInfo sendInfo = new SendInfo();
+                sendInfo.SendFee = sendFee;
+                sendInfo.SendName = sendName;
+                sendInfo.Description = desc;
+                int id = DatabaseProvider.GetInstance().AddSendInfo(sendInfo);
 
                 // HTML-encode the user text before it goes into the markup. The finished row then
                 // goes through HtmlJsonEncode before it becomes the "html" field.
                 string row = string.Format("<tr id=\"send{0}\"><td>{1}</td><td>{2}</td><td>{3}</td></tr>",
-                        id, HttpUtility.HtmlEncode(sendName), info.SendFee.ToString("f2"), HttpUtility.HtmlEncode(desc));
+                        id, HttpUtility.HtmlEncode(sendName), sendInfo.SendFee.ToString("f2"), HttpUtility.HtmlEncode(desc));
                 row = Public.HtmlJsonEncode(row);
                 json = " {\"result\":\"200\",\"msg\":\"ok\",\"sendID\":\"" + id
                         + "\",\"html\":\"" + row + "\"}";
@@ -55,19 +55,19 @@ namespace Oblelor.Web
                 string sendName = RequestHelper.GetStringForm("sendName");
 
                 DataProvider provider = DatabaseProvider.GetInstance();
-                Oblelor.Common.SendInfo info = provider.GetSendInfoByID(sendID);
+                Oblelor.Common.SendInfo sendInfo = provider.GetSendInfoByID(sendID);
                 // A bad fee throws here, before UpdateSendInfo, so the stored record is left
                 // unchanged.
-                info.SendFee = Double.Parse(RequestHelper.GetStringForm("sendFee"));
-                info.SendName = sendName;
-                info.Description = desc;
-                provider.UpdateSendInfo(info);
+                sendInfo.SendFee = Double.Parse(RequestHelper.GetStringForm("sendFee"));
+                sendInfo.SendName = sendName;
+                sendInfo.Description = desc;
+                provider.UpdateSendInfo(sendInfo);
 
                 // JavaScriptStringEncode keeps quotes and backslashes inside the JSON strings.
                 // "f2" turns a fee of 8 into "8.00" and 3.5 into "3.50".
                 json = " {\"result\":\"200\",\"msg\":\"ok\",\"sendID\":\"" + sendID
                         + "\",\"sendName\":\"" + HttpUtility.JavaScriptStringEncode(sendName)
-                        + "\",\"sendFee\":\"" + info.SendFee.ToString("f2")
+                        + "\",\"sendFee\":\"" + sendInfo.SendFee.ToString("f2")
                         + "\",\"desc\":\"" + HttpUtility.JavaScriptStringEncode(desc) + "\"}";
                 Response.Write(json);
             }
