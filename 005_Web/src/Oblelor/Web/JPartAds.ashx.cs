@@ -25,31 +25,31 @@ namespace Oblelor.Web
                 ResponseHelper.WriteEnd("{\"error\":\"NoAllow\"}");
             }
 
-            string json = this.Request.Form["json"];
+            string action = this.Request.Form["json"];
             string part_ads = RequestHelper.GetStringForm("part_ads");
             string partid = RequestHelper.GetStringForm("partid");
             int part_type = RequestHelper.GetIntForm("part_type");
-            string strres = null;
+            string reply = null;
             JavaScriptSerializer serializer = new JavaScriptSerializer();
 
             // "json" holds the action name, not a JSON payload; part_ads carries the JSON
             // definition.
-            if (json == "addpartad")
+            if (action == "addpartad")
             {
-                PartInfo info = new PartInfo();
-                info.PartType = (PartType)part_type;
-                info.PartName = partid;
-                info.JCodes = part_ads;
-                DatabaseProvider.GetInstance().AddPartInfo(info);
-                strres = "ok";
+                PartInfo part = new PartInfo();
+                part.PartType = (PartType)part_type;
+                part.PartName = partid;
+                part.JCodes = part_ads;
+                DatabaseProvider.GetInstance().AddPartInfo(part);
+                reply = "ok";
             }
-            else if (json == "savepartad")
+            else if (action == "savepartad")
             {
-                PartInfo info = DatabaseProvider.GetInstance().GetPartInfoByName(partid);
-                info.JCodes = part_ads;
+                PartInfo part = DatabaseProvider.GetInstance().GetPartInfoByName(partid);
+                part.JCodes = part_ads;
                 // The definition is stored before it is parsed, so text that fails to deserialize
                 // is still saved before the call throws.
-                DatabaseProvider.GetInstance().UpdatePartInfo(info);
+                DatabaseProvider.GetInstance().UpdatePartInfo(part);
                 PartAdsInfo ads_info = serializer.Deserialize<PartAdsInfo>(part_ads);
                 string html = string.Empty;
                 string script = string.Empty;
@@ -57,23 +57,23 @@ namespace Oblelor.Web
                 // Both strings go between hand-written JSON quotes, so they must be encoded here.
                 html = Public.HtmlJsonEncode(html);
                 script = Public.HtmlJsonEncode(script);
-                string[] arrResult = new string[5];
-                arrResult[0] = "{\"html\":\"";
-                arrResult[1] = html;
-                arrResult[2] = "\",\"script\":\"";
-                arrResult[3] = script;
-                arrResult[4] = "\"}";
-                strres = string.Concat(arrResult);
+                string[] replyParts = new string[5];
+                replyParts[0] = "{\"html\":\"";
+                replyParts[1] = html;
+                replyParts[2] = "\",\"script\":\"";
+                replyParts[3] = script;
+                replyParts[4] = "\"}";
+                reply = string.Concat(replyParts);
             }
-            else if (json == "getpartad")
+            else if (action == "getpartad")
             {
-                PartInfo info = DatabaseProvider.GetInstance().GetPartInfoByName(partid);
-                string jcodes = info.JCodes;
+                PartInfo part = DatabaseProvider.GetInstance().GetPartInfoByName(partid);
+                string jcodes = part.JCodes;
                 // Stored JCodes is inserted unquoted, so it must itself be valid JSON text; e.g.
                 // {"a":1} gives {"data":{"a":1}}.
-                strres = "{\"data\":" + jcodes + "}";
+                reply = "{\"data\":" + jcodes + "}";
             }
-            else if (json == "previewpartad")
+            else if (action == "previewpartad")
             {
                 // Preview only renders; nothing is written to storage.
                 PartAdsInfo ads_info = serializer.Deserialize<PartAdsInfo>(part_ads);
@@ -82,25 +82,25 @@ namespace Oblelor.Web
                 Oblelor.Business.AppPartHtml.GetPartAdsHtml(partid, ads_info, ref html, ref script);
                 html = Public.HtmlJsonEncode(html);
                 script = Public.HtmlJsonEncode(script);
-                string[] arrResult = new string[5];
-                arrResult[0] = "{\"html\":\"";
-                arrResult[1] = html;
-                arrResult[2] = "\",\"script\":\"";
-                arrResult[3] = script;
-                arrResult[4] = "\"}";
-                strres = string.Concat(arrResult);
+                string[] replyParts = new string[5];
+                replyParts[0] = "{\"html\":\"";
+                replyParts[1] = html;
+                replyParts[2] = "\",\"script\":\"";
+                replyParts[3] = script;
+                replyParts[4] = "\"}";
+                reply = string.Concat(replyParts);
             }
-            else if (json == "delpartad")
+            else if (action == "delpartad")
             {
                 DatabaseProvider.GetInstance().DelPartInfoByName(partid);
-                strres = "ok";
+                reply = "ok";
             }
             else
             {
                 // A missing or unknown action name lands here.
-                strres = "{\"error\":\"NoAction\"}";
+                reply = "{\"error\":\"NoAction\"}";
             }
-            this.Response.Write(strres);
+            this.Response.Write(reply);
         }
 
     }
