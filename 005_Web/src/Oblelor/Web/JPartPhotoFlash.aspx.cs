@@ -27,7 +27,7 @@ namespace Oblelor.Web
             }
 
             // A missing flag gives null and falls through to the error reply.
-            string flag = Request.Form["flag"];          //操作步骤
+            string action = Request.Form["flag"];          //操作步骤
             string detailslJson = RequestHelper.GetStringForm("detailslJson");
             string PartMenuId = RequestHelper.GetStringForm("PartMenuId");     //模版ID
             int partType = RequestHelper.GetIntForm("partType");
@@ -38,11 +38,11 @@ namespace Oblelor.Web
             PartInfo partInfo;
             PartPhotoFlashInfo partPhotoFlashInfo;
 
-            string[] showJson;
+            string[] replyParts;
 
-            string good, message;
+            string html, message;
 
-            if (flag == "add")
+            if (action == "add")
             {
                 partInfo = new PartInfo();
                 // The cast accepts any integer, even one with no matching PartType member.
@@ -54,7 +54,7 @@ namespace Oblelor.Web
                 DatabaseProvider.GetInstance().AddPartInfo(partInfo);
                 responseEnd = "{\"result\":\"ok\"}";
             }
-            else if (flag == "common")
+            else if (action == "common")
             {
                 #region  保存
                 // The settings are saved before they are parsed. Text the serializer rejects is
@@ -65,73 +65,73 @@ namespace Oblelor.Web
                 #endregion
 
                 partPhotoFlashInfo = jsonSerializer.Deserialize<PartPhotoFlashInfo>(detailslJson);
-                good = string.Empty;
+                html = string.Empty;
                 message = string.Empty;
-                AppPartHtml.GetPartPhotoFlashHtml(PartMenuId, partPhotoFlashInfo, ref good);
+                AppPartHtml.GetPartPhotoFlashHtml(PartMenuId, partPhotoFlashInfo, ref html);
                 // The HTML is placed between JSON quotes, so it has to be encoded first. The
                 // message stays empty, so it is not encoded.
-                good = Public.HtmlJsonEncode(good);
+                html = Public.HtmlJsonEncode(html);
 
-                showJson = new string[5];
-                showJson[0] = "{\"html\":\"";
-                showJson[1] = good;
-                showJson[2] = "\",\"message\":\"";
-                showJson[3] = message;
-                showJson[4] = "\"}";
-                responseEnd = string.Concat(showJson);
+                replyParts = new string[5];
+                replyParts[0] = "{\"html\":\"";
+                replyParts[1] = html;
+                replyParts[2] = "\",\"message\":\"";
+                replyParts[3] = message;
+                replyParts[4] = "\"}";
+                responseEnd = string.Concat(replyParts);
             }
-            else if (flag == "code")
+            else if (action == "code")
             {
                 partInfo = DatabaseProvider.GetInstance().GetPartInfoByName(PartMenuId);
                 string codes = partInfo.JCodes;
                 string path = string.Format("{0}{1}", SiteHelper.SiteUrl, SiteBaseConfigs.GetBaseConfig().FilePath);
 
-                showJson = new string[5];
-                showJson[0] = "{\"path\":\"";
-                showJson[1] = path;
-                showJson[2] = "\",\"data\":";
+                replyParts = new string[5];
+                replyParts[0] = "{\"path\":\"";
+                replyParts[1] = path;
+                replyParts[2] = "\",\"data\":";
                 // JCodes goes in unquoted, so "data" carries the stored settings as raw JSON, and
                 // the stored text must itself be a valid JSON value.
-                showJson[3] = codes;
-                showJson[4] = "}";
-                responseEnd = string.Concat(showJson);
+                replyParts[3] = codes;
+                replyParts[4] = "}";
+                responseEnd = string.Concat(replyParts);
             }
-            else if (flag == "show")
+            else if (action == "show")
             {
                 // Preview: this renders the posted settings and writes nothing to the database.
                 partPhotoFlashInfo = jsonSerializer.Deserialize<PartPhotoFlashInfo>(detailslJson);
-                good = string.Empty;
+                html = string.Empty;
                 message = string.Empty;
-                AppPartHtml.GetPartPhotoFlashHtml(PartMenuId, partPhotoFlashInfo, ref good);
-                good = Public.HtmlJsonEncode(good);
+                AppPartHtml.GetPartPhotoFlashHtml(PartMenuId, partPhotoFlashInfo, ref html);
+                html = Public.HtmlJsonEncode(html);
 
-                showJson = new string[5];
-                showJson[0] = "{\"html\":\"";
-                showJson[1] = good;
-                showJson[2] = "\",\"message\":\"";
-                showJson[3] = message;
-                showJson[4] = "\"}";
-                responseEnd = string.Concat(showJson);
+                replyParts = new string[5];
+                replyParts[0] = "{\"html\":\"";
+                replyParts[1] = html;
+                replyParts[2] = "\",\"message\":\"";
+                replyParts[3] = message;
+                replyParts[4] = "\"}";
+                responseEnd = string.Concat(replyParts);
             }
-            else if (flag == "load")
+            else if (action == "load")
             {
                 partInfo = DatabaseProvider.GetInstance().GetPartInfoByName(PartMenuId);
                 // This renders what was last saved and ignores any posted detailslJson.
                 partPhotoFlashInfo = jsonSerializer.Deserialize<PartPhotoFlashInfo>(partInfo.JCodes);
-                good = string.Empty;
+                html = string.Empty;
                 message = string.Empty;
-                AppPartHtml.GetPartPhotoFlashHtml(PartMenuId, partPhotoFlashInfo, ref good);
-                good = Public.HtmlJsonEncode(good);
+                AppPartHtml.GetPartPhotoFlashHtml(PartMenuId, partPhotoFlashInfo, ref html);
+                html = Public.HtmlJsonEncode(html);
 
-                showJson = new string[5];
-                showJson[0] = "{\"html\":\"";
-                showJson[1] = good;
-                showJson[2] = "\",\"message\":\"";
-                showJson[3] = message;
-                showJson[4] = "\"}";
-                responseEnd = string.Concat(showJson);
+                replyParts = new string[5];
+                replyParts[0] = "{\"html\":\"";
+                replyParts[1] = html;
+                replyParts[2] = "\",\"message\":\"";
+                replyParts[3] = message;
+                replyParts[4] = "\"}";
+                responseEnd = string.Concat(replyParts);
             }
-            else if (flag == "delete")
+            else if (action == "delete")
             {
                 DatabaseProvider.GetInstance().DelPartInfoByName(PartMenuId);
                 responseEnd = "{\"result\":\"ok\"}";
@@ -153,7 +153,7 @@ namespace Oblelor.Web
 
         protected HttpApplication ApplicationInstance
         {
-            get { return (HttpApplication)Context.ApplicationInstance; }
+            get { return Context.ApplicationInstance; }
         }
 
         #endregion
