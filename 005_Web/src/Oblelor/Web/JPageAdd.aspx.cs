@@ -103,19 +103,19 @@ namespace Oblelor.Web
                 content = Public.HtmlJsonDecode(content);
             }
 
-            PageInfo info = new PageInfo();
-            info.DefaultType = DefaultType.No;
-            info.PageContent = content;
-            info.PageName = strTitle;
-            info.PageHeadID = rootId;
-            info.PageFootID = footId;
-            info.PageType = pageType;
-            info.PageUrl = strPageUrl;
+            PageInfo pageInfo = new PageInfo();
+            pageInfo.DefaultType = DefaultType.No;
+            pageInfo.PageContent = content;
+            pageInfo.PageName = strTitle;
+            pageInfo.PageHeadID = rootId;
+            pageInfo.PageFootID = footId;
+            pageInfo.PageType = pageType;
+            pageInfo.PageUrl = strPageUrl;
             // The cast does not check the range, so any posted integer is stored as the target
             // type.
-            info.TargetType = (TargetType)targetType;
+            pageInfo.TargetType = (TargetType)targetType;
 
-            int id = DatabaseProvider.GetInstance().AddPageInfo(info);
+            int id = DatabaseProvider.GetInstance().AddPageInfo(pageInfo);
             // An id of zero from the insert counts as failure. The client receives only the bare
             // word "failed" or "success".
             if (id == 0)
