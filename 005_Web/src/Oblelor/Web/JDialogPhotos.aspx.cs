@@ -16,27 +16,24 @@ namespace Oblelor.Web
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void Page_Load(object sender, EventArgs e)
         {
-            string str = RequestHelper.GetStringForm("PLinkURL");
-            string str2 = RequestHelper.GetStringForm("JPID");
-            string str4 = string.Empty;
-            bool flag = str != "mywebactive2.v2.temp";
-            if (flag)
+            string linkUrl = RequestHelper.GetStringForm("PLinkURL");
+            string fileExts = RequestHelper.GetStringForm("JPID");
+            string html = string.Empty;
+            if (linkUrl != "mywebactive2.v2.temp")
             {
                 this.Response.Write(string.Empty);
                 return;
             }
-            List<PhotoInfo> personPhotosByIDAndPath = ((DataProvider) DatabaseProvider.GetInstance()).GetPhotoInfos(str2);
-            for (int i = 0; i < personPhotosByIDAndPath.Count; i++)
+            List<PhotoInfo> photos = DatabaseProvider.GetInstance().GetPhotoInfos(fileExts);
+            for (int i = 0; i < photos.Count; i++)
             {
-                str4 = str4 + string.Format("<img src=\"{0}\" id=\"Photo{1}\" alt=\"{2}\"  update=\"false\">", new object[] { HttpUtility.HtmlEncode((object) Apps.GetPhotoImgPath(personPhotosByIDAndPath[i].RealName)), HttpUtility.HtmlEncode((object) personPhotosByIDAndPath[i].PhotoID), HttpUtility.HtmlEncode((object) personPhotosByIDAndPath[i].PhotoName) });
-                if (i + 1 < personPhotosByIDAndPath.Count)
+                html = html + string.Format("<img src=\"{0}\" id=\"Photo{1}\" alt=\"{2}\"  update=\"false\">", new object[] { HttpUtility.HtmlEncode((object) Apps.GetPhotoImgPath(photos[i].RealName)), HttpUtility.HtmlEncode((object) photos[i].PhotoID), HttpUtility.HtmlEncode((object) photos[i].PhotoName) });
+                if (i + 1 < photos.Count)
                 {
-                    str4 = str4 + ",";
+                    html = html + ",";
                 }
             }
-            object obj2 = ";";
-            object obj3 = str4 + "";
-            this.Response.Write((string) obj3 + obj2);
+            this.Response.Write(html + ";");
         }
 
         protected DefaultProfile Profile
@@ -44,8 +41,7 @@ namespace Oblelor.Web
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                DefaultProfile profile = (DefaultProfile) this.Context.Profile;
-                return profile;
+                return (DefaultProfile) this.Context.Profile;
             }
         }
 
@@ -54,8 +50,7 @@ namespace Oblelor.Web
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                HttpApplication applicationInstance = this.Context.ApplicationInstance;
-                return applicationInstance;
+                return this.Context.ApplicationInstance;
             }
         }
     }
