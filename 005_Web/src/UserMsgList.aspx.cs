@@ -51,9 +51,9 @@ public partial class UserMsgList : System.Web.UI.Page
         int pageSize = 20;
 
         // recordCount comes back by ref as the total across all pages, which the pager needs.
-        List<UserMsgInfo> list = DatabaseProvider.GetInstance().GetUserMsgInfosByPage(ApproveToGuest, pageSize, ref recordCount, string.Empty, GuestType.All);
+        List<UserMsgInfo> messages = DatabaseProvider.GetInstance().GetUserMsgInfosByPage(ApproveToGuest, pageSize, ref recordCount, string.Empty, GuestType.All);
 
-        this.gvMsgList.DataSource = list;
+        this.gvMsgList.DataSource = messages;
         this.gvMsgList.DataBind();
 
         this.plPage.RecordCount = recordCount;
@@ -67,17 +67,17 @@ public partial class UserMsgList : System.Web.UI.Page
     public static string ShowGuestType(GuestType gType)
     {
         // GuestType values other than Guest and Admin give an empty string.
-        string str = "";
+        string typeName = "";
         switch (gType)
         {
             case GuestType.Guest:
-                str = GlobalMessages.Member;
+                typeName = GlobalMessages.Member;
                 break;
             case GuestType.UserName:
-                str = GlobalMessages.Administrator;
+                typeName = GlobalMessages.Administrator;
                 break;
         }
-        return str;
+        return typeName;
     }
 
     protected void gvMsgList_RowDataBound(object sender, GridViewRowEventArgs e)
