@@ -20,9 +20,9 @@ public partial class PartNewsShow : System.Web.UI.Page, System.Web.SessionState.
         //text style
         List<TextStyleInfo> textStyleInfos = DatabaseProvider.GetInstance().GetTextStyleInfos();
         StringBuilder sb = new StringBuilder();
-        foreach (TextStyleInfo info in textStyleInfos)
+        foreach (TextStyleInfo styleInfo in textStyleInfos)
         {
-            string styleLi = AppTextStyle.GetStyleLi(info);
+            string styleLi = AppTextStyle.GetStyleLi(styleInfo);
             sb.Append(styleLi);
         }
         ltTextStyleList.Text = sb.ToString();
@@ -31,9 +31,9 @@ public partial class PartNewsShow : System.Web.UI.Page, System.Web.SessionState.
 
         // Walks the same list in the same order, so each list entry gets its matching style
         // definition.
-        foreach (TextStyleInfo info in textStyleInfos)
+        foreach (TextStyleInfo styleInfo in textStyleInfos)
         {
-            string textStyle = AppTextStyle.GetTextStyle(info);
+            string textStyle = AppTextStyle.GetTextStyle(styleInfo);
             styleBuilder.Append(textStyle);
         }
         Styles = styleBuilder.ToString();
