@@ -59,19 +59,19 @@ public partial class PartList : System.Web.UI.Page
         // title and the URL.
         ltPart.Text = string.Format("<meta property=\"og:title\" content=\"Gaugehouse - {0} Collection\" />\r\n    <meta property=\"og:url\" content=\"http://gaugehouse.example/{0}-Gages/\" />\r\n    <meta property=\"og:type\" content=\"website\" /> ", HttpUtility.HtmlEncode(strQueryPart));
 
-        List<PartInfo> list = new List<PartInfo>();
+        List<PartInfo> parts = new List<PartInfo>();
         // An empty id list means no type filter.
         if (strQuery == string.Empty)
         {
-            list = DatabaseProvider.GetInstance().GetPartInfos();
+            parts = DatabaseProvider.GetInstance().GetPartInfos();
         }
         else
         {
             // Ids go as one comma-separated string, e.g. "15,17" for Altimeter.
-            list = DatabaseProvider.GetInstance().GetPartInfosByTypeIds(strQuery);
+            parts = DatabaseProvider.GetInstance().GetPartInfosByTypeIds(strQuery);
         }
 
-        rptPartList.DataSource = list;
+        rptPartList.DataSource = parts;
         rptPartList.DataBind();
     }
 
