@@ -50,15 +50,15 @@ namespace Oblelor.Web
             if (action == "list")
             {
                 var javaScriptSerializer = new JavaScriptSerializer();
-                List<JsonClassInfo> list = javaScriptSerializer.Deserialize<List<JsonClassInfo>>(jsonData);
-                ProductClassInfo parent;
+                List<JsonClassInfo> entries = javaScriptSerializer.Deserialize<List<JsonClassInfo>>(jsonData);
+                ProductClassInfo classInfo;
                 // Each posted entry supplies a ClassID and an OrderID. Only OrderID is changed;
                 // the other fields keep what was read from the database.
-                foreach (var item in list)
+                foreach (var item in entries)
                 {
-                    parent = DatabaseProvider.GetInstance().GetProductClassInfoByID(item.ClassID);
-                    parent.OrderID = item.OrderID;
-                    DatabaseProvider.GetInstance().UpdateProductClassInfo(parent);
+                    classInfo = DatabaseProvider.GetInstance().GetProductClassInfoByID(item.ClassID);
+                    classInfo.OrderID = item.OrderID;
+                    DatabaseProvider.GetInstance().UpdateProductClassInfo(classInfo);
                 }
 
                 s = "操作成功！";
