@@ -16,18 +16,18 @@ public partial class PartDownClass : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         Users.CheckAdminLogin();
-        List<TextStyleInfo> objs = DatabaseProvider.GetInstance().GetTextStyleInfos();
+        List<TextStyleInfo> textStyles = DatabaseProvider.GetInstance().GetTextStyleInfos();
         StringBuilder Styles = new StringBuilder();
 
-        foreach (TextStyleInfo obj in objs)
+        foreach (TextStyleInfo style in textStyles)
         {
-            Styles.Append(AppTextStyle.GetTextStyle(obj));
+            Styles.Append(AppTextStyle.GetTextStyle(style));
         }
 
         StringBuilder textList = new StringBuilder();
-        foreach (TextStyleInfo obj in objs)
+        foreach (TextStyleInfo style in textStyles)
         {
-            textList.Append(AppTextStyle.GetStyleLi(obj));
+            textList.Append(AppTextStyle.GetStyleLi(style));
         }
 
         // A plain field is not kept between requests, so the style markup is rebuilt on every
