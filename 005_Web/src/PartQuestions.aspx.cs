@@ -22,18 +22,18 @@ public partial class PartQuestions : System.Web.UI.Page
         Users.CheckAdminLogin();
 
         // Loaded on every request, postbacks included, since there is no IsPostBack check.
-        List<TextStyleInfo> list = DatabaseProvider.GetInstance().GetTextStyleInfos();
+        List<TextStyleInfo> textStyles = DatabaseProvider.GetInstance().GetTextStyleInfos();
 
-        StringBuilder sb = new StringBuilder();
-        StringBuilder sb1 = new StringBuilder();
+        StringBuilder styleItems = new StringBuilder();
+        StringBuilder styleRules = new StringBuilder();
         // One pass fills both builders, so list entries and style rules keep the same order; an
         // empty list leaves both strings empty.
-        foreach (var item in list)
+        foreach (var item in textStyles)
         {
-            sb.Append(AppTextStyle.GetStyleLi(item));
-            sb1.Append(AppTextStyle.GetTextStyle(item));
+            styleItems.Append(AppTextStyle.GetStyleLi(item));
+            styleRules.Append(AppTextStyle.GetTextStyle(item));
         }
-        Styles = sb1.ToString();
-        ltTextStyleList.Text = sb.ToString();
+        Styles = styleRules.ToString();
+        ltTextStyleList.Text = styleItems.ToString();
     }
 }
