@@ -49,12 +49,12 @@ public class PageSetList : System.Web.UI.Page, System.Web.SessionState.IRequires
         items.Add(new ListItem("所有页面", "0"));
 
         List<PageInfo> pages = DatabaseProvider.GetInstance().GetPageInfos();
-        foreach (PageInfo info in pages)
+        foreach (PageInfo pageInfo in pages)
         {
-            if (info.PageType == PageType.LinkPage)
+            if (pageInfo.PageType == PageType.LinkPage)
                 continue;
             // The value must stay the plain PageID string to match the selection check below.
-            items.Add(new ListItem(GetPageType(info.PageType) + info.PageName, info.PageID.ToString()));
+            items.Add(new ListItem(GetPageType(pageInfo.PageType) + pageInfo.PageName, pageInfo.PageID.ToString()));
         }
 
         ddlPages.DataSource = items;
