@@ -80,10 +80,10 @@ namespace Oblelor.Web
             // Added before the page entries so it is always first. Its empty value means no page
             // was chosen.
             items.Add(new ListItem("<请选择>", ""));
-            foreach (PageInfo info in pageInfos)
+            foreach (PageInfo pageInfo in pageInfos)
             {
-                string pageName = info.PageName;
-                int pageID = info.PageID;
+                string pageName = pageInfo.PageName;
+                int pageID = pageInfo.PageID;
                 items.Add(new ListItem(pageName, pageID.ToString()));
             }
 
