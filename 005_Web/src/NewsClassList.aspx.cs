@@ -54,18 +54,18 @@ public partial class NewsClassList : System.Web.UI.Page
     {
         if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
         {
-            NewsClassInfo info = e.Item.DataItem as NewsClassInfo;
-            if (info == null) return;
+            NewsClassInfo newsClass = e.Item.DataItem as NewsClassInfo;
+            if (newsClass == null) return;
             Literal ltIndex = e.Item.FindControl("ltIndex") as Literal;
             Literal ltName = e.Item.FindControl("ltName") as Literal;
             Literal ltCount = e.Item.FindControl("ltCount") as Literal;
 
             // The checkbox is wrapped in an HTML comment, so only the class name shows.
-            ltIndex.Text = string.Format("<!--<input name='ids' value='{0}' type='checkbox'>-->{1}", info.ClassID, info.ClassName);
+            ltIndex.Text = string.Format("<!--<input name='ids' value='{0}' type='checkbox'>-->{1}", newsClass.ClassID, newsClass.ClassName);
 
-            ltName.Text = string.Format("<a target='_blank' href='../NewsList.aspx?cid={0}'>[{1}]</a>", info.ClassID, info.NewsCount);
+            ltName.Text = string.Format("<a target='_blank' href='../NewsList.aspx?cid={0}'>[{1}]</a>", newsClass.ClassID, newsClass.NewsCount);
             // Links back to this page with the child as uid, one level down.
-            ltCount.Text = string.Format("<a href='NewsClassList.aspx?uid={0}&n={1}'>[{1}]</a>", info.ClassID, info.SubCount);
+            ltCount.Text = string.Format("<a href='NewsClassList.aspx?uid={0}&n={1}'>[{1}]</a>", newsClass.ClassID, newsClass.SubCount);
         }
     }
 }
