@@ -38,10 +38,10 @@ public partial class PartMsgList : System.Web.UI.Page, System.Web.SessionState.I
 
         // Each style adds one rule and one list entry in the same order, so the two outputs line
         // up; with no saved styles both stay empty.
-        foreach (TextStyleInfo info in sInfos)
+        foreach (TextStyleInfo styleInfo in sInfos)
         {
-            sb.Append(AppTextStyle.GetTextStyle(info));
-            sbList.Append(AppTextStyle.GetStyleLi(info));
+            sb.Append(AppTextStyle.GetTextStyle(styleInfo));
+            sbList.Append(AppTextStyle.GetStyleLi(styleInfo));
         }
 
         Styles = sb.ToString();
