@@ -23,7 +23,7 @@ namespace Oblelor.Web
         {
             get
             {
-                return (HttpApplication)this.Context.ApplicationInstance;
+                return this.Context.ApplicationInstance;
             }
         }
 		protected void Page_Load(object sender, EventArgs e)
@@ -36,7 +36,7 @@ namespace Oblelor.Web
             string msgContent = Oblelor.Business.RequestHelper.GetStringForm("skins");
             string voteIDs = Oblelor.Business.RequestHelper.GetStringForm(XX.rNum);
 
-            string s = "";
+            string reply = "";
             JavaScriptSerializer js = new JavaScriptSerializer();
 
             switch(jDo)
@@ -45,23 +45,23 @@ namespace Oblelor.Web
                     string sVerifyCode = SessionHelper.GetValue(SessionKeys.VerifyCode).ToString().ToLower();
                     if (sVerifyCode != inpVerifyCode.ToLower())
                     {
-                        s = "fail";
+                        reply = "fail";
                     }
                     else
                     {
-                        s = "1";
+                        reply = "1";
                     }
                     break;
                 case "addmsg":
                     if (Oblelor.Business.Apps.CheckDemoSite())
                     {
-                        s = "demo";
+                        reply = "demo";
                         break;
                     }
                     object oVerifyCode = SessionHelper.GetValue(SessionKeys.VerifyCode);
                     if (oVerifyCode == null || oVerifyCode.ToString().ToLower() != inpVerifyCode.ToLower())
                     {
-                        s = "fail";
+                        reply = "fail";
                         break;
                     }
                     SessionHelper.RemoveValue(SessionKeys.VerifyCode);
@@ -83,36 +83,36 @@ namespace Oblelor.Web
                     DatabaseProvider.GetInstance().AddUserMsgInfo(mMsgInfo);
 
                     string userState = (mUser == null) ? "guest" : "user";
-                    s = "{\"state\":\"" + userState + "\"}";
+                    reply = "{\"state\":\"" + userState + "\"}";
                     break;
                 case XX.DoThread:
 
-                    PartInfo part1 = (PartInfo)DatabaseProvider.GetInstance().GetPartInfoByName(partName);
-                    PartMsgListInfo ipm_List = js.Deserialize<PartMsgListInfo>(part1.JCodes);
-                    string s_jHtml1 = "";
-                    string s_partMsgListHtml1 = "";
+                    PartInfo msgListPart = DatabaseProvider.GetInstance().GetPartInfoByName(partName);
+                    PartMsgListInfo msgListInfo = js.Deserialize<PartMsgListInfo>(msgListPart.JCodes);
+                    string msgListHtml = "";
+                    string msgListStyle = "";
 
-                    AppPartHtml.GetPartMsgListHtml(partName, ipm_List, ref s_jHtml1, ref s_partMsgListHtml1);
-                    s_jHtml1 = Public.HtmlJsonEncodeTextBox(s_jHtml1);
-                    s_jHtml1 = Public.HtmlJsonEncode(s_jHtml1);
-                    s_partMsgListHtml1 = Public.HtmlJsonEncode(s_partMsgListHtml1);
+                    AppPartHtml.GetPartMsgListHtml(partName, msgListInfo, ref msgListHtml, ref msgListStyle);
+                    msgListHtml = Public.HtmlJsonEncodeTextBox(msgListHtml);
+                    msgListHtml = Public.HtmlJsonEncode(msgListHtml);
+                    msgListStyle = Public.HtmlJsonEncode(msgListStyle);
 
-                    string[] re1 = new string[5];
-                    re1[0] = "{\"num\":\"";
-                    re1[1] = s_jHtml1;
-                    re1[2] = "\",\"pid\":\"";
-                    re1[3] = s_partMsgListHtml1;
-                    re1[4] = "\"}";
-                    s = string.Concat(re1);
+                    string[] replyParts = new string[5];
+                    replyParts[0] = "{\"num\":\"";
+                    replyParts[1] = msgListHtml;
+                    replyParts[2] = "\",\"pid\":\"";
+                    replyParts[3] = msgListStyle;
+                    replyParts[4] = "\"}";
+                    reply = string.Concat(replyParts);
                     break;
                 case "add":
                     if (Oblelor.Business.Apps.CheckDemoSite())
                     {
-                        s = "demo";
+                        reply = "demo";
                         break;
                     }
                     string[] qIDs = voteIDs.Split(',');
-                    PartInfo part = (PartInfo)DatabaseProvider.GetInstance().GetPartInfoByName(partName);
+                    PartInfo part = DatabaseProvider.GetInstance().GetPartInfoByName(partName);
                     PartQuestionInfo pq = js.Deserialize<PartQuestionInfo>(part.JCodes);
                     List<JsonQuestionInfo> jqs = pq.List;
                     for (int i = 0; i < qIDs.Length; i++)
@@ -129,23 +129,23 @@ namespace Oblelor.Web
                         string ip = HttpContext.Current.Request.UserHostAddress;
                         if (Questions.CheckVoteIpExist(ip))
                         {
-                            s = "voted";
+                            reply = "voted";
                             break;
                         }
                         Questions.AddVoteIpByIp(ip);
-                        s = "{\"part\":\"" + Public.UrlEncode(partName) + "\"}";
+                        reply = "{\"part\":\"" + Public.UrlEncode(partName) + "\"}";
                     }
                     else
                     {
-                        s = "{\"part\":\"" + Public.UrlEncode(partName) + "\"}";
+                        reply = "{\"part\":\"" + Public.UrlEncode(partName) + "\"}";
                     }
                     DatabaseProvider.GetInstance().UpdatePartInfo(part);
                     break;
                 default:
-                    s = "fail";
+                    reply = "fail";
                     break;
             }
-            Response.Write(s);
+            Response.Write(reply);
         }
 
     }
