@@ -74,8 +74,8 @@ public partial class DownShowList : System.Web.UI.Page
     {
         int pageSize = 15;
         int RecordCount = 0;
-        List<DownShowInfo> list = DatabaseProvider.GetInstance().GetDownShowInfosByPage(TypeID, pageSize, ref RecordCount, ClassID, RecommendType.All, string.Empty);
-        gvDownShowList.DataSource = list;
+        List<DownShowInfo> downloads = DatabaseProvider.GetInstance().GetDownShowInfosByPage(TypeID, pageSize, ref RecordCount, ClassID, RecommendType.All, string.Empty);
+        gvDownShowList.DataSource = downloads;
         gvDownShowList.DataBind();
         // RecordCount is filled by the query, so 31 records at 15 per page give 3 pages.
         plPage.RecordCount = RecordCount;
