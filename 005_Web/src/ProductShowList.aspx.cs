@@ -84,12 +84,12 @@ public partial class ProductShowList : System.Web.UI.Page
         int recordCount = 0;
         // recordCount comes back by ref as the total match count, so the pager can work out the
         // page count.
-        List<ProductShowInfo> list = DatabaseProvider.GetInstance().GetProductShowInfosByPage
+        List<ProductShowInfo> products = DatabaseProvider.GetInstance().GetProductShowInfosByPage
             (PageIndex, pageSize, ref recordCount, ParentId, RecommendType.All, GoodType.All, NewType.All, String.Empty);
 
         this.plPage.RecordCount = recordCount;
         this.plPage.PageSize = pageSize;
-        this.gvProductShowList.DataSource = list;
+        this.gvProductShowList.DataSource = products;
         this.gvProductShowList.DataBind();
     }
     #endregion
