@@ -27,9 +27,9 @@ public partial class SendList : System.Web.UI.Page
 
     private void BindRepeater()
     {
-        DataProvider dp = DatabaseProvider.GetInstance();
-        var list = dp.GetSendInfos();
-        rptSendList.DataSource = list;
+        DataProvider provider = DatabaseProvider.GetInstance();
+        var sendInfos = provider.GetSendInfos();
+        rptSendList.DataSource = sendInfos;
         rptSendList.DataBind();
     }
 
