@@ -163,9 +163,9 @@ namespace Oblelor.Web
                     addCartInfo.SinglePrice = strPrice;
                     addCartInfo.Count = 1;//数量
 
-                    bool flag = SessionStrategy.AddBuyCartInfo(addCartInfo);//把对象添加到session中
+                    bool added = SessionStrategy.AddBuyCartInfo(addCartInfo);//把对象添加到session中
 
-                    if (flag)
+                    if (added)
                     {
                         Response.Write("添加成功，<a href=\"" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.ShopCartView) + "\">查看购物车</a>");
                     }
