@@ -23,7 +23,7 @@ namespace Oblelor.Web
             }
             string action = Request.Form["log"];
             int fileId = RequestHelper.GetIntForm("fileId");
-            string text = RequestHelper.GetStringForm("text");
+            string newName = RequestHelper.GetStringForm("text");
             string log = string.Empty;
             // Any "log" form value other than "rename" gets the fixed reply "error" and changes no
             // record.
@@ -34,7 +34,7 @@ namespace Oblelor.Web
             }
 
             FilesInfo filesInfo = DatabaseProvider.GetInstance().GetFilesInfoByID(fileId);
-            filesInfo.FileName = text;
+            filesInfo.FileName = newName;
             DatabaseProvider.GetInstance().UpdateFilesInfo(filesInfo);
 
             log = "/*" + HttpUtility.HtmlEncode(filesInfo.FileName) + "*/\r\n";
