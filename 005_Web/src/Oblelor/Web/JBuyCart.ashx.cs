@@ -51,14 +51,14 @@ namespace Oblelor.Web
                         }
                         #endregion
 
-                        string[] s = new string[5];
-                        s[0] = "{\"totalPrice\":\"";
-                        s[1] = strTotalPrice;
-                        s[2] = "\",\"items\":[";
-                        s[3] = strItems;
-                        s[4] = "]}";
-                        string s3 = string.Concat(s);//连接字符串
-                        Response.Write(s3);
+                        string[] replyParts = new string[5];
+                        replyParts[0] = "{\"totalPrice\":\"";
+                        replyParts[1] = strTotalPrice;
+                        replyParts[2] = "\",\"items\":[";
+                        replyParts[3] = strItems;
+                        replyParts[4] = "]}";
+                        string reply = string.Concat(replyParts);//连接字符串
+                        Response.Write(reply);
 
                         break;
                     }
