@@ -120,14 +120,14 @@ public partial class DownShowList : System.Web.UI.Page
     protected void btnSend_Click(object sender, EventArgs e)
     {
 
-        string val = ddlOperate.SelectedValue;
+        string operation = ddlOperate.SelectedValue;
         // The second value comes from a posted form field named after the dropdown's client ID
         // plus "_selvalue". The update runs only when that field was posted, but the grid is
         // rebound and the success message is shown either way.
-        string val2 = Request.Form[ddlOperate.ClientID + "_selvalue"];
-        if (val2 != null)
+        string selectedIds = Request.Form[ddlOperate.ClientID + "_selvalue"];
+        if (selectedIds != null)
         {
-            Apps.UpdateDownInfoType(val, val2);
+            Apps.UpdateDownInfoType(operation, selectedIds);
         }
         DataBindGrid();
         Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "SuccessMessage", Public.GetDivSuccessScript(false), true);
