@@ -37,7 +37,7 @@ public class DownClassList : System.Web.UI.Page, IRequiresSessionState
     {
         get
         {
-            return (HttpApplication)this.Context.ApplicationInstance;
+            return this.Context.ApplicationInstance;
         }
     }
 

@@ -31,6 +31,6 @@ public class FolderUpload : System.Web.UI.Page, System.Web.SessionState.IRequire
 
     protected HttpApplication ApplicationInstance
     {
-        get { return (HttpApplication)this.Context.ApplicationInstance; }
+        get { return this.Context.ApplicationInstance; }
     }
 }

@@ -19,7 +19,7 @@ public class PageSetList : System.Web.UI.Page, System.Web.SessionState.IRequires
 
     protected new HttpApplication ApplicationInstance
     {
-        get { return (HttpApplication)this.Context.ApplicationInstance; }
+        get { return this.Context.ApplicationInstance; }
     }
 
     public int PageID = 0;

@@ -47,7 +47,7 @@ public class PartDownShow : System.Web.UI.Page, IRequiresSessionState
     {
         get
         {
-            return (HttpApplication)Context.ApplicationInstance;
+            return Context.ApplicationInstance;
         }
     }
 }

@@ -26,7 +26,7 @@ public partial class PartMenu : System.Web.UI.Page
 
     protected HttpApplication ApplicationInstance
     {
-        get { return (HttpApplication)Context.ApplicationInstance; }
+        get { return Context.ApplicationInstance; }
     }
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -46,6 +46,6 @@ public partial class PartNewsShow : System.Web.UI.Page, System.Web.SessionState.
 
     protected System.Web.HttpApplication ApplicationInstance
     {
-        get { return (System.Web.HttpApplication)Context.ApplicationInstance; }
+        get { return Context.ApplicationInstance; }
     }
 }

@@ -25,7 +25,7 @@ public class PartProductList : System.Web.UI.Page, IRequiresSessionState
 
     protected DefaultProfile Profile => (DefaultProfile)Context.Profile;
 
-    protected System.Web.HttpApplication ApplicationInstance => (System.Web.HttpApplication)Context.ApplicationInstance;
+    protected System.Web.HttpApplication ApplicationInstance => Context.ApplicationInstance;
 
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -14,7 +14,7 @@ public class PartProductShow : Page, IRequiresSessionState
 {
     #region 属性
     protected DefaultProfile Profile { get { return (DefaultProfile)this.Context.Profile; } }
-    protected HttpApplication ApplicationInstance { get { return (HttpApplication)this.Context.ApplicationInstance; } }
+    protected HttpApplication ApplicationInstance { get { return this.Context.ApplicationInstance; } }
     #endregion
 
     protected System.Web.UI.WebControls.CheckBox cbEnableBuy;

@@ -28,7 +28,7 @@ public partial class PartSearch : System.Web.UI.Page, System.Web.SessionState.IR
     /// </summary>
     protected HttpApplication ApplicationInstance
     {
-        get { return (HttpApplication)this.Context.ApplicationInstance; }
+        get { return this.Context.ApplicationInstance; }
     }
 
     #region Web 窗体设计器生成的代码

@@ -76,6 +76,6 @@ public partial class SiteBaseConfigEdit : System.Web.UI.Page
     }
     protected System.Web.HttpApplication ApplicationInstance
     {
-        get { return ((System.Web.HttpApplication)(Context.ApplicationInstance)); }
+        get { return Context.ApplicationInstance; }
     }
 }

@@ -110,6 +110,6 @@ public class UserGroupList : System.Web.UI.Page, System.Web.SessionState.IRequir
 
     protected HttpApplication ApplicationInstance
     {
-        get { return (HttpApplication)Context.ApplicationInstance; }
+        get { return Context.ApplicationInstance; }
     }
 }

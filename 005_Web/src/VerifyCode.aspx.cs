@@ -21,8 +21,7 @@ public class VerifyCode : System.Web.UI.Page, System.Web.SessionState.IRequiresS
     {
         get
         {
-            System.Web.Profile.DefaultProfile profile = (System.Web.Profile.DefaultProfile)base.Context.Profile;
-            return profile;
+            return (System.Web.Profile.DefaultProfile)base.Context.Profile;
         }
     }
 
@@ -30,8 +29,7 @@ public class VerifyCode : System.Web.UI.Page, System.Web.SessionState.IRequiresS
     {
         get
         {
-            System.Web.HttpApplication applicationInstance = (System.Web.HttpApplication)base.Context.ApplicationInstance;
-            return applicationInstance;
+            return base.Context.ApplicationInstance;
         }
     }
     #endregion

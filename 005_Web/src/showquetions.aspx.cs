@@ -100,8 +100,7 @@ public class ShowQuetions : System.Web.UI.Page, System.Web.SessionState.IRequire
     {
         get
         {
-            System.Web.Profile.DefaultProfile profile = (System.Web.Profile.DefaultProfile)base.Context.Profile;
-            return profile;
+            return (System.Web.Profile.DefaultProfile)base.Context.Profile;
         }
     }
 
@@ -109,8 +108,7 @@ public class ShowQuetions : System.Web.UI.Page, System.Web.SessionState.IRequire
     {
         get
         {
-            System.Web.HttpApplication applicationInstance = (System.Web.HttpApplication)base.Context.ApplicationInstance;
-            return applicationInstance;
+            return base.Context.ApplicationInstance;
         }
     }
     #endregion

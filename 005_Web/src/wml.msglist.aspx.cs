@@ -54,7 +54,7 @@ public partial class PartMsgList : System.Web.UI.Page, System.Web.SessionState.I
     }
     protected System.Web.HttpApplication ApplicationInstance
     {
-        get { return (System.Web.HttpApplication)Context.ApplicationInstance; }
+        get { return Context.ApplicationInstance; }
     }
     protected System.Web.UI.HtmlControls.HtmlForm form1;
     protected System.Web.UI.WebControls.TextBox tbPageDescriptionText;

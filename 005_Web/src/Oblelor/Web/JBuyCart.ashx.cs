@@ -206,7 +206,7 @@ namespace Oblelor.Web
         /// </summary>
         protected new System.Web.HttpApplication ApplicationInstance
         {
-            get { return (System.Web.HttpApplication)Context.ApplicationInstance; }
+            get { return Context.ApplicationInstance; }
         }
     }
 }

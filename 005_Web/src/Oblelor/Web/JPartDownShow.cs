@@ -129,7 +129,7 @@ namespace Oblelor.Web
         {
             get
             {
-                return (HttpApplication) this.Context.ApplicationInstance;
+                return this.Context.ApplicationInstance;
             }
         }
     }

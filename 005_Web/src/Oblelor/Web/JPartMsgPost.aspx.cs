@@ -11,7 +11,7 @@ namespace Oblelor.Web
     public class JPartMsgPost : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
     {
         protected System.Web.Profile.DefaultProfile Profile { get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; } }
-        protected System.Web.HttpApplication ApplicationInstance { get { return (System.Web.HttpApplication)this.Context.ApplicationInstance; } }
+        protected System.Web.HttpApplication ApplicationInstance { get { return this.Context.ApplicationInstance; } }
 
         protected void Page_Load(object sender, EventArgs e)
         {

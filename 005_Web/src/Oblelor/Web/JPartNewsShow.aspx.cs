@@ -18,7 +18,7 @@ namespace Oblelor.Web
 
         protected HttpApplication ApplicationInstance
         {
-            get { return (HttpApplication)this.Context.ApplicationInstance; }
+            get { return this.Context.ApplicationInstance; }
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace Oblelor.Web
 
         protected System.Web.HttpApplication ApplicationInstance
         {
-            get { return (HttpApplication)Context.ApplicationInstance; }
+            get { return Context.ApplicationInstance; }
         }
 
         protected void Page_Load(object sender, EventArgs e)

@@ -25,9 +25,7 @@ namespace Oblelor.Web
             get
             {
                 // Throws InvalidCastException if the configured profile is not a DefaultProfile.
-                DefaultProfile profile = (DefaultProfile)Context.Profile;
-
-                return profile;
+                return (DefaultProfile)Context.Profile;
             }
         }
         /// <summary>
@@ -37,9 +35,7 @@ namespace Oblelor.Web
         {
             get
             {
-                HttpApplication appInstance = (HttpApplication)Context.ApplicationInstance;
-
-                return appInstance;
+                return Context.ApplicationInstance;
             }
         }
         protected void Page_Load(object sender, EventArgs e)

@@ -119,7 +119,7 @@ namespace Oblelor.Web
         {
             get
             {
-                return ((System.Web.HttpApplication)(this.Context.ApplicationInstance));
+                return this.Context.ApplicationInstance;
             }
         }
     }

@@ -48,7 +48,7 @@ namespace Oblelor.Web
 
         protected System.Web.HttpApplication ApplicationInstance
         {
-            get { return (System.Web.HttpApplication)Context.ApplicationInstance; }
+            get { return Context.ApplicationInstance; }
         }
 
     }

@@ -164,7 +164,7 @@ namespace Oblelor.Web
         {
             get
             {
-                return (HttpApplication)base.Context.ApplicationInstance;
+                return base.Context.ApplicationInstance;
             }
         }
     }

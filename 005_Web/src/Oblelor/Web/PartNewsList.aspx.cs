@@ -114,8 +114,7 @@ namespace Oblelor.Web
         {
             get
             {
-                System.Web.Profile.DefaultProfile currentUser = (System.Web.Profile.DefaultProfile)this.Context.Profile;
-                return currentUser;
+                return (System.Web.Profile.DefaultProfile)this.Context.Profile;
             }
         }
 
@@ -123,8 +122,7 @@ namespace Oblelor.Web
         {
             get
             {
-                System.Web.HttpApplication instance = (System.Web.HttpApplication)this.Context.ApplicationInstance;
-                return instance;
+                return this.Context.ApplicationInstance;
             }
         }
     }

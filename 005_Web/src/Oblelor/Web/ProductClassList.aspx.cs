@@ -26,7 +26,7 @@ namespace Oblelor.Web
         {
             get
             {
-                return (HttpApplication)this.Context.ApplicationInstance;
+                return this.Context.ApplicationInstance;
             }
         }
         protected void Page_Load(object sender, EventArgs e)
