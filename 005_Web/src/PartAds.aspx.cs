@@ -25,7 +25,7 @@ public class PartAds : System.Web.UI.Page,IRequiresSessionState
         // Called before the style query, so the admin check comes ahead of any database read.
         Users.CheckAdminLogin();
 
-        List<Oblelor.Common.TextStyleInfo> textStyles = ((DataProvider)DatabaseProvider.GetInstance()).GetTextStyleInfos();
+        List<Oblelor.Common.TextStyleInfo> textStyles = DatabaseProvider.GetInstance().GetTextStyleInfos();
 
         StringBuilder sb = new StringBuilder();
         StringBuilder sbli = new StringBuilder();

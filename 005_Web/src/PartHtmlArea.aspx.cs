@@ -11,7 +11,7 @@ public partial class PartHtmlArea : System.Web.UI.Page
         // Kept first so the admin check runs before any style data is loaded.
         Oblelor.Business.Users.CheckAdminLogin();
 
-        List<TextStyleInfo> listTextStyle = ((DataProvider)DatabaseProvider.GetInstance()).GetTextStyleInfos();
+        List<TextStyleInfo> listTextStyle = DatabaseProvider.GetInstance().GetTextStyleInfos();
 
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
         System.Text.StringBuilder liSb = new System.Text.StringBuilder();

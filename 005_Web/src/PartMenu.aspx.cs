@@ -34,7 +34,7 @@ public partial class PartMenu : System.Web.UI.Page
         Users.CheckAdminLogin();
 
         // One query feeds both loops: the style list items and the style definitions.
-        List<TextStyleInfo> myTestList = ((DataProvider)DatabaseProvider.GetInstance()).GetTextStyleInfos();
+        List<TextStyleInfo> myTestList = DatabaseProvider.GetInstance().GetTextStyleInfos();
 
         StringBuilder sb;
 
@@ -48,7 +48,7 @@ public partial class PartMenu : System.Web.UI.Page
         }
         ltTextStyleList.Text = sb2.ToString();
 
-            List<PageInfo> myList = ((DataProvider)DatabaseProvider.GetInstance()).GetPageInfos();
+            List<PageInfo> myList = DatabaseProvider.GetInstance().GetPageInfos();
 
             StringBuilder sb0 = new StringBuilder();
  

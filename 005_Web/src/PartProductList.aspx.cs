@@ -32,7 +32,7 @@ public class PartProductList : System.Web.UI.Page, IRequiresSessionState
         // The admin check runs before any data is read.
         Users.CheckAdminLogin();
 
-        List<TextStyleInfo> textStyleInfos = ((DataProvider)DatabaseProvider.GetInstance()).GetTextStyleInfos();
+        List<TextStyleInfo> textStyleInfos = DatabaseProvider.GetInstance().GetTextStyleInfos();
 
         var styles = new StringBuilder();
         var styleItems = new StringBuilder();
@@ -64,7 +64,7 @@ public class PartProductList : System.Web.UI.Page, IRequiresSessionState
         rptProductClassList.DataSource = dataTable;
         rptProductClassList.DataBind();
 
-        var dataSource = ((DataProvider)DatabaseProvider.GetInstance()).GetPageInfos(PageType.CustomPage);
+        var dataSource = DatabaseProvider.GetInstance().GetPageInfos(PageType.CustomPage);
 
         var pageItems = new ListItemCollection();
         // The default entry goes in first so it stays at index 0 ahead of every category page;

@@ -54,7 +54,7 @@ public class PhotoList : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         int pageSize = 15, recordCount = 0;
         // The provider fills recordCount by ref, and the pager needs that total alongside the page
         // size.
-        List<PhotoInfo> infos = ((DataProvider)DatabaseProvider.GetInstance()).GetPhotoInfosByPage(this.ClassID, pageSize, ref recordCount, string.Empty);
+        List<PhotoInfo> infos = DatabaseProvider.GetInstance().GetPhotoInfosByPage(this.ClassID, pageSize, ref recordCount, string.Empty);
         dlPhoto.DataSource = infos;
         dlPhoto.DataBind();
         plPage.RecordCount = recordCount;
@@ -70,7 +70,7 @@ public class PhotoList : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
             string safeIds = GetSafeIdString(ids);
             // An empty list skips the provider call entirely.
             if (safeIds.Length > 0)
-                ((DataProvider)DatabaseProvider.GetInstance()).DelPhotoInfoByIds(safeIds);
+                DatabaseProvider.GetInstance().DelPhotoInfoByIds(safeIds);
         } 
         this.DataListBind();
         this.ClientScript.RegisterClientScriptBlock(this.GetType(), "Script6", Public.GetDivSuccessScript(false), true);
@@ -96,7 +96,7 @@ public class PhotoList : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
     protected void dlPhoto_DeleteCommand(object source, DataListCommandEventArgs e)
     {
         HiddenField hdfID = (HiddenField)e.Item.FindControl("hdfPhotoID");
-        ((DataProvider)DatabaseProvider.GetInstance()).DelPhotoInfoByID(int.Parse(hdfID.Value));
+        DatabaseProvider.GetInstance().DelPhotoInfoByID(int.Parse(hdfID.Value));
         // Rebinds so the deleted row disappears from the list.
         this.DataListBind();
         this.ClientScript.RegisterClientScriptBlock(this.GetType(), "Script5", Public.GetDivSuccessScript(false), true);

@@ -68,7 +68,7 @@ public partial class UserOrderList : System.Web.UI.Page
         int pageSize = 20;
 
         // recordCount comes back through ref as the total count, not this page's row count.
-        List<OrderInfo> orderInfoCol = ((DataProvider)DatabaseProvider.GetInstance()).GetOrderInfosByPage(this.OrderID, pageSize, ref recordCount, string.Empty, OrderStateType.UnPay);
+        List<OrderInfo> orderInfoCol = DatabaseProvider.GetInstance().GetOrderInfosByPage(this.OrderID, pageSize, ref recordCount, string.Empty, OrderStateType.UnPay);
         plPage.RecordCount = recordCount;
         plPage.PageSize = pageSize;
         gvOrderList.DataSource = orderInfoCol;
@@ -95,7 +95,7 @@ public partial class UserOrderList : System.Web.UI.Page
     {
         //删除
         HiddenField hfOrderID = (HiddenField)gvOrderList.Rows[e.RowIndex].FindControl("hfOrderID");
-        ((DataProvider)DatabaseProvider.GetInstance()).DelOrderInfoByID(int.Parse(hfOrderID.Value));
+        DatabaseProvider.GetInstance().DelOrderInfoByID(int.Parse(hfOrderID.Value));
         // Rebinding replaces the rows that e.RowIndex indexes, so it comes after the order ID is
         // read.
         ShowOrderInfoListBP();

@@ -32,7 +32,7 @@ public partial class ProductShowEdit : System.Web.UI.Page
 		{
 			BindShowInfo();
 
-			ProductClassInfo _classInfo = (ProductClassInfo)DatabaseProvider.GetInstance().GetProductClassInfoByID(ClassID);
+			ProductClassInfo _classInfo = DatabaseProvider.GetInstance().GetProductClassInfoByID(ClassID);
 			if (_classInfo != null)
 			{
 				if (ShowID > 0)
@@ -58,7 +58,7 @@ public partial class ProductShowEdit : System.Web.UI.Page
 		}
 		else
 		{
-			_showInfo = (ProductShowInfo)DatabaseProvider.GetInstance().GetProductShowInfoByID(ShowID);
+			_showInfo = DatabaseProvider.GetInstance().GetProductShowInfoByID(ShowID);
 		}
 		
 		// AddTime is reset on every save, including edits.
@@ -143,7 +143,7 @@ public partial class ProductShowEdit : System.Web.UI.Page
 		}
 
 		SiteBaseConfigInfo _siteConfig = Oblelor.Common.Config.SiteBaseConfigs.GetBaseConfig();
-		ProductShowInfo _showInfo = (ProductShowInfo)DatabaseProvider.GetInstance().GetProductShowInfoByID(ShowID);
+		ProductShowInfo _showInfo = DatabaseProvider.GetInstance().GetProductShowInfoByID(ShowID);
 
 		tbClickSum.Text = _showInfo.ClickSum.ToString();
 		tbDescription.Text = _showInfo.Description;

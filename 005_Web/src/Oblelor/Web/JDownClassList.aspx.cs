@@ -41,7 +41,7 @@ namespace Oblelor.Web
                 {
                     // Load the stored record first so that only OrderID changes and its other
                     // fields are written back as they were.
-                    downClass = (DownClassInfo)dataProvider.GetDownClassInfoByID(row.ClassID);
+                    downClass = dataProvider.GetDownClassInfoByID(row.ClassID);
                     downClass.OrderID = row.OrderID;
                     dataProvider.UpdateDownClassInfo(downClass);
                 }
@@ -56,7 +56,7 @@ namespace Oblelor.Web
             }
             else if (nowUpdate == "rename")
             {
-                downClass = (DownClassInfo)dataProvider.GetDownClassInfoByID(classID);
+                downClass = dataProvider.GetDownClassInfoByID(classID);
                 downClass.ClassName = newClassName;
                 dataProvider.UpdateDownClassInfo(downClass);
                 // Serialize emits the stored name as a quoted, escaped JSON string, e.g.

@@ -51,7 +51,7 @@ namespace Oblelor.Web
             {
                 // The record is saved before Codes is parsed, so Codes that fail to parse as
                 // PartDownListInfo are still stored.
-                PartInfo _MenuPart = (PartInfo)DatabaseProvider.GetInstance().GetPartInfoByName(Name);
+                PartInfo _MenuPart = DatabaseProvider.GetInstance().GetPartInfoByName(Name);
                 _MenuPart.JCodes = Codes;
                 DatabaseProvider.GetInstance().UpdatePartInfo(_MenuPart);
 
@@ -75,7 +75,7 @@ namespace Oblelor.Web
             }
             else if (Action == "CODE")
             {
-                PartInfo _MenuPart = (PartInfo)DatabaseProvider.GetInstance().GetPartInfoByName(Name);
+                PartInfo _MenuPart = DatabaseProvider.GetInstance().GetPartInfoByName(Name);
 
                 string _Code = _MenuPart.JCodes;
                 // SiteUrl and FilePath are joined with no separator, so "a/" and "b" give
@@ -113,7 +113,7 @@ namespace Oblelor.Web
             }
             else if (Action == "LOAD")
             {
-                PartInfo _MenuPart = (PartInfo)DatabaseProvider.GetInstance().GetPartInfoByName(Name);
+                PartInfo _MenuPart = DatabaseProvider.GetInstance().GetPartInfoByName(Name);
 
                 // LOAD renders from the stored JCodes and ignores the posted CODES field.
                 PartDownListInfo _PartDownList = _Serializer.Deserialize<PartDownListInfo>(_MenuPart.JCodes);

@@ -81,7 +81,7 @@ namespace Oblelor.Web {
 				Response.Write(output);
 			} else if (action == "refresh") {
 				part = DatabaseProvider.GetInstance().GetPartInfoByName(partName);
-				jPart = serializer.Deserialize<PartNewsListInfo>((string)part.JCodes);
+				jPart = serializer.Deserialize<PartNewsListInfo>(part.JCodes);
 				partData = string.Empty;
 				partHtml = string.Empty;
 				AppPartHtml.GetPartNewsListHtml(partName, jPart, ref partData, ref partHtml);

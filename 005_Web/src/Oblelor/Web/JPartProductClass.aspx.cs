@@ -58,7 +58,7 @@ namespace Oblelor.Web
             else if (sCmd == string.Intern("save"))
             {
                 //保存JPart记录
-                PartInfo partInfo = (PartInfo)DatabaseProvider.GetInstance().GetPartInfoByName(sPId);
+                PartInfo partInfo = DatabaseProvider.GetInstance().GetPartInfoByName(sPId);
                 partInfo.JCodes = jvalue;
                 // The stored record is updated before jvalue is deserialized, so it stays saved
                 // even if deserializing or rendering fails afterwards.
@@ -87,7 +87,7 @@ namespace Oblelor.Web
             }
             else if (sCmd == string.Intern("code"))
             {
-                PartInfo partInfo = (PartInfo)DatabaseProvider.GetInstance().GetPartInfoByName(sPId);
+                PartInfo partInfo = DatabaseProvider.GetInstance().GetPartInfoByName(sPId);
                 string sCodes = partInfo.JCodes;
                 // The URL is the site URL followed by the configured file path, with no separator
                 // added between them.
@@ -127,7 +127,7 @@ namespace Oblelor.Web
             else if (sCmd == string.Intern("view"))
             {
                 //查看JPart记录
-                PartInfo partInfo = (PartInfo)DatabaseProvider.GetInstance().GetPartInfoByName(sPId);
+                PartInfo partInfo = DatabaseProvider.GetInstance().GetPartInfoByName(sPId);
                 // View renders the stored JCodes rather than anything posted, so it shows what was
                 // last saved.
                 PartProductClassInfo partJson = sr.Deserialize<PartProductClassInfo>(partInfo.JCodes);

@@ -24,7 +24,7 @@ namespace Oblelor.Web
 
             if (action == "preview")
             {
-                code = (string)Apps.GetTemplateFileByType((TemplateType)id);
+                code = Apps.GetTemplateFileByType((TemplateType)id);
                 result = "<pre>" + code + "</pre>";
             }
             else if (action == "save")

@@ -34,7 +34,7 @@ namespace Oblelor.Web
 
             if (strAction == "REFRESH")
             {
-                textinfo = (TextStyleInfo)DatabaseProvider.GetInstance().GetTextStyleInfoByID(intStyleID);
+                textinfo = DatabaseProvider.GetInstance().GetTextStyleInfoByID(intStyleID);
 
                 // Builds the key/value pairs by hand without enclosing braces, so the output is
                 // not a complete JSON object.

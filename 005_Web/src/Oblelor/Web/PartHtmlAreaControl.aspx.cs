@@ -55,7 +55,7 @@ namespace Oblelor.Web
             {
                 // The posted JSON is saved before it is parsed below, so the row changes even if
                 // the parse or rendering then fails.
-                PartInfo modelPart = (PartInfo)DatabaseProvider.GetInstance().GetPartInfoByName(idPart);
+                PartInfo modelPart = DatabaseProvider.GetInstance().GetPartInfoByName(idPart);
                 modelPart.JCodes = partHtmlAreaInfoJson;
                 DatabaseProvider.GetInstance().UpdatePartInfo(modelPart);
 
@@ -79,7 +79,7 @@ namespace Oblelor.Web
             }
             else if ("GetCode".Equals(act))
             {
-                PartInfo modelPart = (PartInfo)DatabaseProvider.GetInstance().GetPartInfoByName(idPart);
+                PartInfo modelPart = DatabaseProvider.GetInstance().GetPartInfoByName(idPart);
                 string JCodes = modelPart.JCodes;
                 // string.Format joins the site URL and FilePath with nothing between them, so any
                 // separating slash must already be in one of the two values.
@@ -117,7 +117,7 @@ namespace Oblelor.Web
             }
             else if ("GetHtml".Equals(act))
             {
-                PartInfo modelPart = (PartInfo)DatabaseProvider.GetInstance().GetPartInfoByName(idPart);
+                PartInfo modelPart = DatabaseProvider.GetInstance().GetPartInfoByName(idPart);
                 // GetHtml renders from the saved JCodes, so it reflects the last Create or Edit,
                 // not unsaved changes.
                 PartHtmlAreaInfo cfg = serializer.Deserialize<PartHtmlAreaInfo>(modelPart.JCodes);
