@@ -158,9 +158,9 @@ namespace Oblelor.Web
             member.PasswordAnswer = this.tbAnswer.Text;
             DatabaseProvider.GetInstance().UpdateMembershipInfo(member);
 
-            ClientScriptManager cs2 = Page.ClientScript;
-            cs2.RegisterClientScriptBlock(this.GetType(), "DivSuccessScript", Public.GetDivSuccessScript(false), true);
-            cs2.RegisterClientScriptBlock(this.GetType(), "GoBack", Public.GoToPrevPageScript(ReturnUrl, false), true);
+            ClientScriptManager scripts = Page.ClientScript;
+            scripts.RegisterClientScriptBlock(this.GetType(), "DivSuccessScript", Public.GetDivSuccessScript(false), true);
+            scripts.RegisterClientScriptBlock(this.GetType(), "GoBack", Public.GoToPrevPageScript(ReturnUrl, false), true);
         }
 
 
