@@ -65,13 +65,13 @@ namespace Oblelor.Web
                 _HtmlContent = Public.HtmlJsonEncode(_HtmlContent);
                 // The response is five pieces joined in order: prefix, encoded title, middle,
                 // encoded content, suffix.
-                string[] strs1 = new string[5];
-                strs1[0] = "UPDATE_PREFIX";
-                strs1[1] = _HtmlTitle;
-                strs1[2] = "UPDATE_MIDDLE";
-                strs1[3] = _HtmlContent;
-                strs1[4] = "UPDATE_SUFFIX";
-                Response.Write(string.Concat(strs1));
+                string[] replyParts = new string[5];
+                replyParts[0] = "UPDATE_PREFIX";
+                replyParts[1] = _HtmlTitle;
+                replyParts[2] = "UPDATE_MIDDLE";
+                replyParts[3] = _HtmlContent;
+                replyParts[4] = "UPDATE_SUFFIX";
+                Response.Write(string.Concat(replyParts));
             }
             else if (Action == "CODE")
             {
@@ -82,14 +82,14 @@ namespace Oblelor.Web
                 // "CODE_URL:a/b".
                 string _ScriptUrl = string.Format("CODE_URL:{0}{1}", SiteHelper.SiteUrl, SiteBaseConfigs.GetBaseConfig().FilePath);
 
-                string[] strs3 = new string[5];
-                strs3[0] = "CODE_PREFIX";
-                strs3[1] = _ScriptUrl;
-                strs3[2] = "CODE_MIDDLE";
+                string[] replyParts = new string[5];
+                replyParts[0] = "CODE_PREFIX";
+                replyParts[1] = _ScriptUrl;
+                replyParts[2] = "CODE_MIDDLE";
                 // The stored JCodes go out as stored, without HtmlJsonEncode.
-                strs3[3] = _Code;
-                strs3[4] = "CODE_SUFFIX";
-                Response.Write(string.Concat(strs3));
+                replyParts[3] = _Code;
+                replyParts[4] = "CODE_SUFFIX";
+                Response.Write(string.Concat(replyParts));
             }
             else if (Action == "PREVIEW")
             {
@@ -103,13 +103,13 @@ namespace Oblelor.Web
                 AppPartHtml.GetPartDownListHtml(Name, _PartDownList, ref _HtmlTitle, ref _HtmlContent);
                 _HtmlTitle = Public.HtmlJsonEncode(_HtmlTitle);
                 _HtmlContent = Public.HtmlJsonEncode(_HtmlContent);
-                string[] strs4 = new string[5];
-                strs4[0] = "PREVIEW_PREFIX";
-                strs4[1] = _HtmlTitle;
-                strs4[2] = "PREVIEW_MIDDLE";
-                strs4[3] = _HtmlContent;
-                strs4[4] = "PREVIEW_SUFFIX";
-                Response.Write(string.Concat(strs4));
+                string[] replyParts = new string[5];
+                replyParts[0] = "PREVIEW_PREFIX";
+                replyParts[1] = _HtmlTitle;
+                replyParts[2] = "PREVIEW_MIDDLE";
+                replyParts[3] = _HtmlContent;
+                replyParts[4] = "PREVIEW_SUFFIX";
+                Response.Write(string.Concat(replyParts));
             }
             else if (Action == "LOAD")
             {
@@ -124,15 +124,15 @@ namespace Oblelor.Web
                 AppPartHtml.GetPartDownListHtml(Name, _PartDownList, ref _HtmlTitle, ref _HtmlContent);
                 _HtmlTitle = Public.HtmlJsonEncode(_HtmlTitle);
                 _HtmlContent = Public.HtmlJsonEncode(_HtmlContent);
-                string[] strs2 = new string[5];
+                string[] replyParts = new string[5];
                 // The title and content end up between single quotes from the fixed pieces, so
                 // title T and content C give "...T','','C')".
-                strs2[0] = "document.write(\"<i><a title='\"+AA+\"' href='\"+BB+\"' target='_blank'>\"+CC+\"</a></i>\"+DD);";
-                strs2[1] = _HtmlTitle;
-                strs2[2] = "','','";
-                strs2[3] = _HtmlContent;
-                strs2[4] = "')";
-                Response.Write(string.Concat(strs2));
+                replyParts[0] = "document.write(\"<i><a title='\"+AA+\"' href='\"+BB+\"' target='_blank'>\"+CC+\"</a></i>\"+DD);";
+                replyParts[1] = _HtmlTitle;
+                replyParts[2] = "','','";
+                replyParts[3] = _HtmlContent;
+                replyParts[4] = "')";
+                Response.Write(string.Concat(replyParts));
             }
             else if (Action == "DELETE")
             {
