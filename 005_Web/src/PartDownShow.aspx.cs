@@ -22,18 +22,18 @@ public class PartDownShow : System.Web.UI.Page, IRequiresSessionState
         // returns.
         Users.CheckAdminLogin();
         List<TextStyleInfo> textStyles = Oblelor.AccessDataProviders.DatabaseProvider.GetInstance().GetTextStyleInfos();
-        StringBuilder sb = new StringBuilder();
-        StringBuilder sb2 = new StringBuilder();
+        StringBuilder styleItems = new StringBuilder();
+        StringBuilder styleRules = new StringBuilder();
         // One list item and one style definition are appended per style, in the order returned. An
         // empty list leaves both the literal and Styles empty.
         foreach (TextStyleInfo style in textStyles)
         {
-            sb.Append(AppTextStyle.GetStyleLi(style));
+            styleItems.Append(AppTextStyle.GetStyleLi(style));
             string styleStr = AppTextStyle.GetTextStyle(style);
-            sb2.Append(styleStr);
+            styleRules.Append(styleStr);
         }
-        ltTextStyleList.Text = sb.ToString();
-        Styles = sb2.ToString();
+        ltTextStyleList.Text = styleItems.ToString();
+        Styles = styleRules.ToString();
     }
 
     protected DefaultProfile Profile
