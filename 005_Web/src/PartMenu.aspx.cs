@@ -36,45 +36,45 @@ public partial class PartMenu : System.Web.UI.Page
         // One query feeds both loops: the style list items and the style definitions.
         List<TextStyleInfo> myTestList = DatabaseProvider.GetInstance().GetTextStyleInfos();
 
-        StringBuilder sb;
+        StringBuilder styleRules;
 
-        StringBuilder sb2;
-        sb2 = new StringBuilder();
+        StringBuilder styleItems;
+        styleItems = new StringBuilder();
         foreach (TextStyleInfo ts in myTestList)
         {
             string style_string;
             style_string = AppTextStyle.GetStyleLi(ts);
-            sb2.Append(style_string);
+            styleItems.Append(style_string);
         }
-        ltTextStyleList.Text = sb2.ToString();
+        ltTextStyleList.Text = styleItems.ToString();
 
             List<PageInfo> myList = DatabaseProvider.GetInstance().GetPageInfos();
 
-            StringBuilder sb0 = new StringBuilder();
+            StringBuilder pageItems = new StringBuilder();
  
             // fill one by one		
             foreach (PageInfo item in myList)
             {
                 // The id and the query string share the page id, e.g. PageID 7 gives id "Page_7"
                 // and href "PageMain.aspx?PageID=7".
-                sb0.AppendFormat ("\t<h2><li><a id=\"Page_{0}\" target=\"mainFrame\" href=\"PageMain.aspx?PageID={0}\" >{1}</a></li></h2>\n",
+                pageItems.AppendFormat ("\t<h2><li><a id=\"Page_{0}\" target=\"mainFrame\" href=\"PageMain.aspx?PageID={0}\" >{1}</a></li></h2>\n",
                     item.PageID, item.PageName );
             }
 
-            ltPages.Text = sb0.ToString();
+            ltPages.Text = pageItems.ToString();
 
         //locating style
 
-            sb = new StringBuilder();
+            styleRules = new StringBuilder();
 
             foreach (TextStyleInfo ts in myTestList)
             {
                 string style_string;
                 style_string = AppTextStyle.GetTextStyle(ts);
-                sb.Append(style_string);
+                styleRules.Append(style_string);
             }
 
             // Read by the page markup; stays empty when no text styles exist.
-            Styles = sb.ToString();
+            Styles = styleRules.ToString();
     }
 }
