@@ -24,15 +24,15 @@ public partial class PartNewsClass : System.Web.UI.Page,IRequiresSessionState
         List<TextStyleInfo> tsList = DatabaseProvider.GetInstance().GetTextStyleInfos();
 
         StringBuilder li = new StringBuilder();
-        StringBuilder stb1 = new StringBuilder();
+        StringBuilder styleRules = new StringBuilder();
         foreach (TextStyleInfo sinfo in tsList)
         {
             String BeginTag = AppTextStyle.GetTextStyle(sinfo);
             String LiTag = AppTextStyle.GetStyleLi(sinfo);
             li.Append(LiTag);
-            stb1.Append(BeginTag);
+            styleRules.Append(BeginTag);
         }
-        Styles = stb1.ToString();
+        Styles = styleRules.ToString();
         ltTextStyleList.Text = li.ToString();
         
         // Styles rebuild on every request, but binding runs only on first load, so postbacks keep
