@@ -96,18 +96,18 @@ public partial class NewsShowList : System.Web.UI.Page
     /// </summary>
     public string ShowRecommendType(RecommendType type)
     {
-        string s = "";
+        string typeName = "";
         // Only IsRecommend shows as 推荐; every other value shows as 普通.
         switch (type)
         {
             case RecommendType.Recommend:
-                s = "推荐";
+                typeName = "推荐";
                 break;
             default:
-                s = "普通";
+                typeName = "普通";
                 break;
         }
-        return s;
+        return typeName;
     }
 
     #region 设置 DataGrid 模板列的数据
