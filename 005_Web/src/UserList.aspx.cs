@@ -190,11 +190,11 @@ public partial class UserList : System.Web.UI.Page
         string state = this.ddlOperate.SelectedValue;
         // This is null when no box named userList is checked; several checked boxes arrive as one
         // comma-joined string.
-        string s = this.Request.Form["userList"];
-        if (s != null)
+        string userIds = this.Request.Form["userList"];
+        if (userIds != null)
         {
             //调用方法
-            Users.UpdateUserState(state, s);
+            Users.UpdateUserState(state, userIds);
         }
         //重新绑定
         BindUserList();
