@@ -19,8 +19,8 @@ public partial class PartHtmlArea : System.Web.UI.Page
         // leaves both literals empty.
         foreach (TextStyleInfo styleInfo in listTextStyle)
         {
-            string s = Oblelor.Business.AppTextStyle.GetTextStyle(styleInfo);
-            sb.Append(s);
+            string styleRule = Oblelor.Business.AppTextStyle.GetTextStyle(styleInfo);
+            sb.Append(styleRule);
             string li = Oblelor.Business.AppTextStyle.GetStyleLi(styleInfo);
             liSb.Append(li);
         }
