@@ -31,7 +31,7 @@ namespace Oblelor.Web
         }
         protected void Page_Load(object sender, EventArgs e)
         {
-            string s;
+            string reply;
             bool isAdmin = Users.IsAdminLogin();
             if (!isAdmin)
             {
@@ -43,7 +43,7 @@ namespace Oblelor.Web
             int id = RequestHelper.GetIntForm("ClassID");
             int parentId = RequestHelper.GetIntForm("ParentID");
             string name = Request.Form["Name"];
-            s = string.Empty;
+            reply = string.Empty;
 
             // The action form field picks the operation. Any other value, including a missing
             // field, gets the unknown-operation text.
@@ -61,45 +61,45 @@ namespace Oblelor.Web
                     DatabaseProvider.GetInstance().UpdateProductClassInfo(classInfo);
                 }
 
-                s = "操作成功！";
+                reply = "操作成功！";
             }
             else if (action == "del")
             {
                 DatabaseProvider.GetInstance().DelProductClassInfoByID(id);
 
-                s = "操作成功！";
+                reply = "操作成功！";
             }
             else if (action == "update")
             {
-                ProductClassInfo classidname = DatabaseProvider.GetInstance().GetProductClassInfoByID(id);
-                classidname.ClassName = name;
+                ProductClassInfo classInfo = DatabaseProvider.GetInstance().GetProductClassInfoByID(id);
+                classInfo.ClassName = name;
 
-                DatabaseProvider.GetInstance().UpdateProductClassInfo(classidname);
-                s = "{\"name\":\"" + classidname.ClassName + "\"}";
+                DatabaseProvider.GetInstance().UpdateProductClassInfo(classInfo);
+                reply = "{\"name\":\"" + classInfo.ClassName + "\"}";
             }
             else if (action == "add")
             {
-                ProductClassInfo classid = new ProductClassInfo();
-                classid.ClassName = name;
-                classid.ParentID = parentId;
-                classid.ProductCount = 0;
-                classid.SubCount = 0;
+                ProductClassInfo newClass = new ProductClassInfo();
+                newClass.ClassName = name;
+                newClass.ParentID = parentId;
+                newClass.ProductCount = 0;
+                newClass.SubCount = 0;
                 // id is overwritten with the value AddProductClassInfo returns, so the reply
                 // carries that id rather than the posted ClassID.
-                id = DatabaseProvider.GetInstance().AddProductClassInfo(classid);
+                id = DatabaseProvider.GetInstance().AddProductClassInfo(newClass);
 
                 // For a new category both counts are zero, so id 12 and name "Tea" give
                 // <id>12</id><name>Tea</name><rel>0</rel><img>0</img><subnumber>0</subnumber>.
-                string item = string.Format("<id>{0}</id><name>{1}</name><rel>{2}</rel><img>{3}</img><subnumber>{4}</subnumber>", id, classid.ClassName, classid.SubCount, classid.ProductCount, classid.SubCount);
-                item = Public.HtmlJsonEncode(item);
-                s = "{\"result\":\"" + item + "\"}";
+                string classXml = string.Format("<id>{0}</id><name>{1}</name><rel>{2}</rel><img>{3}</img><subnumber>{4}</subnumber>", id, newClass.ClassName, newClass.SubCount, newClass.ProductCount, newClass.SubCount);
+                classXml = Public.HtmlJsonEncode(classXml);
+                reply = "{\"result\":\"" + classXml + "\"}";
             }
             else
             {
-                s = "未知操作";
+                reply = "未知操作";
             }
 
-            Response.Write(s);
+            Response.Write(reply);
         }
     }
 }
