@@ -51,14 +51,14 @@ namespace Oblelor.Web
                         }
                         #endregion
 
-                        string[] s = new string[5];
-                        s[0] = "{\"totalPrice\":\"";
-                        s[1] = strTotalPrice;
-                        s[2] = "\",\"items\":[";
-                        s[3] = strItems;
-                        s[4] = "]}";
-                        string s3 = string.Concat(s);//连接字符串
-                        Response.Write(s3);
+                        string[] replyParts = new string[5];
+                        replyParts[0] = "{\"totalPrice\":\"";
+                        replyParts[1] = strTotalPrice;
+                        replyParts[2] = "\",\"items\":[";
+                        replyParts[3] = strItems;
+                        replyParts[4] = "]}";
+                        string reply = string.Concat(replyParts);//连接字符串
+                        Response.Write(reply);
 
                         break;
                     }
@@ -163,9 +163,9 @@ namespace Oblelor.Web
                     addCartInfo.SinglePrice = strPrice;
                     addCartInfo.Count = 1;//数量
 
-                    bool flag = SessionStrategy.AddBuyCartInfo(addCartInfo);//把对象添加到session中
+                    bool added = SessionStrategy.AddBuyCartInfo(addCartInfo);//把对象添加到session中
 
-                    if (flag)
+                    if (added)
                     {
                         Response.Write("添加成功，<a href=\"" + ConfigHelper.GetSiteUrls().ShowPageByType(PageType.ShopCartView) + "\">查看购物车</a>");
                     }
@@ -206,7 +206,7 @@ namespace Oblelor.Web
         /// </summary>
         protected new System.Web.HttpApplication ApplicationInstance
         {
-            get { return (System.Web.HttpApplication)Context.ApplicationInstance; }
+            get { return Context.ApplicationInstance; }
         }
     }
 }

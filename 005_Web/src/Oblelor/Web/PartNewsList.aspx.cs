@@ -80,10 +80,10 @@ namespace Oblelor.Web
             // Added before the page entries so it is always first. Its empty value means no page
             // was chosen.
             items.Add(new ListItem("<请选择>", ""));
-            foreach (PageInfo info in pageInfos)
+            foreach (PageInfo pageInfo in pageInfos)
             {
-                string pageName = info.PageName;
-                int pageID = info.PageID;
+                string pageName = pageInfo.PageName;
+                int pageID = pageInfo.PageID;
                 items.Add(new ListItem(pageName, pageID.ToString()));
             }
 
@@ -114,8 +114,7 @@ namespace Oblelor.Web
         {
             get
             {
-                System.Web.Profile.DefaultProfile currentUser = (System.Web.Profile.DefaultProfile)this.Context.Profile;
-                return currentUser;
+                return (System.Web.Profile.DefaultProfile)this.Context.Profile;
             }
         }
 
@@ -123,8 +122,7 @@ namespace Oblelor.Web
         {
             get
             {
-                System.Web.HttpApplication instance = (System.Web.HttpApplication)this.Context.ApplicationInstance;
-                return instance;
+                return this.Context.ApplicationInstance;
             }
         }
     }
