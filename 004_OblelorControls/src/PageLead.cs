@@ -26,6 +26,7 @@ namespace Oblelor.Controls
 		///应用URL重写时需要的正则表达式式
 		/// </summary>
 		public static Regex regURL;
+		Regex m_RegURL;
 
 		/// <summary>
 		/// 当前URL页属性
@@ -588,9 +589,10 @@ namespace Oblelor.Controls
 			q = Page.Request.QueryString;
 			string pageIndex = q[PageIndexName];
 
-			// Built from this instance's OldUrl on every load. The field is static, so it holds
-			// whichever pattern was assigned last.
-			regURL = new Regex(OldUrl, RegexOptions.Compiled | RegexOptions.IgnoreCase);
+			// Built from this instance's OldUrl on every load; getUrl uses this instance's copy. The
+			// static field holds whichever pattern was assigned last.
+			m_RegURL = new Regex(OldUrl, RegexOptions.Compiled | RegexOptions.IgnoreCase);
+			regURL = m_RegURL;
 			// A missing, non-numeric or too-large parameter makes int.Parse throw, and the catch
 			// falls back to page 1. Numbers beyond the page count are clamped by the setter.
 			try
@@ -855,7 +857,7 @@ namespace Oblelor.Controls
 				// /User/Test.aspx\?UserName=(\w+)&PageIndex=(\d+) and NewUrl /$1/$2/TestPage.aspx,
 				// /User/Test.aspx?UserName=abc&PageIndex=3 becomes /abc/3/TestPage.aspx. A URL the
 				// pattern does not match is left as it is.
-				str = Regex.Replace(str, OldUrl, NewUrl, RegexOptions.IgnoreCase);
+				str = m_RegURL.Replace(str, NewUrl);
 			}
 
 			// Encoded because the result goes into a single-quoted href attribute.
