@@ -205,6 +205,11 @@ namespace Oblelor.Business
             return ((SiteUrlsHelper)siteUrlsHelper).ShowProductShow(pageID, id);
         }
 
+        internal static object BuildNewsShowUrl(object siteUrlsHelper, int pageID, int id)
+        {
+            return ((SiteUrlsHelper)siteUrlsHelper).ShowNewsShow(pageID, id);
+        }
+
         internal static object GetNewsShowTitle(object newInfo)
         {
             return ((Oblelor.Common.NewsShowInfo)newInfo).Title;

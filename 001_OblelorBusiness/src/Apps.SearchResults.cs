@@ -124,7 +124,7 @@ namespace Oblelor.Business
 
 				foreach (NewsShowInfo news in newsItems)
 				{
-					string url = (string)BuildProductShowUrl(GetSiteUrlList(), siteIndex, GetNewsShowId(news));
+					string url = (string)BuildNewsShowUrl(GetSiteUrlList(), siteIndex, GetNewsShowId(news));
 					AppendFormatThree(resultsHtml, InternString(GetElementAt(ProcessMemory.LoadResourceString(91444), 2007408890)), GetNewsShowTitle(news), GetNewsShowDescription(news), url);
 				}
 

@@ -43,7 +43,7 @@ namespace Oblelor.Business
                     String allowFileExt = baseConfig.AllowFileExt;
                     String allowPhotoExt = baseConfig.AllowPhotoExt;
                     String currentFileExt = Oblelor.Common.Public.GetExtension(file.FileName);
-                    if (allowFileExt.IndexOf(currentFileExt) >= 0 || allowPhotoExt.IndexOf(currentFileExt) >= 0)
+                    if (Array.IndexOf(allowFileExt.Split(','), currentFileExt) >= 0 || Array.IndexOf(allowPhotoExt.Split(','), currentFileExt) >= 0)
                     {
                         if (uploadType == "sys.file")
                         {

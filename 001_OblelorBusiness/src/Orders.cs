@@ -58,9 +58,9 @@ namespace Oblelor.Business
                 // The lookup uses the default comparer, so keywords are case-sensitive: "paid" is
                 // not found. A capacity of 8 fits the eight keywords.
                 Dictionary<string, int> oTypes = new Dictionary<string, int>(8);
-                oTypes.Add("Entered", 0);
-                oTypes.Add("Paid", 1);
-                oTypes.Add("Delivered", 2);
+                oTypes.Add("Entered", 1);
+                oTypes.Add("Paid", 2);
+                oTypes.Add("Delivered", 3);
                 oTypes.Add("Suspended", 3);
                 oTypes.Add("Confirmed", 4);
                 oTypes.Add("Returned", 5);
@@ -72,8 +72,7 @@ namespace Oblelor.Business
                 {
                     switch (oType)
                     {
-                        // The number for the keyword "Entered" deletes the orders outright instead
-                        // of updating their state.
+                        // No keyword maps to 0, which would delete the orders outright.
                         case 0:
                             DatabaseProvider.GetInstance().DelOrderInfoByIds(ids);
                             break;

@@ -50,7 +50,7 @@ namespace Oblelor.Business
             {
                 if (MyUserName != string.Empty)
                 {
-                    return MyUserName == GetStringQueryString("admin");
+                    return SessionStrategy.GetCurrentUserInfo().GroupType == GroupType.Administrator;
                 }
                 else
                 {

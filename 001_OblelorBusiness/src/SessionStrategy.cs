@@ -32,15 +32,17 @@ namespace Oblelor.Business
             if (cookie != null && cookie["UserName"] != null && cookie["Password"] != null)
             {
                 userName = Public.Decode(cookie["UserName"]);
-                password = Public.Decode(cookie["Password"]);
+                // The cookie holds the password's MD5 hash, as the membership row stores it.
+                password = cookie["Password"];
             }
 
             //用Cookie信息进行登录检测
             DataProvider dataProvider = DatabaseProvider.GetInstance();
-            if (dataProvider.ValidateUser(userName, password))
+            MembershipInfo membership = userName == string.Empty ? null : dataProvider.GetMembershipInfoByUserName(userName);
+            if (membership != null && membership.Password == password)
             {
                 UserInfo userInfo = dataProvider.GetUserInfoByUserName(userName);
-                if (userInfo != null)
+                if (userInfo != null && !userInfo.IsLock)
                 {
                     Oblelor.Common.SessionHelper.SetValue(Oblelor.Common.SessionKeys.MyUserName, userInfo);
                     LoginUser = userInfo;

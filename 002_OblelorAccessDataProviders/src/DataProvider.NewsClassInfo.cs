@@ -145,6 +145,11 @@ namespace Oblelor.AccessDataProviders
                     idList.Add(value.ToString());
                 }
             }
+            // With no id left, the IN list would be empty, which Access refuses; no class matches.
+            if (idList.Count == 0)
+            {
+                return infoList;
+            }
             // The ids go straight into the SQL text; this relies on idList holding only integers
             // produced above.
             string strSql = string.Format("select * from [dt_NewsClass] WHERE ClassID IN ({0}) ORDER BY OrderID", string.Join(",", idList));

@@ -82,6 +82,9 @@ namespace Oblelor.AccessDataProviders
                         safeIds.Add(value.ToString());
                 }
             }
+            // With no id left, the IN list would be empty, which Access refuses; no part matches.
+            if (safeIds.Count == 0)
+                return pis;
             string sql = string.Format(string.Intern("select * from PartInfo where PartType in({0})"), string.Join(",", safeIds));
             using (DbDataReader reader = DbHelper.ExecuteReader(CommandType.Text, sql))
             {

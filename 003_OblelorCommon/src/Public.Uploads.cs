@@ -29,6 +29,11 @@ namespace Oblelor.Common
             }
             catch
             {
+                if (System.IO.File.Exists(tempPath))
+                {
+                    System.IO.File.Delete(tempPath);
+                }
+                throw;
             }
             return fileName;
         }
@@ -47,6 +52,7 @@ namespace Oblelor.Common
             }
             catch
             {
+                throw;
             }
             return fileName;
         }

@@ -72,7 +72,7 @@ namespace Oblelor.Common
             cookieValue = port.ToString();
             myCookie = new HttpCookie(cookieUid + cookieValue);
             myCookie["UserName"] = Public.Encode(userName);
-            myCookie["Password"] = Public.Encode(password);
+            myCookie["Password"] = Public.MD5(password);
             myCookie.HttpOnly = true;
             myCookie.Secure = HttpContext.Current.Request.IsSecureConnection;
             if (days != 0)

@@ -66,7 +66,7 @@ public partial class PartSearch : System.Web.UI.Page, System.Web.SessionState.IR
         List<PageInfo> pageInfos = provider.GetPageInfos(PageType.CustomPage);
 
         // The blank first entry, with an empty value, lets a drop-down stay unset. It stays even
-        // when no product pages exist.
+        // when no custom pages exist.
         items.Add(new ListItem("", ""));
         foreach (PageInfo item in pageInfos)
         {

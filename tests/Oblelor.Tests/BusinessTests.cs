@@ -162,7 +162,7 @@ namespace Oblelor.Tests
         }
 
         [Fact]
-        public void OrdersAreConfirmedOrDeletedTogether()
+        public void OrdersChangeToTheStateTheirKeywordNames()
         {
             string buyer = Unique("buyer");
             for (int i = 0; i < 3; i++)
@@ -173,10 +173,10 @@ namespace Oblelor.Tests
 
             Orders.UpdateOrderStateType("Confirmed", ids[0] + "," + ids[1]);
             Assert.Equal("Completed Completed UnPay", string.Join(" ", ids.Select(i => P.GetOrderInfoByID(i).OrderStateType)));
-            Orders.UpdateOrderStateType("Entered", ids[0] + "," + ids[1]);
-            Assert.Null(P.GetOrderInfoByID(ids[0]));
-            Assert.Null(P.GetOrderInfoByID(ids[1]));
-            Assert.Equal(buyer, P.GetOrderInfoByID(ids[2]).UserName);
+            Orders.UpdateOrderStateType("Paid", ids[1] + "," + ids[2]);
+            Assert.Equal("Completed Payed Payed", string.Join(" ", ids.Select(i => P.GetOrderInfoByID(i).OrderStateType)));
+            Orders.UpdateOrderStateType("Entered", ids[0].ToString());
+            Assert.Equal("UnPay Payed Payed", string.Join(" ", ids.Select(i => P.GetOrderInfoByID(i).OrderStateType)));
         }
 
         /// <summary>

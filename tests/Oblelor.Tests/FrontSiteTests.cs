@@ -22,7 +22,8 @@ namespace Oblelor.Tests
             Answer a = Site.Request("/JUserReg.aspx", "", "POST", "application/x-www-form-urlencoded",
                 Encoding.UTF8.GetBytes("a=%3Cregister-action%3E&a7=" + name + "&a8=secret&de=" + name + "%40example.com"));
             Assert.Equal("<register-prefix>/page-4.html<register-suffix>", a.Text);
-            Assert.Matches("^localhost80=UserName=[0-9E]+&Password=[0-9E]+;", a.Headers["Set-Cookie"]);
+            // The remembered login carries the password's hash, not the password.
+            Assert.Matches("^localhost80=UserName=[0-9E]+&Password=5ebe2294ecd0e0f08eab7690d2a6ee69;", a.Headers["Set-Cookie"]);
             Assert.True((bool)Site.Run(n => DatabaseProvider.GetInstance().ValidateUser((string)n, "secret"), name));
         }
 

@@ -83,6 +83,9 @@ namespace Oblelor.Tests
                 return f.FileExt + "|" + f.FileSize + "|" + f.DownCount + "|" + File.ReadAllText(SiteHelper.MapPath(SiteBaseConfigs.GetBaseConfig().FilePath + f.RealName));
             }, name);
             Assert.Equal(".txt|13|0|uploaded text", stored);
+            // A file whose extension is not one of the allowed ones, such as none at all, is not stored.
+            Site.Request("/FlashFileUpload.aspx", "uploadType=sys.file", "POST", "multipart/form-data; boundary=b0", Encoding.UTF8.GetBytes(body.Replace(name + ".txt", "no" + name)));
+            Assert.Equal(0, (int)Site.Run(n => DatabaseProvider.GetInstance().GetFilesInfos("").Count(r => r.FileName == (string)n), "no" + name));
         }
 
         [Fact]

@@ -126,7 +126,8 @@ namespace Oblelor.Web
 
                     if (pq.IpOnly)
                     {
-                        string ip = HttpContext.Current.Request.UserHostAddress;
+                        // The address is kept with the poll's name, so a vote in one poll does not refuse another.
+                        string ip = partName + "|" + HttpContext.Current.Request.UserHostAddress;
                         if (Questions.CheckVoteIpExist(ip))
                         {
                             reply = "voted";
