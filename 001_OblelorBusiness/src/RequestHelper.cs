@@ -50,7 +50,7 @@ namespace Oblelor.Business
             {
                 if (MyUserName != string.Empty)
                 {
-                    return SessionStrategy.GetCurrentUserInfo().GroupType == GroupType.Administrator;
+                    return Users.IsAdminLogin();
                 }
                 else
                 {

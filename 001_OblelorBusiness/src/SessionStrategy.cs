@@ -38,7 +38,7 @@ namespace Oblelor.Business
 
             //用Cookie信息进行登录检测
             DataProvider dataProvider = DatabaseProvider.GetInstance();
-            MembershipInfo membership = userName == string.Empty ? null : dataProvider.GetMembershipInfoByUserName(userName);
+            MembershipInfo membership = dataProvider.GetMembershipInfoByUserName(userName);
             if (membership != null && membership.Password == password)
             {
                 UserInfo userInfo = dataProvider.GetUserInfoByUserName(userName);
