@@ -105,7 +105,7 @@ namespace Oblelor.AccessDataProviders
             info.Password = Public.MD5(info.Password);
             string cmdText = "sp_MembershipUsers_Add";
             DbParameter[] cmdParms = new DbParameter[] { DbHelper.MakeInParam("@UserName", (DbType)OleDbType.VarWChar, info.UserName), DbHelper.MakeInParam("@Password", (DbType)OleDbType.VarWChar, info.Password), DbHelper.MakeInParam("@Email", (DbType)OleDbType.VarWChar, info.Email), DbHelper.MakeInParam("@PasswordQuestion", (DbType)OleDbType.VarWChar, info.PasswordQuestion), DbHelper.MakeInParam("@PasswordAnswer", (DbType)OleDbType.VarWChar, info.PasswordAnswer), DbHelper.MakeInParam("@CreateDate", (DbType)OleDbType.DBTimeStamp, info.CreateDate.ToString("yyyy-MM-dd HH:mm:ss")) };
-            DbHelper.ExecuteNonQuery(out int newId, CommandType.Text, cmdText, cmdParms);
+            DbHelper.ExecuteNonQuery(out int newId, CommandType.StoredProcedure, cmdText, cmdParms);
             return newId;
         }
         #endregion

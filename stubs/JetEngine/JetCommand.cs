@@ -95,6 +95,9 @@ namespace JetEngine
             connection.CheckOpen();
             string text = CommandText ?? "", pars = null, body;
             var m = ByName.Match(text);
+            // As Jet: a saved query's bare name is no SQL statement; it runs as a stored procedure or after EXEC.
+            if (CommandType == CommandType.Text && m.Success && !Regex.IsMatch(text, @"^\s*EXEC", RegexOptions.IgnoreCase))
+                throw new JetException("Invalid SQL statement; expected 'DELETE', 'INSERT', 'PROCEDURE', 'SELECT', or 'UPDATE'.");
             if (CommandType == CommandType.StoredProcedure || CommandType == CommandType.TableDirect || m.Success)
             {
                 string name = m.Success ? JetSql.Unquote(m.Groups[1].Value) : text.Trim();
