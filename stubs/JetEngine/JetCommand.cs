@@ -103,7 +103,7 @@ namespace JetEngine
                 string name = m.Success ? JetSql.Unquote(m.Groups[1].Value) : text.Trim();
                 if (CommandType != CommandType.TableDirect && connection.TryGetQuery(name, out pars, out body)) text = body;
                 else if (CommandType != CommandType.Text && connection.IsTableOrView(name)) text = "SELECT * FROM [" + name + "]";
-                else if (CommandType != CommandType.Text || Regex.IsMatch(CommandText, @"^\s*EXEC", RegexOptions.IgnoreCase))
+                else
                     throw new JetException("The Microsoft Jet database engine cannot find the input table or query '" + name + "'.");
             }
             List<string> declared = null;
